@@ -4,7 +4,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using SFCore;
 using MessageBox = System.Windows.Forms.MessageBox;
-using SFCore.Radios;
 using System.Drawing;
 using static SFCore.PATRIoT;
 using System.Net;
@@ -13,13 +12,6 @@ namespace SyreMex
 {
     public partial class frmPATRIoT : Form, IConfigParent
     {
-        public PATRIoT patriot;
-        private frmTerminal terminal;
-        public frmNewBusyWait NewBusyWait;
-        private frmPasswordConfig passwordConfig;
-        private frmSaveSettingsTemplate saveSettings;
-        private frmLoadSettingsTemplate loadSettings;
-        EventWaitHandle waitConsoleOpened;
         /// <summary>
         /// Both the TCP and USB branches save the chosen link type, and the shared setting is
         /// written again below. Each change here saves settings to disk.

@@ -14,20 +14,6 @@ namespace SyreMex
 {
     public partial class frmPATRIoT : Form, IConfigParent
     {
-        public PATRIoT patriot;
-        public frmNewBusyWait NewBusyWait;
-        private frmPATRIoT_GW_log logWindow;
-        protected internal frmPATRIOT_RSD rsd;
-        protected internal frmPATRIoT_SparkplugMap sparkplugMap;
-        protected internal frmPATRIoT_ModbusClientMap modbusClientMap;
-        protected internal frmPATRIoT_ModbusTCPClientMap modbusTCPClientMap;
-        protected internal frmPATRIoT_EIPMap eipMap;
-
-        protected internal frmPATRIoT_AGA AGA;
-        protected internal frmPATRIoT_WellControl Well;
-        protected internal frmPATRIoT_Crypto Crypto;
-        protected internal frmPATRIoT_Contract Contract;
-
         /// <summary>
         /// Runs the whole read-back on a worker thread and returns the task. Every form update goes
         /// through Invoke because controls may only be touched on the UI thread, and Invoke blocks
@@ -771,22 +757,7 @@ namespace SyreMex
 
         // GATEWAY SPECIFIC METHODS
         #region system_status
-        private Label tbSystemStatusVoltage;
-
-        private Label tbSystemStatusTime;
-
-        private Label SystemStatusUptime;
-
-        private Label SystemStatusFirmware;
-
-        private Label updateAvailable;
-
         #endregion
         #endregion
-        /// <summary>
-        /// Reset at the start of RefreshAll. If it is non-empty when the retry loop ends, it is
-        /// shown in an error dialog.
-        /// </summary>
-        private String duplicateModbusIdErrorMessage;
     }
 }
