@@ -12,8 +12,6 @@ namespace SyreMex
 {
     public partial class frmLevelScout : Form, IToolkitForm, ImportExport_PrimarySettings, IHaveSerialPort, IRemoteConfig, IConfigChild
     {
-        public byte seqnum;
-
         #region Page Change Logger
 
         public void init_changelog()

@@ -6,9 +6,6 @@ namespace SyreMex
 {
     public partial class frmLoadSettingsTemplate : Form
     {
-        private frmPATRIoT parentForm;
-        private SFCore.PATRIoT patriot;
-
         /// <summary>
         /// Marks each remap entry whose template value differs from the device. Every check runs
         /// even after a difference is found, so all differing nodes get marked, and the result is
