@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using SFCore;
-using SFCore.DeviceType;
+using static SFCore.DeviceType;
 using SFCore.ICP;
 using SFCore.Routes;
 

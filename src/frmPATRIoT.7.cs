@@ -12,7 +12,7 @@ namespace SyreMex
     using System.Threading.Tasks;
     using System.Windows.Forms;
     using SFCore;
-    using SFCore.Transport;
+    using static SFCore.Transport;
     using SyreMex.Gateway;
     using Extensions;
     using MindFusion.Diagramming.WinForms;

@@ -8,7 +8,7 @@ using System.Threading;
 using System.Drawing;
 using System.Drawing.Imaging;
 using SFCore;
-using SFCore.Transport;
+using static SFCore.Transport;
 
 namespace SyreMex
 {
