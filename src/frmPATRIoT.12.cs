@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using SFCore;
 using static SFCore.DeviceType;
 using SFCore.ICP;
-using SFCore.Routes;
+using static SFCore.Routes;
 
 namespace SyreMex {
     public partial class frmPATRIoT : Form, IConfigParent {

@@ -53,9 +53,45 @@
 // == end modbus ==
 //
 // == radio ==
+// radio get                    -> detected=0|1, firmware=<x.yy>, address=<gateway radio address>,
+//                                 network=<16 + group*8 + network>, corpid=<0..4095>,
+//                                 key=<key>|Not Set|Not Readable, remoteconfig=0|1 (can wake sleeping nodes)
+// radio set network <n>        -> 16..65535 (group 0..8189, network 0..7)
+// radio set corpid <n>         -> 0..4095
+// radio set key w<key>|r<key>|e -> write-only key (reads back "Not Readable"), readable key (6..16
+//                                 characters), or erase (no encryption: "Not Set")
+// radio factory                -> radio settings to factory defaults
+// radio nodes                  -> one row per listed node: node=<Modbus ID>;<radio address>;<device type,
+//                                 255 when timed out>;<RSSI dBm>;<battery mV>;<check-in interval s>;
+//                                 <time-to-live min>;<node version>;<radio version>;<sleeper 0|1>;
+//                                 <last check-in UTC yyyy-MM-ddTHH:mm:ssZ>;<name>
+// radio nodes clear            -> forgets the node list; each node is listed again at its next check-in
+// radio node show <Modbus ID>  -> node=<row as above>; ERROR for a node not listed
+// route show                   -> one row per listed node: route=<address> <address>(<rssi>) <parent>(<rssi>)...
+//                                 (the node itself first, then each hop toward the gateway)
+// <evt> radio status detected=.. firmware=.. address=..   the radio module restarted (new network, defaults)
 // == end radio ==
 //
 // == remoteconfig ==
+// (<address> is the node's radio address; <frame> an OTA frame as hex text: sequence number, profile,
+// command, packet index, payload)
+// remote wake arm <address>    -> arms the wake-up of a sleeping node on its parent; ERROR for a node that
+//                                 does not sleep
+// remote wake disarm <address> -> cancels it
+// remote connect <address>     -> opens the session: a node that does not sleep at once, an armed sleeping
+//                                 node when it wakes; ERROR for a sleeping node not armed
+//   <evt> remoteconfig awake <address>     the node is awake (session open)
+//   <evt> remoteconfig timeout <address>   the armed wake-up ran out (RemoteWakeWindowSeconds)
+// remote sleep <address>       -> ends the session; <evt> remoteconfig sleep <address>
+// remote config <address> <frame> -> request=<n>; then the node's answer: <evt> remoteconfig response <n>
+//                                 OTA RSP <frame> (one per packet), then <evt> remoteconfig complete <n>;
+//                                 nothing when the node drops the frame (another profile than 17);
+//                                 ERROR when the node is not awake
+// remote suppress <address> <frame> -> as remote config, the answer is not passed on
+// remote pdu <address> <frame> -> OTA PDU request (the simulated nodes have none: ERROR)
+// remote hart <address> <frame> -> HART frame, answer <evt> remoteconfig hart <address> <text> (no
+//                                 simulated HART node: ERROR)
+// remote string <address> <text> -> a line of text to the awake node's terminal
 // == end remoteconfig ==
 //
 // == aga ==
