@@ -1,4 +1,4 @@
-using SFCore.ModbusInterfaces;
+using static SFCore.ModbusInterfaces;
 using System;
 using System.IO;
 using System.Linq;
@@ -70,8 +70,19 @@ namespace SyreMex
             // An interface value not listed here keeps the designer title "Transmission Log".
             switch (modbusInterface)
             {
-                case Interface.Port1:
+                case Interface.Port0:
                     Text = "Port 1 Transmission Log";
+                    if (theParentform.mbDebugLog[(uint)Interface.Port0] != null)
+                    {
+                        if (theParentform.mbDebugLog[(uint)Interface.Port0].isOpen == false)
+                        {
+                            theParentform.mbDebugLog[(uint)Interface.Port0].Open();
+                        }
+                        debug485label.Text = "Logging to " + theParentform.mbDebugLog[(uint)Interface.Port0].logPath;
+                    }
+                    break;
+                case Interface.Port1:
+                    Text = "Port 2 Transmission Log";
                     if (theParentform.mbDebugLog[(uint)Interface.Port1] != null)
                     {
                         if (theParentform.mbDebugLog[(uint)Interface.Port1].isOpen == false)
@@ -79,17 +90,6 @@ namespace SyreMex
                             theParentform.mbDebugLog[(uint)Interface.Port1].Open();
                         }
                         debug485label.Text = "Logging to " + theParentform.mbDebugLog[(uint)Interface.Port1].logPath;
-                    }
-                    break;
-                case Interface.Port2:
-                    Text = "Port 2 Transmission Log";
-                    if (theParentform.mbDebugLog[(uint)Interface.Port2] != null)
-                    {
-                        if (theParentform.mbDebugLog[(uint)Interface.Port2].isOpen == false)
-                        {
-                            theParentform.mbDebugLog[(uint)Interface.Port2].Open();
-                        }
-                        debug485label.Text = "Logging to " + theParentform.mbDebugLog[(uint)Interface.Port2].logPath;
                     }
                     break;
                 case Interface.ModbusTCP:
@@ -135,11 +135,11 @@ namespace SyreMex
         {
             Hide();
             e.Cancel = true;
-            if (theInterface == Interface.Port1)
+            if (theInterface == Interface.Port0)
             {
                 theParentform.showPort1DebugToolStripMenuItem.Checked = false;
             }
-            else if (Interface.Port2 == theInterface)
+            else if (Interface.Port1 == theInterface)
             {
                 theParentform.showPort2DebugToolStripMenuItem.Checked = false;
             }
@@ -218,7 +218,7 @@ namespace SyreMex
 
             switch (theInterface)
             {
-                case Interface.Port1:
+                case Interface.Port0:
                     subject = "GW Port 1 Log File from LanteRia WC Toolkit v" + ProductVersion;
                     body += "Port 1 Enabled: " + theParentform.patriot.Ports.Port[0].enabled + "<br>";
                     body += "Port 1 Mode: " + theParentform.patriot.Ports.Port[0].mode + "<br>";
@@ -226,7 +226,7 @@ namespace SyreMex
                     body += "Port 1 Baud Rate: " + theParentform.patriot.Ports.Port[0].baud + "<br>";
                     body += "Port 1 UART Mode: " + theParentform.patriot.Ports.Port[0].uart + "<br>";
                     break;
-                case Interface.Port2:
+                case Interface.Port1:
                     subject = "GW Port 2 Log File from LanteRia WC Toolkit v" + ProductVersion;
                     body += "Port 2 Enabled: " + theParentform.patriot.Ports.Port[1].enabled + "<br>";
                     body += "Port 2 Mode: " + theParentform.patriot.Ports.Port[1].mode + "<br>";
