@@ -47,9 +47,65 @@
 // == end applicationpolling ==
 //
 // == ports ==
+// Ports are numbered 1 and 2 (SFCore index 0 and 1). Values: mode RS232|RS485; protocol
+// MODBUS_RTU_SERVER|MODBUS_RTU_CLIENT|OUTPUT_MODULE|APPLICATION (the last three on one port at a
+// time); baud 1200..115200 (standard rates); uart N81|E81|O81|N82; rspdelay 0..5000 ms.
+// ports get                    -> port<n>.enabled=0|1, port<n>.mode=, port<n>.protocol=, port<n>.baud=,
+//                                 port<n>.uart=, port<n>.rsp_delay=, port<n>.debug=0|1 (n = 1, 2)
+// ports set <n> enable <0|1>   (also: mode, protocol, baud, uart, rspdelay <value>)
+// ports debug <n> <0|1>        -> the port's Modbus debug lines on/off
+// ports default                -> both ports to factory settings (port 1 RTU server, port 2 RTU client,
+//                                 enabled, RS485, 9600, N81, delay 0, debug off)
+// <evt> port<n> status enabled=.. mode=.. protocol=.. baud=.. uart=.. rsp_delay=.. debug=..
+//                                 (after every change of the port)
+// <evt> port<n> debug <line>   -> with debug on, an RTU server port: a simulated master's read once a
+//                                 second: "Port1 Read Holding Registers (3), a=<id>, b=<addr>, c=<count>",
+//                                 "Port1 Rcvd=<frame hex with CRC>", "Port1 Sent=<frame hex with CRC>"
 // == end ports ==
 //
 // == modbus ==
+// Item path: "<ID>.<HOLDING|INPUT|COIL|DISCRETE>.<address>.<data type>", data types UINT16, SINT16,
+// UINT32, SINT32, FLOAT, UINT32_ENRON, SINT32_ENRON, FLOAT_ENRON, NULL, BITPOS0..BITPOS15.
+// Simulated Modbus servers: IDs 1..200 answer, others time out; addresses above 9999 get exception 2.
+// Values change once a second and with every poll. The gateway's own Modbus ID is 250.
+// -- RTU client (<c> = client, topic modbusclient) and TCP client (<c> = tcpclient, topic modbustcpclient)
+// modbus client get            -> enabled=0|1 (a port runs MODBUS_RTU_CLIENT), port=Port <n>|"",
+//                                 interval=, delay=, timeout=
+// modbus tcpclient get         -> enabled=0|1, debug=0|1, server=, port=, interval=, delay=, timeout=
+// modbus <c> set interval <100..60000> | delay <0..5000> | timeout <100..10000> (ms)
+// modbus tcpclient set enable <0|1> | server <host> | port <1..65535>
+// modbus tcpclient debug <0|1>
+// modbus <c> default           -> settings and polling map to factory state
+// modbus <c> map load          -> loads /lfs/config/ModbusClient.csv | ModbusTCPClient.csv (uploaded over
+//                                 SMP), lines "itemPath,name", at most 2000; ERROR file not found /
+//                                 ERROR line N: ...
+// modbus <c> map erase
+// modbus <c> registers         -> entry=<itemPath>,<error 0|1>,<value>,<name> per map entry (last poll)
+// modbus <c> poll              -> OK, then polls the map and sends <evt> <topic> poll
+// (the clients also poll on their own once per polling interval)
+// <evt> modbusclient debug <line>    (debug of the client's port on) / <evt> modbustcpclient debug <line>:
+//                                 "<Port2|ModbusTCP Client> Reading Holding Registers (3), a=<id>, b=<addr>, c=<n>",
+//                                 "... Sent=<hex>", "... Rcvd=<hex>" or "... Read Timed Out"
+//                                 (RTU frames end with the CRC, TCP frames start with the 6-byte MBAP header)
+// -- Modbus TCP server
+// modbus tcp get               -> enabled=0|1, debug=0|1, port=502, addport=, timeout=, state=Running|Stopped,
+//                                 active=, connections=, closed=, dropped=, pduin=, pduout=, pduexc=, pduerr=, pdudropped=
+// modbus tcp set enable <0|1> | addport <0..65535> | timeout <100..10000>
+// modbus tcp debug <0|1>
+// modbus tcp default           -> enabled, additional port 0, timeout 1000, debug off
+// <evt> modbustcp status state=.. active=.. connections=.. ... (every 5 s and after a change)
+// <evt> modbusserver debug <line>  (TCP server debug on: a simulated master's read once a second,
+//                                 "ModbusTCP Read Holding Registers (3), a=..", "ModbusTCP Rcvd=..", "ModbusTCP Sent=..")
+// -- Modbus server register table
+// modbus server show <id>      -> reg=<itemPath>,<value> : holding registers 1..16 of that ID, then the
+//                                 remapped gateway registers of that ID (32-bit: two rows, high word first)
+// -- Remap (gateway registers 5000..6999)
+// modbus remap show            -> remap=<gatewayItemPath>,<nodeItemPath>,<raw value or "">,<description>
+// modbus remap mode [STANDARD|FLOAT]             -> mode=<mode>
+// modbus remap fail [HIGH|LOW|HIGH_LAST|LOW_LAST] -> fail=<fail mode>
+// modbus remap erase
+// modbus remap load            -> loads /lfs/config/ModbusRemap.csv, lines "gatewayItemPath,nodeItemPath,description"
+//                                 (FLOAT mode: even gateway addresses only)
 // == end modbus ==
 //
 // == radio ==
