@@ -27,22 +27,21 @@ namespace SFCore
             INPUT
         }
 
-        public static readonly RegisterType NULL = new RegisterType(REGISTERTYPE.NULL, "None", 0);
-        public static readonly RegisterType COIL = new RegisterType(REGISTERTYPE.COIL, "Coil (01)", 1);
-        public static readonly RegisterType DISCRETE = new RegisterType(REGISTERTYPE.DISCRETE, "Discrete Input (02)", 2);
-        public static readonly RegisterType HOLDING = new RegisterType(REGISTERTYPE.HOLDING, "Holding Register (03)", 3);
-        public static readonly RegisterType INPUT = new RegisterType(REGISTERTYPE.INPUT, "Input Register (04)", 4);
+        public static readonly RegisterType NULL = new RegisterType(REGISTERTYPE.NULL, "None");
+        public static readonly RegisterType COIL = new RegisterType(REGISTERTYPE.COIL, "Coil (01)");
+        public static readonly RegisterType DISCRETE = new RegisterType(REGISTERTYPE.DISCRETE, "Discrete Input (02)");
+        public static readonly RegisterType HOLDING = new RegisterType(REGISTERTYPE.HOLDING, "Holding Register (03)");
+        public static readonly RegisterType INPUT = new RegisterType(REGISTERTYPE.INPUT, "Input Register (04)");
 
         /// <summary>
         /// The register types a map row can hold, in the order the lists show them.
         /// </summary>
         public static readonly List<RegisterType> REGISTER_TYPES = new List<RegisterType>() { HOLDING, INPUT, COIL, DISCRETE };
 
-        private RegisterType(REGISTERTYPE type, string name, byte functionCode)
+        private RegisterType(REGISTERTYPE type, string name)
         {
             Type = type;
             Name = name;
-            FunctionCode = functionCode;
         }
 
         public REGISTERTYPE Type { get; }
@@ -53,19 +52,12 @@ namespace SFCore
         public string Name { get; }
 
         /// <summary>
-        /// The Modbus read function code of the type (0 for NULL).
-        /// </summary>
-        public byte FunctionCode { get; }
-
-        /// <summary>
         /// The instance itself, for lists bound with ValueMember "This".
         /// </summary>
         public RegisterType This => this;
 
         public bool IsCoil => Type == REGISTERTYPE.COIL;
-        public bool IsDiscrete => Type == REGISTERTYPE.DISCRETE;
         public bool IsHolding => Type == REGISTERTYPE.HOLDING;
-        public bool IsInput => Type == REGISTERTYPE.INPUT;
 
         public override string ToString()
         {
@@ -157,9 +149,9 @@ namespace SFCore
         }
 
         /// <summary>
-        /// No data type: the one bit of a coil or discrete input.
+        /// No data type: the one bit of a coil or discrete input, or none chosen yet.
         /// </summary>
-        public static readonly DataType NULL = new DataType(DATATYPE.NULL, "Boolean", 1);
+        public static readonly DataType NULL = new DataType(DATATYPE.NULL, "None", 1);
         public static readonly DataType UINT16 = new DataType(DATATYPE.UINT16, "16bit UINT", 1);
         public static readonly DataType SINT16 = new DataType(DATATYPE.SINT16, "16bit INT", 1);
         public static readonly DataType UINT32 = new DataType(DATATYPE.UINT32, "32bit UINT", 2);
@@ -280,7 +272,7 @@ namespace SFCore
         }
 
         /// <summary>
-        /// True when the text names a data type (NULL included, by "Boolean" or "NULL").
+        /// True when the text names a data type (NULL included, by "None" or "NULL").
         /// </summary>
         public static bool TryParse(string text, out DataType dataType)
         {
