@@ -6,6 +6,7 @@ using GlobalStrings = SFCore.Strings;
 using PATRIoTStrings = SFCore.PCP_Gateway.Strings.PATRIoT;
 using System.Threading.Tasks;
 using SFCore;
+using TimeSpan = System.TimeSpan;
 
 namespace SyreMex.Gateway {
     public partial class frmPATRIoT_WellControl : Form {
