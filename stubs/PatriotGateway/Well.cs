@@ -432,7 +432,7 @@ namespace PatriotGateway
             }
             else
             {
-                wellCasing += (800 - wellCasing) * 0.01;
+                wellCasing += (800 - wellCasing) * 0.001;
                 wellTubing += (wellCasing - 20 - wellTubing) * 0.02;
             }
 
@@ -533,7 +533,7 @@ namespace PatriotGateway
         private void OpenWell(string why)
         {
             // The plunger rises the faster the more the casing stands above the line.
-            wellTravelTime = (int)Math.Max(10, 36000 / Math.Max(1, wellCasing - wellLine));
+            wellTravelTime = (int)Math.Max(10, 72000 / Math.Max(1, wellCasing - wellLine));
             wellCycles++;
             wellCyclesThis++;
             EnterWellState(WellState.TubingOpen, (int)W("control tubingopen time"), why);
