@@ -873,7 +873,7 @@ namespace SFCore
         public CommandStatus ClearRuns(int well = 1) { return patriot.Command("well clear " + well + " runs"); }
         public CommandStatus ClearOverrides(int well = 1) { return patriot.Command("well clear " + well + " overrides"); }
 
-        /// <summary>Reads the well's Modbus registers ("register=itempath,value" rows).</summary>
+        /// <summary>Reads the well's Modbus registers ("reg=itempath,value" rows).</summary>
         public CommandStatus RefreshRegisters()
         {
             CommandStatus status = patriot.Command("well registers", out List<string> reply);
@@ -882,10 +882,10 @@ namespace SFCore
                 var registers = new List<ModbusRegister>();
                 foreach (string line in reply)
                 {
-                    if (line.StartsWith("register="))
+                    if (line.StartsWith("reg="))
                     {
                         int comma = line.IndexOf(',');
-                        if (comma < 0 || !ItemPath.TryParse(line.Substring(9, comma - 9), out ItemPath path))
+                        if (comma < 0 || !ItemPath.TryParse(line.Substring(4, comma - 4), out ItemPath path))
                         {
                             return CommandStatus.Failed;
                         }

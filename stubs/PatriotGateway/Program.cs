@@ -162,7 +162,7 @@
 // well state <n> open|close         -> opens or closes the well now (ERROR when the application is not running)
 // well factoryreset <n>             -> the well's settings back to their defaults
 // well clear <n> arrivals|tubing|runs|overrides
-// well registers                    -> rows register=<slave>.INPUT.<address>.<type>,<value>: 7000 state, 7001 time
+// well registers                    -> rows reg=<gateway ID>.INPUT.<address>.<type>,<value>: 7000 state, 7001 time
 //                                      left, 7003/7005/7007 tubing/casing/line, 7009 cycles, 7011 arrivals
 // <evt> well Well 1: <state> (<why>)  on every change of state
 // == end well ==

@@ -36,8 +36,6 @@ namespace PatriotGateway
 
         private const string NoOverride = "None";
         private const int WellHistoryLength = 30;
-        // The gateway's own Modbus slave ID, under which the well registers are published
-        private const int WellRegistersSlaveID = 1;
 
         // Settings of each "well <section>" command, in reply order, with their factory defaults.
         private static readonly Dictionary<string, WellSetting[]> WellSections = new Dictionary<string, WellSetting[]>
@@ -639,10 +637,10 @@ namespace PatriotGateway
             reply.Add("total_tubing_closed=" + wellClosedSeconds);
         }
 
-        // The well's values as the gateway publishes them in Modbus input registers
+        // The well's values as the gateway publishes them in Modbus input registers of its own Modbus ID
         private void WellRegisters(List<string> reply)
         {
-            string prefix = "register=" + WellRegistersSlaveID + ".INPUT.";
+            string prefix = "reg=" + ModbusGatewayID + ".INPUT.";
             reply.Add(prefix + "7000.UINT16," + (int)wellState);
             reply.Add(prefix + "7001.UINT32," + wellStateLeft);
             int address = 7003;

@@ -111,6 +111,9 @@ namespace Toolkit.Tests
             Assert.Equal(CommandStatus.OK, well.Status(1));
             Assert.Equal(Well.State.IDLE.Index, well.Wells[0].state.Index);
             Assert.True(well.Wells[0].state.Indeterminate_Time);
+            // The state is published in the well's Modbus registers too
+            Assert.Equal(CommandStatus.OK, well.RefreshRegisters());
+            Assert.Equal("0", well.Registers.Single(register => register.ItemPath.BaseAddress == 7000).Value);
         }
     }
 }
