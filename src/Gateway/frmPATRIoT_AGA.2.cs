@@ -1,6 +1,6 @@
 using SFCore;
 using SFCore.AGA;
-using SFCore.AGA.Sensor;
+using static SFCore.AGA.Sensor;
 using System;
 using System.Drawing;
 using System.Threading.Tasks;

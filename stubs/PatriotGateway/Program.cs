@@ -44,6 +44,8 @@
 // == end crypto ==
 //
 // == applicationpolling ==
+// application polling get                  -> interval=<ms>  (how often the AGA and Well applications poll)
+// application polling set interval <ms>    -> 500 to 10000, else ERROR
 // == end applicationpolling ==
 //
 // == ports ==
@@ -59,6 +61,33 @@
 // == end remoteconfig ==
 //
 // == aga ==
+// AGA gas-flow application, sensors <n> = 1..4 (else ERROR). Numbers are invariant culture ("0.6").
+// aga count <1-4>                          -> number of sensors in use
+// aga units metric|imperial                -> kPa, degC, mm, MCM | psi, degF, in, MCF
+// aga run | aga stop                       -> starts / stops the flow calculation (factory: stopped)
+// aga show <n>                             -> sensor_count=, metric_units=0|1, running=0|1, then sensor n's
+//     model=, type=, modbus_id=, pipe_temp=, orifice_temp=, base_temp=, base_pressure=, orifice_size=,
+//     pipe_size=, flow_compressibility=, base_compressibility=, specific_gravity=, atmospheric_pressure=,
+//     orifice_material=, pipe_material=, tap=upstream|downstream, and the gas composition in mole %:
+//     methane=, nitrogen=, carbon_dioxide=, ethane=, propane=, water=, hydrogen_sulfide=, hydrogen=,
+//     carbon_monoxide=, oxygen=, i_butane=, n_butane=, i_pentane=, n_pentane=, n_hexane=, n_heptane=,
+//     n_octane=, n_nonane=, n_decane=, helium=, argon=
+// aga sensor <n> <key> <value>             -> sets one of the keys "aga show" lists after running=
+//     (value = rest of line). model: Rosemount 3095FB | Rosemount 4088; type: AGA3 Manual | AGA3 Fixed AGA8 |
+//     AGA3 Variable AGA8; materials: Stainless Steel | Monel | Carbon Steel | Stainless Steel 304 |
+//     Stainless Steel 316 (names any case); modbus_id 1-255; temperatures -50..200; pressures 0..20000;
+//     sizes 0..1000; compressibilities, specific_gravity 0..2; gas components 0..100; else ERROR
+// aga status <n>                           -> running=, connected=0|1, flow=<per day, NaN: invalid
+//     configuration>, specific_gravity=, flow_compressibility=, base_compressibility=, compressibility=
+//     (supercompressibility), temp_unit=, dp_unit=, sp_unit=, flow_total=, flow_today=, flow_this_hour=
+// aga clear <n>                            -> clears the flow totals (total, today, this hour)
+// aga defaults <n>                         -> sensor n's settings and gas composition to factory values
+// aga history <n>                          -> rows daily=<volume> (up to 31), then hourly=<volume> (up to
+//                                             24), the most recent first; recorded when a day / hour ends
+// aga registers                            -> rows register=<slave>.HOLDING.<address>.FLOAT,<value>: per
+//     sensor in use, from 7000 + 20 * (n - 1): flow, total, today, this hour, gravity, compressibility
+// <evt> aga debug <line>                   -> while running, each poll of a sensor as Modbus debug lines
+//     ("Port1 Reading ...", "Port1 Sent=<hex>", "Port1 Rcvd=<hex>")
 // == end aga ==
 //
 // == well ==
