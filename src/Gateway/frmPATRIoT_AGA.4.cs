@@ -437,8 +437,6 @@ namespace SyreMex.Gateway
 			# region Sensor1Units
 			if (sensor1SettingsPanel.Visible)
 			{
-				// Only sensor 1 has an atmospheric pressure units label. The other sensors have no
-				// such label to update.
 				sensor1AtmosphericUnits.Text = isMetric ? "kPa" : "psi";
 				sensor1PipeTempUnits.Text = isMetric ? "°C" : "°F";
 				sensor1OrificeTempUnits.Text = isMetric ? "°C" : "°F";
@@ -452,6 +450,7 @@ namespace SyreMex.Gateway
 			# region Sensor2Units
 			if (sensor2SettingsPanel.Visible)
 			{
+				sensor2AtmosphericUnits.Text = isMetric ? "kPa" : "psi";
 				sensor2PipeTempUnits.Text = isMetric ? "°C" : "°F";
 				sensor2OrificeTempUnits.Text = isMetric ? "°C" : "°F";
 				sensor2BaseTempUnits.Text = isMetric ? "°C" : "°F";
@@ -464,6 +463,7 @@ namespace SyreMex.Gateway
 			# region Sensor3Units
 			if (sensor3SettingsPanel.Visible)
 			{
+				sensor3AtmosphericUnits.Text = isMetric ? "kPa" : "psi";
 				sensor3PipeTempUnits.Text = isMetric ? "°C" : "°F";
 				sensor3OrificeTempUnits.Text = isMetric ? "°C" : "°F";
 				sensor3BaseTempUnits.Text = isMetric ? "°C" : "°F";
@@ -476,6 +476,7 @@ namespace SyreMex.Gateway
 			# region Sensor4Units
 			if (sensor4SettingsPanel.Visible)
 			{
+				sensor4AtmosphericUnits.Text = isMetric ? "kPa" : "psi";
 				sensor4PipeTempUnits.Text = isMetric ? "°C" : "°F";
 				sensor4OrificeTempUnits.Text = isMetric ? "°C" : "°F";
 				sensor4BaseTempUnits.Text = isMetric ? "°C" : "°F";
@@ -499,6 +500,7 @@ namespace SyreMex.Gateway
 			sensor1PipeSizeUnits.Text = text;
 			sensor1OrificeSizeUnits.Text = text;
 
+			sensor2AtmosphericUnits.Text = text;
 			sensor2PipeTempUnits.Text = text;
 			sensor2OrificeTempUnits.Text = text;
 			sensor2BaseTempUnits.Text = text;
@@ -506,6 +508,7 @@ namespace SyreMex.Gateway
 			sensor2PipeSizeUnits.Text = text;
 			sensor2OrificeSizeUnits.Text = text;
 
+			sensor3AtmosphericUnits.Text = text;
 			sensor3PipeTempUnits.Text = text;
 			sensor3OrificeTempUnits.Text = text;
 			sensor3BaseTempUnits.Text = text;
@@ -513,6 +516,7 @@ namespace SyreMex.Gateway
 			sensor3PipeSizeUnits.Text = text;
 			sensor3OrificeSizeUnits.Text = text;
 
+			sensor4AtmosphericUnits.Text = text;
 			sensor4PipeTempUnits.Text = text;
 			sensor4OrificeTempUnits.Text = text;
 			sensor4BaseTempUnits.Text = text;

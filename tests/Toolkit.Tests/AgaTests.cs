@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 using SFCore;
 using SFCore.AGA;
@@ -88,11 +89,16 @@ namespace Toolkit.Tests
             AGAApplication aga = fixture.Patriot.AGA;
             // The factory settings are imperial: 1 in orifice in a 2 in pipe
             Assert.Equal(CommandStatus.OK, aga.Units(false));
+            // Each poll of a sensor comes as Modbus debug lines
+            var polled = new ManualResetEventSlim();
+            EventHandler<ModbusDebugEventArgs> debug = (sender, e) => { if (e.Message.StartsWith("Port1 Rcvd=01030C")) polled.Set(); };
+            aga.DebugMessageReceived += debug;
             Assert.Equal(CommandStatus.OK, aga.Run());
             try
             {
                 Assert.True(aga.running);
                 Thread.Sleep(2500);
+                Assert.True(polled.Wait(11000));
                 Assert.Equal(CommandStatus.OK, aga.Status(1));
                 Sensor sensor = aga.Sensors[0];
                 Assert.True(sensor.connected);
@@ -112,6 +118,7 @@ namespace Toolkit.Tests
             }
             finally
             {
+                aga.DebugMessageReceived -= debug;
                 Assert.Equal(CommandStatus.OK, aga.Stop());
             }
             Assert.False(aga.running);
