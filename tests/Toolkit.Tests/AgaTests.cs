@@ -23,6 +23,7 @@ namespace Toolkit.Tests
             PATRIoT patriot = fixture.Patriot;
             AGAApplication aga = patriot.AGA;
             Assert.Equal(CommandStatus.OK, patriot.ApplicationPolling.SetInterval(2500));
+            Assert.Equal(CommandStatus.Failed, patriot.ApplicationPolling.SetInterval(100));
             Assert.Equal(CommandStatus.OK, aga.SensorCount(3));
             Assert.Equal(CommandStatus.OK, aga.Units(true));
             Assert.Equal(CommandStatus.OK, aga.Model(2, Sensor.Model.Rosemount4088));
