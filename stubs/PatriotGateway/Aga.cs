@@ -1,17 +1,17 @@
 // Part of the PATRIoT gateway stand-in (not the device; see Program.cs): the application polling
 // interval and the AGA gas-flow application. It keeps the AGA settings of four flow sensors in
 // memory, simulates what their transmitters read (differential pressure, static pressure and flowing
-// temperature vary slowly with time) and computes the flow from them once a second while the
-// application runs: an AGA3 orifice flow with the compressibilities entered (AGA3 Manual) or
-// estimated from the gas composition (the AGA8 types). Flow totals grow with that flow; the hour's
-// and the day's totals are saved as history records when the hour or the day ends. While running,
-// each sensor poll is reported as Modbus debug lines. Commands: the aga and applicationpolling
-// regions at the top of Program.cs.
+// temperature vary slowly with time) and computes the flow from them once a second: an AGA3 orifice
+// flow with the compressibilities entered (AGA3 Manual) or estimated from the gas composition (the
+// AGA8 types). The sensors answer while the application runs and a serial port runs the APPLICATION
+// protocol (Ports.cs); flow totals grow with their flow, and the hour's and the day's totals are
+// saved as history records when the hour or the day ends. With that port's Modbus debug on, each
+// sensor poll is reported as debug lines. Commands: the aga and applicationpolling regions at the
+// top of Program.cs.
 
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Text;
 
 namespace PatriotGateway
 {
@@ -232,14 +232,11 @@ namespace PatriotGateway
                     {
                         int address = AgaFirstRegister + i * AgaRegistersPerSensor + 2 * v;
                         reply.Add(string.Format(CultureInfo.InvariantCulture, "register={0}.HOLDING.{1}.FLOAT,{2}",
-                            AgaRegisterSlaveID, address, AgaText(Math.Round(values[v], 4))));
+                            ModbusGatewayID, address, AgaText(Math.Round(values[v], 4))));
                     }
                 }
             });
         }
-
-        // The Modbus ID the gateway publishes its own registers on
-        private const int AgaRegisterSlaveID = 1;
 
         private void AgaFactoryDefaults()
         {
@@ -366,11 +363,21 @@ namespace PatriotGateway
 
             // The sensors are polled once per application polling interval
             agaTicksSincePoll++;
-            if (agaRunning && agaTicksSincePoll * 1000 >= applicationPollingInterval)
+            int port = AgaPort();
+            if (agaRunning && port >= 0 && agaTicksSincePoll * 1000 >= applicationPollingInterval)
             {
                 agaTicksSincePoll = 0;
-                for (int i = 0; i < agaSensorCount; i++) AgaDebugPoll(agaSensors[i]);
+                if (serialPorts[port].Debug)
+                {
+                    for (int i = 0; i < agaSensorCount; i++) AgaDebugPoll(agaSensors[i], "Port" + (port + 1));
+                }
             }
+        }
+
+        /// <summary>The serial port the sensors are polled on (index), or -1 when no enabled port runs the APPLICATION protocol.</summary>
+        private int AgaPort()
+        {
+            return Array.FindIndex(serialPorts, port => port.Enabled && port.Protocol == "APPLICATION");
         }
 
         private static void AgaRecord(List<double> records, ref double volume, int kept)
@@ -391,7 +398,7 @@ namespace PatriotGateway
             double dp = 40 + 15 * Math.Sin(2 * Math.PI * seconds / 600 + index);
             double sp = 250 + 20 * Math.Sin(2 * Math.PI * seconds / 900 + 2 * index);
             double tf = 60 + 10 * Math.Sin(2 * Math.PI * seconds / 3600 + 3 * index);
-            sensor.Connected = agaRunning && index < agaSensorCount;
+            sensor.Connected = agaRunning && index < agaSensorCount && AgaPort() >= 0;
             sensor.DifferentialPressure = agaMetric ? dp * 0.249089 : dp;
             sensor.StaticPressure = agaMetric ? sp * 6.894757 : sp;
             sensor.FlowingTemperature = agaMetric ? (tf - 32) / 1.8 : tf;
@@ -451,35 +458,18 @@ namespace PatriotGateway
         }
 
         // One poll of a sensor's transmitter (Modbus RTU, read 6 holding registers: DP, SP, T as floats)
-        private void AgaDebugPoll(AgaSensor sensor)
+        private void AgaDebugPoll(AgaSensor sensor, string port)
         {
-            byte id = (byte)sensor.ModbusID;
-            var request = new List<byte> { id, 3, 0, 0, 0, 6 };
-            var response = new List<byte> { id, 3, 12 };
+            var data = new List<byte>();
             foreach (double reading in new[] { sensor.DifferentialPressure, sensor.StaticPressure, sensor.FlowingTemperature })
             {
                 byte[] bytes = BitConverter.GetBytes((float)reading);
                 if (BitConverter.IsLittleEndian) Array.Reverse(bytes);
-                response.AddRange(bytes);
+                data.AddRange(bytes);
             }
-            Notify("aga", "debug Port1 Reading Holding Registers(3), ID=" + id + ", Address=0, Count=6");
-            Notify("aga", "debug Port1 Sent=" + AgaFrame(request));
-            Notify("aga", "debug Port1 Rcvd=" + AgaFrame(response));
-        }
-
-        // Hex text of a Modbus RTU frame with its CRC (low byte first)
-        private static string AgaFrame(List<byte> frame)
-        {
-            ushort crc = 0xFFFF;
-            foreach (byte b in frame)
-            {
-                crc ^= b;
-                for (int bit = 0; bit < 8; bit++) crc = (crc & 1) != 0 ? (ushort)((crc >> 1) ^ 0xA001) : (ushort)(crc >> 1);
-            }
-            var text = new StringBuilder();
-            foreach (byte b in frame) text.Append(b.ToString("X2"));
-            text.Append((crc & 0xFF).ToString("X2")).Append((crc >> 8).ToString("X2"));
-            return text.ToString();
+            Notify("aga", "debug " + port + " Reading Holding Registers (3), a=" + sensor.ModbusID + ", b=0, c=6");
+            Notify("aga", "debug " + port + " Sent=" + ModbusSim.Hex(ModbusSim.WithCrc(ModbusSim.ReadRequest(sensor.ModbusID, 3, 0, 6))));
+            Notify("aga", "debug " + port + " Rcvd=" + ModbusSim.Hex(ModbusSim.WithCrc(ModbusSim.ReadAnswer(sensor.ModbusID, 3, data.ToArray()))));
         }
         #endregion
     }

@@ -133,17 +133,19 @@
 //     AGA3 Variable AGA8; materials: Stainless Steel | Monel | Carbon Steel | Stainless Steel 304 |
 //     Stainless Steel 316 (names any case); modbus_id 1-255; temperatures -50..200; pressures 0..20000;
 //     sizes 0..1000; compressibilities, specific_gravity 0..2; gas components 0..100; else ERROR
-// aga status <n>                           -> running=, connected=0|1, flow=<per day, NaN: invalid
+// aga status <n>                           -> running=, connected=0|1 (running, n within the count and a port
+//     running the APPLICATION protocol), flow=<per day, NaN: invalid
 //     configuration>, specific_gravity=, flow_compressibility=, base_compressibility=, compressibility=
 //     (supercompressibility), temp_unit=, dp_unit=, sp_unit=, flow_total=, flow_today=, flow_this_hour=
 // aga clear <n>                            -> clears the flow totals (total, today, this hour)
 // aga defaults <n>                         -> sensor n's settings and gas composition to factory values
 // aga history <n>                          -> rows daily=<volume> (up to 31), then hourly=<volume> (up to
 //                                             24), the most recent first; recorded when a day / hour ends
-// aga registers                            -> rows register=<slave>.HOLDING.<address>.FLOAT,<value>: per
+// aga registers                            -> rows register=<gateway ID>.HOLDING.<address>.FLOAT,<value>: per
 //     sensor in use, from 7000 + 20 * (n - 1): flow, total, today, this hour, gravity, compressibility
-// <evt> aga debug <line>                   -> while running, each poll of a sensor as Modbus debug lines
-//     ("Port1 Reading ...", "Port1 Sent=<hex>", "Port1 Rcvd=<hex>")
+// <evt> aga debug <line>                   -> with the APPLICATION port's debug on (ports debug), each poll
+//     of a sensor: "Port<p> Reading Holding Registers (3), a=<id>, b=0, c=6", "Port<p> Sent=<hex>",
+//     "Port<p> Rcvd=<hex>"
 // == end aga ==
 //
 // == well ==

@@ -98,6 +98,11 @@ namespace Toolkit.Tests
             try
             {
                 Assert.True(aga.running);
+                // No port runs the application: the sensors do not answer
+                Assert.Equal(CommandStatus.OK, aga.Status(1));
+                Assert.False(aga.Sensors[0].connected);
+                Assert.Equal(CommandStatus.OK, fixture.Patriot.Ports.SetProtocol(0, Port.Protocol.APPLICATION));
+                Assert.Equal(CommandStatus.OK, fixture.Patriot.Ports.EnableModbusDebug(0, true));
                 Thread.Sleep(2500);
                 Assert.True(polled.Wait(11000));
                 Assert.Equal(CommandStatus.OK, aga.Status(1));
@@ -121,6 +126,7 @@ namespace Toolkit.Tests
             {
                 aga.DebugMessageReceived -= debug;
                 Assert.Equal(CommandStatus.OK, aga.Stop());
+                Assert.Equal(CommandStatus.OK, fixture.Patriot.Ports.SetFactoryDefault());
             }
             Assert.False(aga.running);
         }
