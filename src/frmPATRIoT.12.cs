@@ -2,9 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using SFCore;
-using SFCore.DeviceType;
+using static SFCore.DeviceType;
 using SFCore.ICP;
-using SFCore.Routes;
+using static SFCore.Routes;
 
 namespace SyreMex {
     public partial class frmPATRIoT : Form, IConfigParent {
