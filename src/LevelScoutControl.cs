@@ -1,5 +1,4 @@
 using SFCore;
-using SFCore.Hardware;
 using Specialized.Extensions;
 using System;
 using System.Drawing;

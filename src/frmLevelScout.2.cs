@@ -3,7 +3,6 @@ using System.Timers;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel.Design;
-using SFCore.FWConfig;
 using System.IO.Ports;
 
 namespace SyreMex

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
-using MindFusion.Drawing;
 using SFCore;
 using SyreMex.Properties;
 using SyreMex.Serial;

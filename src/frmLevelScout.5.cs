@@ -4,26 +4,15 @@ using System.Windows.Forms;
 using SFCore;
 using System.IO.Ports;
 using System.Management;
-using MindFusion.Diagramming;
 using System.Timers;
-using MindFusion.Drawing;
-using Interop.VSPORTLIBRARY;
 using System.Xml.Serialization;
-using MindFusion.Geometry;
 using System.Runtime.InteropServices;
-using MindFusion.LayoutAlgorithms;
 using Microsoft.VisualBasic.Devices;
 using System.Security.Cryptography.X509Certificates;
-using MindFusion.Common;
 using static SyreMex.frmMain;
 using Point = System.Drawing.Point;
 using Keys = System.Windows.Forms.Keys;
 using System.Security.Policy;
-using static SyreMex.frmBerthEasePC;
-using static SyreMex.ToolBoxNode;
-using Diagram = MindFusion.Diagramming.WinForms.Diagram;
-using DiagramNode = MindFusion.Diagramming.WinForms.DiagramNode;
-using MindFusion.Diagramming.WinForms;
 
 namespace SyreMex
 {

@@ -1,9 +1,7 @@
 using System.Windows.Forms;
 
-using SFCommandProcessor;
 using SFCore;
 using SFCore.AGA;
-using SFCore.Collections;
 using SFFWToolkit;
 using static SFCore.AGA.Sensor;
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using SFCore;
 using static SFCore.DeviceType;
-using SFCore.ICP;
 using static SFCore.Routes;
 
 namespace SyreMex {

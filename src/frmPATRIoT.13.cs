@@ -11,11 +11,6 @@ using System.Drawing.Printing;
 using System.Drawing.Imaging;
 
 using SFCore;
-using SFCore.MODBUS_TCP_SERVER;
-using SFCore.DNP3_SERVER;
-using SFCore.GPS;
-using SFCore.ANALOG_INPUT;
-using SFCore.DIO;
 
 namespace SyreMex
 {

@@ -1,4 +1,3 @@
-using RaldeZo;
 using Microsoft.Win32;
 using SFCore;
 using System;
@@ -13,8 +12,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using MindFusion.Diagramming.DataExchange;
-using MindFusion.Drawing;
 using SyreMex.Gateway;
 
 namespace SyreMex

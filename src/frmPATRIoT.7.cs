@@ -15,7 +15,6 @@ namespace SyreMex
     using static SFCore.Transport;
     using SyreMex.Gateway;
     using Extensions;
-    using MindFusion.Diagramming.WinForms;
 
     public partial class frmPATRIoT : Form, IConfigParent
     {

@@ -9,8 +9,6 @@ using System.Management;
 using System.Threading;
 using System.Threading.Tasks;
 using SFCore;
-using MindFusion.Diagramming.WinForms;
-using MindFusion.Diagramming;
 
 namespace SyreMex
 {

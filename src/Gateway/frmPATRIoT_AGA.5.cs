@@ -1,4 +1,3 @@
-using MiscLib.AGA;
 using SFCore;
 using SFCore.AGA;
 using System;

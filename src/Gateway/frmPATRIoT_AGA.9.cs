@@ -1,4 +1,3 @@
-using MindFusion.Common;
 using SFCore;
 using System.IO.Compression;
 using System.Management;

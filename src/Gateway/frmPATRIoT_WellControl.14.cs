@@ -5,12 +5,8 @@ using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using SyreMex.Documents;
-using SyreMex.License;
 
 using SFCore;
-using SFCore.ApplicationLicense;
-using SFCore.DeviceSettings;
 
 namespace SyreMex.Gateway
 {

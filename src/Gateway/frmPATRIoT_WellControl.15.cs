@@ -14,18 +14,13 @@ using System.Drawing.Drawing2D;
 
 using System.Windows.Forms;
 
-using SFCore.Cryptography;
 using SFCore;
 using SFCore.Modbus;
-using SyreMex.Command;
-using SyreMex.Protocol;
 using SyreMex.Utility;
 using SyreMex.Utility.com.sfcore.busutil;
 
 using VSPortLib;
 
-using Dolinay;
-using MindFusion.Common;
 using Microsoft.Office.Interop.Outlook;
 using Exception = System.Exception;
 

@@ -1,9 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SFCore.PCP_Gateway;
-using GlobalMessages = SFCore.Strings.Messages;
-using GlobalStrings = SFCore.Strings;
-using PATRIoTStrings = SFCore.PCP_Gateway.Strings.PATRIoT;
 using System.Threading.Tasks;
 using SFCore;
 using TimeSpan = System.TimeSpan;

@@ -4,26 +4,15 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Resources;
 
-using SyreMex.Settings;
-using SyreMex.Dialogs;
-using SyreMex.Diagrams;
 using System.Configuration;
-using SyreMex.Secure;
 using SFCore;
 using System.Net.Sockets;
-using MindFusion.Diagramming;
 using System.Management;
-using VSComm.Port;
 using System.Security.Cryptography;
-using SFCore.Configuration;
-using SFCore.Devices;
-using PATRIOT_Toolkit_Library;
 using System.IO.Ports;
 using System.Media;
-using MindFusion.Diagramming.WinForms.Serialization;
 using System.Drawing;
 using SyreMex.Gateway;
-using SFCore.Status;
 using Microsoft.Win32;
 
 

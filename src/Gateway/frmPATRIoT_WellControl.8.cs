@@ -1,6 +1,3 @@
-using SyreMex.DeviceIO.PATRIoT;
-using SyreMex.FieldWatch;
-using SyreMex.Windows;
 using SFCore;
 using System;
 using System.Windows.Forms;

@@ -1,10 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using SyreMex;
-using SyreMex.AppPersist;
-using SyreMex.Data.SFDataObjects;
 using SFCore;
-using MindFusion.Common;
 using System.Security.Cryptography;
 
 namespace SyreMex.Gateway
