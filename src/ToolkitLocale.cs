@@ -7,7 +7,6 @@ using Microsoft.Win32;
 using System.IO.Ports;
 using System.Security.Cryptography;
 using System.Reflection;
-using MindFusion.Diagramming;
 
 namespace SyreMex
 {
@@ -22,8 +21,8 @@ namespace SyreMex
         public const string ToolkitComp = "LanteRia Technologies";
         /// <summary>
         /// Members are in the same order as the display names in ProductNames. For example,
-        /// ModbusGatewayStick and "WC45i-Gateway" both sit at 0, and ChemInjControllerV3Lite and
-        /// "CIC V3 - MANUAL CAL" both sit last. Keep the two lists in step when adding a device.
+        /// ModbusGatewayStick and "WC45i-Gateway" both sit at 0, and LevelScout and "Level Scout"
+        /// both sit last. Keep the two lists in step when adding a device.
         /// </summary>
         public enum ExternalDeviceNames
         {
@@ -81,6 +80,15 @@ namespace SyreMex
             A2SDI12_V2,
             A2Hart5,
             ChemInjControllerV3Lite,
+            Unused54,
+            Unused55,
+            AirQScout,
+            Unused57,
+            Gateway,
+            Unused59,
+            ModbusRTUServer,
+            ModbusTCPServer,
+            LevelScout,
         }
         /// <summary>
         /// Sets the icon first, then the menu text, then encryption. Forms without a website menu
@@ -171,6 +179,7 @@ namespace SyreMex
         public static string FirmwareLocation_PressureScout = "WirelessPressureSensor";
         public static string FirmwareLocation_TiltScout = "WC30iAXIS";
         public static string FirmwareLocation_LinkScout = "LinkScout";
+        public static string FirmwareLocation_LevelScout = "LevelScout";
         public static string FirmwareLocation_NodeChecker = "waveview";
         public static string FirmwareLocation_NodeCheckerRadio = "spiNode_waveview_300mw";
         public static string FirmwareLocation_WirelessRSD = "WIOModule_Mini_A";
@@ -212,6 +221,7 @@ namespace SyreMex
             "WC30i-AXIS - Thief Hatch", "WC30i-AXIS - Pumpjack Monitor", "WC30i-TZ",
             "WC45i-DIN Gateway V2", "ModQ Sentry", "Link Scout",
             "Wireless-IO Module Mini-A", "Tilt Scout - Angle Mode", "A2 - SDI-12-V2", "A2 - HART™-5", "CIC V3 - MANUAL CAL",
+            "", "", "Air Quality Scout", "", "PATRIoT Gateway", "", "Modbus RTU Server", "Modbus TCP Server", "Level Scout",
         };
 
         /// <summary>

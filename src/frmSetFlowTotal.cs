@@ -434,23 +434,4 @@ namespace SyreMex
             unlockButtons();
         }
     }
-
-    public static class ControlExtensions
-    {
-        /// <summary>
-        /// Sets the control's DoubleBuffered property
-        /// </summary>
-        /// <param name="control">The control</param>
-        /// <param name="enable">true to enable double buffering; otherwise, false.</param>
-        public static void DoubleBuffered(this Control control, bool enable)
-        {
-            // DoubleBuffered is protected on Control, so it is reached through reflection on the
-            // runtime type with non-public instance binding.
-            var doubleBufferPropertyInfo =
-                control.GetType().GetProperty(
-                "DoubleBuffered",
-                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-            doubleBufferPropertyInfo.SetValue(control, enable, null);
-        }
-    }
 }

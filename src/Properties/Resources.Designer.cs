@@ -170,5 +170,26 @@ namespace SyreMex.Properties {
                 return ((byte[])(obj));
             }
         }
+        
+        internal static System.Drawing.Bitmap CalvoVio {
+            get {
+                object obj = ResourceManager.GetObject("CalvoVio", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap SybeNo {
+            get {
+                object obj = ResourceManager.GetObject("SybeNo", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap DCiii_Logo {
+            get {
+                object obj = ResourceManager.GetObject("DCiii_Logo", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

@@ -194,4 +194,38 @@ namespace Microsoft.Office.Interop.Outlook
     [return: MarshalAs(UnmanagedType.Interface)]
     Attachment Add([In][MarshalAs(UnmanagedType.Struct)] object Source, [In][Optional][MarshalAs(UnmanagedType.Struct)] object Type, [In][Optional][MarshalAs(UnmanagedType.Struct)] object Position, [In][Optional][MarshalAs(UnmanagedType.Struct)] object DisplayName);
   }
+
+  /// <summary>
+  /// An attachment of a mail item; nothing of it is used here.
+  /// </summary>
+  [TypeIdentifier]
+  [ComImport]
+  [Guid("00063007-0000-0000-C000-000000000046")]
+  public interface Attachment
+  {
+  }
+
+  /// <summary>
+  /// A mail item as Outlook creates it.
+  /// </summary>
+  [TypeIdentifier]
+  [ComImport]
+  [Guid("00063034-0000-0000-C000-000000000046")]
+  public interface MailItem : _MailItem
+  {
+  }
+
+  /// <summary>
+  /// The Outlook application, as far as it is used here: it creates the mail item.
+  /// </summary>
+  [TypeIdentifier]
+  [ComImport]
+  [Guid("00063001-0000-0000-C000-000000000046")]
+  public interface Application
+  {
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(266)]
+    [return: MarshalAs(UnmanagedType.Interface)]
+    MailItem CreateItem([In] OlItemType ItemType);
+  }
 }

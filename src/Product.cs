@@ -1,0 +1,10 @@
+namespace SyreMex
+{
+    /// <summary>
+    /// Products by their index in ToolkitLocale.ProductNames.
+    /// </summary>
+    public enum Product
+    {
+        LEVEL_SCOUT = 62,
+    }
+}
