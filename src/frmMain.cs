@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.IO.Ports;
 using System.Windows.Forms;
@@ -87,22 +88,34 @@ namespace SyreMex
         }
 
         /// <summary>
-        /// True when the firmware folder holds an image of fw ("fw_v1.23.bin") newer than version;
-        /// with bootloaderForced, when it holds any image of fw.
+        /// True when the firmware folder holds an image of fw newer than version; with
+        /// bootloaderForced, when it holds any image of fw.
         /// </summary>
         public static bool checkforMainboardUpdate(string fw, decimal version, bool bootloaderForced)
         {
-            foreach (string file in Directory.GetFiles(FirmwareDir, fw + "_v*.bin"))
+            decimal newest;
+            return NewestFirmware(FirmwareDir, fw, out newest) != null && (bootloaderForced || newest > version);
+        }
+
+        /// <summary>
+        /// The newest firmware image of fw in dir, named "fw_v1.23.bin", and its version; null when
+        /// there is none.
+        /// </summary>
+        internal static string NewestFirmware(string dir, string fw, out decimal version)
+        {
+            string newest = null;
+            version = 0;
+            foreach (string file in Directory.GetFiles(dir, fw + "_v*.bin"))
             {
                 decimal fileVersion;
-                if (bootloaderForced ||
-                    (decimal.TryParse(Path.GetFileNameWithoutExtension(file).Substring(fw.Length + 2), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out fileVersion) &&
-                     fileVersion > version))
+                if (decimal.TryParse(Path.GetFileNameWithoutExtension(file).Substring(fw.Length + 2), NumberStyles.Float, CultureInfo.InvariantCulture, out fileVersion) &&
+                    (newest == null || fileVersion > version))
                 {
-                    return true;
+                    newest = file;
+                    version = fileVersion;
                 }
             }
-            return false;
+            return newest;
         }
 
         /// <summary>

@@ -83,7 +83,7 @@ namespace SyreMex
 
             // Double buffering cuts flicker when the whole grid is rewritten during fills and
             // clears.
-            ExtensionMethods.DoubleBuffered(dgvEIPMap, true);
+            ExtensionMethods.ExtensionMethods.DoubleBuffered(dgvEIPMap, true);
 
             //Setup Comboboxes
             ColRegisterType.DataSource = RegisterType.REGISTER_TYPES;
