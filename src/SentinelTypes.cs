@@ -4,7 +4,7 @@ namespace SyreMex
     /// The Sentinel device windows are not part of this program; these are the device types of
     /// theirs that ToolkitLocale names firmware by.
     /// </summary>
-    public static class frmSentinel
+    public class frmSentinel
     {
         public enum SentinelType
         {
@@ -17,7 +17,7 @@ namespace SyreMex
         }
     }
 
-    public static class frmSentinelMODBUS
+    public class frmSentinelMODBUS
     {
         /// <summary>
         /// Every Modbus Sentinel runs the same firmware, so no type of it is named here.

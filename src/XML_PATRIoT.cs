@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Security.Cryptography;
 using static System.Net.Mime.MediaTypeNames;
 using SFCore;
-using static SyreMex.XML;
 using static SyreMex.frmPATRIoT;
 using System.Linq.Expressions;
 
