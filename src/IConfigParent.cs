@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using VSPortLib;
 using System.Timers;
-using SyreMex.Utility;
 
 namespace SyreMex
 {

@@ -1,5 +1,4 @@
 using SFCore;
-using Specialized.Extensions;
 using System;
 using System.Drawing;
 using System.IO.Ports;

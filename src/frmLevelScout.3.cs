@@ -4,8 +4,6 @@ using System.Globalization;
 using System.Windows.Forms;
 using SFCore;
 using SyreMex.Properties;
-using SyreMex.Serial;
-using Toolkit;
 
 namespace SyreMex
 {

@@ -6,7 +6,6 @@ using System.IO.Ports;
 using System.Drawing;
 
 using SFCore;
-using SyreMex.Common;
 
 namespace SyreMex
 {

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using SFCore;
 using SFCore.AGA;
-using SFFWToolkit;
 using static SFCore.AGA.Sensor;
 
 namespace SyreMex

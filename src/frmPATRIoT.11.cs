@@ -10,7 +10,6 @@ using SFCore;
 using System.Management;
 using System.Configuration;
 using System.ComponentModel.Design;
-using Interop.VSPortLib;
 using System.Security.Cryptography;
 
 using System.Threading.Tasks;

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using SFCore;
-using static SyreMex.Helper;
 
 namespace SyreMex {
 	public partial class frmPATRIoT : Form, IConfigParent {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using SFCore;
 using System.Runtime;
 using Microsoft.Win32;
-using Interop.VSPortLib;
 
 namespace SyreMex.Gateway
 {

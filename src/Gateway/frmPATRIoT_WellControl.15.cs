@@ -16,8 +16,6 @@ using System.Windows.Forms;
 
 using SFCore;
 using SFCore.Modbus;
-using SyreMex.Utility;
-using SyreMex.Utility.com.sfcore.busutil;
 
 using VSPortLib;
 
