@@ -61,6 +61,8 @@ namespace SFCore
         public event EventHandler<ConsoleEraseTextEventArgs> ConsoleEraseTextReceived;
         // Raised when the prompt ends the received text (used by PATRIoT to end a command's reply).
         internal event EventHandler ConsolePromptReceived;
+        // Raised after ConsoleClosed when the link was lost (closed by the gateway), not by Close().
+        internal event EventHandler ConsoleLost;
 
         private readonly object openLock = new object();
         private readonly object writeLock = new object();
@@ -176,7 +178,11 @@ namespace SFCore
                     stream = null;
                 }
             }
-            if (lost) ConsoleClosed?.Invoke(this, EventArgs.Empty);
+            if (lost)
+            {
+                ConsoleClosed?.Invoke(this, EventArgs.Empty);
+                ConsoleLost?.Invoke(this, EventArgs.Empty);
+            }
         }
 
         private void Parse(char[] chars, int count)

@@ -30,6 +30,8 @@ namespace SFCore
         {
             Console = console;
             ConsoleSMP = smp;
+            SMPServer = new SMPServer(this);
+            Notification += OnSystemNotification;
             // Notifications are raised on their own thread, in order, so that a handler may wait on
             // the UI thread or send commands without holding up the console reader.
             var notifier = new Thread(RaiseNotifications) { IsBackground = true, Name = "PATRIoT notifications" };
@@ -45,17 +47,22 @@ namespace SFCore
                 {
                     console.ConsoleLineReceived -= OnConsoleLine;
                     console.ConsolePromptReceived -= OnConsolePrompt;
+                    console.ConsoleLost -= OnConsoleLost;
                 }
                 console = value;
                 if (console != null)
                 {
                     console.ConsoleLineReceived += OnConsoleLine;
                     console.ConsolePromptReceived += OnConsolePrompt;
+                    console.ConsoleLost += OnConsoleLost;
                 }
             }
         }
 
         public ConsoleSMP ConsoleSMP { get; set; }
+
+        /// <summary>Image upload, files and reset over the SMP link (ConsoleSMP).</summary>
+        public SMPServer SMPServer { get; }
 
         public bool IsConnected => console != null && console.IsOpen;
 
@@ -71,7 +78,9 @@ namespace SFCore
         /// </summary>
         public CommandStatus GetConsolePrompt()
         {
-            return Command("");
+            CommandStatus status = Command("");
+            if (status == CommandStatus.OK) ConsoleIsLocked = false;
+            return status;
         }
 
         internal CommandStatus Command(string command)
@@ -140,6 +149,7 @@ namespace SFCore
                 if (status == StatusDenied)
                 {
                     LastError = "Request denied: console locked";
+                    ConsoleIsLocked = true;
                     return CommandStatus.REQUESTDENIED;
                 }
                 LastError = status.Substring(StatusError.Length).Trim();
@@ -173,6 +183,8 @@ namespace SFCore
             if (line.StartsWith(EventWord + " "))
             {
                 string[] parts = line.Substring(EventWord.Length + 1).Split(new[] { ' ' }, 2);
+                // Noted here, on the reader thread, so that it is known before the link drops.
+                if (parts[0] == RebootTopic && parts.Length > 1 && parts[1] == RebootPayload) rebootExpected = true;
                 notifications.Add(Tuple.Create(parts[0], parts.Length > 1 ? parts[1] : ""));
                 return;
             }

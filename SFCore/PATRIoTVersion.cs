@@ -13,6 +13,15 @@ namespace SFCore
         {
             private readonly int[] numbers;
 
+            // Before the gateway has reported its version
+            internal static readonly Version Unknown = new Version(new[] { 0 }, "Unknown");
+
+            private Version(int[] numbers, string fullString)
+            {
+                this.numbers = numbers;
+                FullString = fullString;
+            }
+
             /// <summary>The text it was made from, e.g. "1.4.2-rc1".</summary>
             public string FullString { get; }
 

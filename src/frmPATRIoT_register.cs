@@ -928,7 +928,7 @@ namespace SyreMex
             }
             set
             {
-                patriot.ModbusID = (uint)value;
+                patriot.ModbusID = (byte)value;
             }
         }
 

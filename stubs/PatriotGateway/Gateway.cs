@@ -80,6 +80,8 @@ namespace PatriotGateway
         private TcpListener smpListener;
         private Timer tickTimer;
         private volatile bool running;
+        private volatile bool rebooting;
+        private readonly List<TcpClient> smpClients = new List<TcpClient>();
 
         /// <summary>The state lock: command handlers and Tick run under it.</summary>
         public object Sync { get; } = new object();
@@ -142,13 +144,15 @@ namespace PatriotGateway
         {
             // The empty line GetConsolePrompt sends
             On("", (session, args, reply) => { });
-            On("system get", (session, args, reply) => { reply.Add("name=" + name); });
+            On("system get", (session, args, reply) => { reply.Add("name=" + name); reply.Add("id=" + modbusID); });
             On("system set name", (session, args, reply) =>
             {
                 if (args.Length == 0) throw new CommandError("name missing");
                 name = Rest(args, 0);
+                Notify("system", "status");
             });
             FactoryDefaults += () => { name = "PATRIoT"; };
+            RegisterSystem();
         }
 
         /// <summary>Starts the stand-in on 127.0.0.1: console on port (TLS), SMP on port + 1.</summary>
@@ -282,6 +286,12 @@ namespace PatriotGateway
                 TcpClient client;
                 try { client = listener.AcceptTcpClient(); }
                 catch (Exception) { break; }
+                // Rebooting: nothing answers
+                if (rebooting)
+                {
+                    client.Close();
+                    continue;
+                }
                 StartThread(() => serve(client), "connection");
             }
         }
@@ -301,6 +311,7 @@ namespace PatriotGateway
             {
                 SslStream ssl = Authenticate(client);
                 session = new Session(client, ssl);
+                session.Locked = SessionStartsLocked();
                 lock (sessions) sessions.Add(session);
                 session.Write(Program.Description + "\r\n" + Prompt);
                 var lines = new StreamReader(ssl, Encoding.UTF8);
@@ -322,14 +333,14 @@ namespace PatriotGateway
         }
 
         // SMP port: accepts TLS connections. The SMP framing (image upload, files through PutFile,
-        // reset) is served here.
+        // reset) is served here (Smp.cs).
         private void ServeSmp(TcpClient client)
         {
+            lock (smpClients) smpClients.Add(client);
             try
             {
                 SslStream ssl = Authenticate(client);
-                var buffer = new byte[4096];
-                while (running && ssl.Read(buffer, 0, buffer.Length) > 0)
+                while (running && ServeSmpFrame(ssl))
                 {
                 }
             }
@@ -339,6 +350,7 @@ namespace PatriotGateway
             }
             finally
             {
+                lock (smpClients) smpClients.Remove(client);
                 try { client.Close(); } catch { }
             }
         }
