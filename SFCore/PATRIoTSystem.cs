@@ -52,8 +52,10 @@ namespace SFCore
         public DateTime LastPowerOnTime { get; private set; }
         public DateTime UptimeLastSynced { get; private set; }
         public DateTime PowerOnTimeLastSynced { get; private set; }
-        private System.TimeSpan uptime;
-        private System.TimeSpan powerOnTime;
+        /// <summary>Time since the last reset, at UptimeLastSynced.</summary>
+        public TimeSpan Uptime { get; private set; } = new TimeSpan(0);
+        /// <summary>Time since power-on, at PowerOnTimeLastSynced.</summary>
+        public TimeSpan PowerOnTimeElapsed { get; private set; } = new TimeSpan(0);
 
         // Clock (UTC)
         public bool HasTime { get; private set; }
@@ -62,7 +64,8 @@ namespace SFCore
         public bool ClockHasBeenSet { get; private set; }
         public string ClockLastSetSource { get; private set; } = "";
         public DateTime ClockLastSetTimestamp { get; private set; }
-        private System.TimeSpan? clockLastSetElapsed;
+        /// <summary>Time since the clock was set, at TimeLastSynced; null when not reported.</summary>
+        public TimeSpan ClockLastSetElapsedTime { get; private set; }
 
         // Console password
         public bool ConsoleIsLocked { get; private set; }
@@ -104,7 +107,9 @@ namespace SFCore
             HasTime = false;
             ClockHasBeenSet = false;
             ClockLastSetSource = "";
-            clockLastSetElapsed = null;
+            Uptime = new TimeSpan(0);
+            PowerOnTimeElapsed = new TimeSpan(0);
+            ClockLastSetElapsedTime = null;
             ConsoleIsLocked = false;
             rebootExpected = false;
             rebootSeen = false;
@@ -181,12 +186,12 @@ namespace SFCore
             DateTime now = DateTime.Now;
             if (Seconds(values, "uptime", out System.TimeSpan up))
             {
-                uptime = up;
+                Uptime = new TimeSpan(up);
                 UptimeLastSynced = now;
             }
             if (Seconds(values, "poweron", out System.TimeSpan on))
             {
-                powerOnTime = on;
+                PowerOnTimeElapsed = new TimeSpan(on);
                 PowerOnTimeLastSynced = now;
             }
             if (UtcTime(values, "lastreset", out DateTime reset)) LastResetTime = reset;
@@ -219,7 +224,7 @@ namespace SFCore
             ClockHasBeenSet = Flag(values, "clockset");
             if (values.TryGetValue("clocksource", out string source)) ClockLastSetSource = source;
             if (UtcTime(values, "clocklastset", out DateTime lastSet)) ClockLastSetTimestamp = lastSet;
-            clockLastSetElapsed = Seconds(values, "clocklastsetago", out System.TimeSpan ago) ? ago : (System.TimeSpan?)null;
+            ClockLastSetElapsedTime = Seconds(values, "clocklastsetago", out System.TimeSpan ago) ? new TimeSpan(ago) : null;
         }
 
         public CommandStatus SetGatewayName(string name)
