@@ -50,6 +50,7 @@ namespace SFCore
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
             thread.Start();
             thread.Join();
             return result;

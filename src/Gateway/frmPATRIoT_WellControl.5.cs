@@ -8,7 +8,7 @@ using System.Management;
 using System.Xml.Serialization;
 
 using SFCore;
-using SFCore.PATRIoT;
+using static SFCore.PATRIoT;
 
 namespace SyreMex.Gateway
 {

@@ -100,7 +100,10 @@ namespace Toolkit.Tests
                 Assert.Equal(CommandStatus.REQUESTDENIED, patriot.RefreshGatewaySettings());
                 Assert.True(patriot.ConsoleIsLocked);
                 Assert.True(patriot.TCPConsolePasswordEnabled);
-                Assert.Equal(CommandStatus.OK, patriot.UnlockConsole());
+                // UnlockConsole() tries the password that worked before asking the user.
+                var unlocking = System.Threading.Tasks.Task.Run(() => patriot.UnlockConsole());
+                Assert.True(unlocking.Wait(10000), "UnlockConsole() asked for the password");
+                Assert.Equal(CommandStatus.OK, unlocking.Result);
                 Assert.Equal(CommandStatus.OK, patriot.GetConsolePrompt());
             }
             finally
