@@ -13,7 +13,7 @@ namespace SFCore
     public partial class PATRIoT
     {
         // "<evt> system rebooting" comes just before the gateway drops the connections to reboot;
-        // "<evt> system status" when its info or status changed.
+        // "<evt> system status" when its status changed.
         private const string RebootTopic = "system";
         private const string RebootPayload = "rebooting";
         private const string StatusPayload = "status";
@@ -32,7 +32,7 @@ namespace SFCore
         /// <summary>Raised after the gateway rebooted and the console is connected again.</summary>
         public event EventHandler Rebooted;
 
-        /// <summary>Raised when the gateway reports that its info or status changed (values refreshed first).</summary>
+        /// <summary>Raised when the gateway reports that its status changed (status refreshed first).</summary>
         public event EventHandler StatusChanged;
 
         // Settings
@@ -357,7 +357,7 @@ namespace SFCore
         private void OnSystemNotification(string topic, string payload)
         {
             if (topic != RebootTopic || payload != StatusPayload) return;
-            if (Refresh() == CommandStatus.OK) StatusChanged?.Invoke(this, EventArgs.Empty);
+            if (RefreshGatewayStatus() == CommandStatus.OK) StatusChanged?.Invoke(this, EventArgs.Empty);
         }
 
         // The console link dropped. After a reboot the console is opened again.

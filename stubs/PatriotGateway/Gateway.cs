@@ -149,7 +149,6 @@ namespace PatriotGateway
             {
                 if (args.Length == 0) throw new CommandError("name missing");
                 name = Rest(args, 0);
-                Notify("system", "status");
             });
             FactoryDefaults += () => { name = "PATRIoT"; };
             RegisterSystem();

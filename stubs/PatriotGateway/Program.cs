@@ -35,7 +35,7 @@
 // console password set <text>  -> the console password (rest of line); empty: none, both requirements off
 // console password usb|tcp 0|1 -> new USB / TCP sessions start locked (needs a password)
 // console timeout              -> OK, then this TCP session is closed
-// <evt> system status          -> gateway name, ID or clock changed
+// <evt> system status          -> the clock was set (status changed)
 // <evt> system rebooting       -> just before a reboot drops the connections
 // unknown command              -> ERROR unknown command: <line>
 // SMP port (console port + 1, TLS): frames of an 8-byte header (op, flags, length, group, sequence, id;

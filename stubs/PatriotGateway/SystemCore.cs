@@ -76,7 +76,6 @@ namespace PatriotGateway
                 if (args.Length != 1 || !byte.TryParse(args[0], out byte id) || id < 241)
                     throw new CommandError("Modbus ID must be 241 to 255");
                 modbusID = id;
-                Notify("system", "status");
             });
             On("system set clock", (session, args, reply) =>
             {
@@ -93,7 +92,6 @@ namespace PatriotGateway
             {
                 name = "PATRIoT";
                 modbusID = DefaultModbusID;
-                Notify("system", "status");
             });
             On("system info", (session, args, reply) =>
             {

@@ -20,9 +20,27 @@ namespace Toolkit.Tests
         }
 
         [Fact]
-        public void RebootAndFactoryResetReconnectThenRaiseRebooted()
+        public void ClockSetRebootAndFactoryResetAreReported()
         {
             PATRIoT patriot = fixture.Patriot;
+
+            var statusChanged = new ManualResetEventSlim();
+            EventHandler onStatus = (s, e) => statusChanged.Set();
+            patriot.StatusChanged += onStatus;
+            try
+            {
+                Assert.Equal(CommandStatus.OK, patriot.SetClock("2030-01-02 3:4:05"));
+                Assert.True(statusChanged.Wait(5000), "StatusChanged not raised");
+            }
+            finally
+            {
+                patriot.StatusChanged -= onStatus;
+            }
+            Assert.True(patriot.HasTime && patriot.ClockHasBeenSet);
+            Assert.Equal("Console", patriot.ClockLastSetSource);
+            Assert.Equal(DateTimeKind.Utc, patriot.Time.Kind);
+            Assert.InRange(patriot.Time, new DateTime(2030, 1, 2, 3, 4, 5, DateTimeKind.Utc), new DateTime(2030, 1, 2, 3, 4, 15, DateTimeKind.Utc));
+
             var rebooted = new AutoResetEvent(false);
             bool connectedWhenRaised = false;
             EventHandler handler = (s, e) => { connectedWhenRaised = patriot.IsConnected; rebooted.Set(); };
