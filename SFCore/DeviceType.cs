@@ -87,6 +87,12 @@ namespace SFCore
             }
         }
 
+        /// <summary>The default tags are made from the default descriptions, so no type's tags differ from them.</summary>
+        public bool HasNonDefaultDefaultTags => false;
+
+        /// <summary>The factory description of one of the device's registers; null when it has none.</summary>
+        public DefaultDescription DefaultDescription(ushort address) => System.Array.Find(DefaultDescriptions.GetDefaultDescriptions((int)Type), d => d.Address == address);
+
         public override string ToString() => Type.ToString();
     }
 }
