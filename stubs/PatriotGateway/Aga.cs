@@ -104,7 +104,7 @@ namespace PatriotGateway
         private const int AgaHourlyRecords = 24;
         private const int AgaDailyRecords = 31;
         // First register of sensor 1's published values; each sensor has AgaRegistersPerSensor addresses
-        private const int AgaFirstRegister = 7000;
+        private const int AgaFirstRegister = 7100;
         private const int AgaRegistersPerSensor = 20;
 
         private class AgaSensor
