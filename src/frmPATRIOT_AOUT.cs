@@ -343,7 +343,7 @@ namespace SyreMex {
                 else {
                     analogbox.Rows[rownum].DefaultCellStyle = defstyle;
                     if (r.Value_Known) {
-                        if (analogbox[(int)COL.SRC_REG_TYPE, rownum].Value.ToString().Contains("32bit FLOAT")) {
+                        if (analogbox[(int)COL.SRC_DATATYPE, rownum].Value.ToString().Contains("32bit FLOAT")) {
                             float actualval;
                             float.TryParse(r.Value.ToString(), System.Globalization.NumberStyles.Float, CultureInfo.InvariantCulture, out actualval);
                             analogbox[(int)COL.SRC_REG_VALUE, rownum].Value = actualval.ToString();

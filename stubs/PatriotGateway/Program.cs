@@ -62,9 +62,48 @@
 // == end sparkplug ==
 //
 // == eip ==
+// EtherNet/IP adapter. Assembly instances <i>: 100, 101 (read blocks), 116, 117 (write blocks); else ERROR.
+// eip get                      -> enabled=0|1 (the setting), running=0|1, state=Running|Stopped,
+//                                 class1_active=, class1_max=, class3_active=, class3_max=
+//                                 (the adapter runs when it was enabled as the gateway started; a
+//                                 simulated scanner connects 3 s after: one Class 3 connection, one
+//                                 Class 1 connection per read block with a map)
+// eip set enable <0|1>         -> the setting; takes effect at the next reboot, when a starting adapter
+//                                 also turns the Modbus TCP server's setting off
+// eip default                  -> setting off, the four maps erased; answers as eip get
+// eip maps                     -> map=<i>,<number of entries> for each instance
+// eip assemblies               -> running=0|1, then per instance and entry
+//                                 entry=<i>,<offset>,<itemPath>,<error 0|1>,<value>,<name>
+//                                 (value and error while the adapter runs, read from the simulated servers)
+// eip map load <i>             -> loads /lfs/config/EIPMap<i>.csv (uploaded over SMP), lines
+//                                 "offset,itemPath,name": offset = word 0..247 (a 32-bit value needs two),
+//                                 for COIL/DISCRETE the bit (word * 16 + bit); name 1-32 characters; an
+//                                 offset mapped twice, or any bad line: ERROR line N: ... (the map is kept)
+// eip map erase <i>
 // == end eip ==
 //
 // == io ==
+// io get                       -> din1=, din2=, dout1=, dout2= (1 = closed); DIN1 changes every 10 s,
+//                                 DIN2 is wired to DOUT1
+// io dout <1|2> <0|1>          -> opens (0) or closes (1) the output
+// -- Output rule tables <t>: aout (analog output module), rsd (remote shutdown), dout (digital output
+//    module), 16 rules each, loaded from the file uploaded over SMP, line N = rule N (empty lines: no rule)
+// <t> show                     -> enabled=0|1 (rsd also failsafe=0|1, latch=0|1; aout also override=<mask>,
+//                                 bit i = output i overridden), then per rule
+//                                 rule=<n>,<source read 0|1>,<source value>,<itemPath>,<rest of its file line>
+//                                 (the source is read while the table is enabled)
+// <t> set enable <0|1>         (rsd also: rsd set failsafe|latch <0|1>)
+// <t> load                     -> loads the rule file; any bad line: ERROR line N: ... (the rules are kept)
+// <t> erase                    -> deletes every rule
+// Rule files (fields after the item path):
+//   /lfs/config/AOUTRules.csv  mode (1 = mA, 0 = V), low input, low output, high input, high output,
+//                              fail output (outputs 0-20 mA or 0-5 V)
+//   /lfs/config/RSDRules.csv   condition (> >= < <= == !=), threshold, readings in a row (1 or more),
+//                              relay device Modbus ID (1-255), relay (1 or more)
+//   /lfs/config/DOUTRules.csv  condition, threshold, fail state (1 = closed, 0 = open)
+// aout override <0-19> <value> -> overrides an analog output 0-15 (DAC value 0-65535 = full scale) or a
+//                                 relay 16-19 (0|1) for 5 minutes
+// aout override clear          -> ends every override
 // == end io ==
 //
 // == bluetooth ==
