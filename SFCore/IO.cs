@@ -54,15 +54,11 @@ namespace SFCore
             return status;
         }
 
-        /// <summary>Closes (true) or opens output index (0 = DOUT1, 1 = DOUT2).</summary>
-        public CommandStatus SetDOUT(int index, bool closed)
+        /// <summary>Closes (true) or opens output index (0 = DOUT1, 1 = DOUT2); the gateway refuses another index.</summary>
+        public CommandStatus SetDOUT(uint index, bool closed)
         {
-            if (index < 0 || index >= ChannelCount)
-            {
-                throw new ArgumentOutOfRangeException(nameof(index));
-            }
             CommandStatus status = patriot.Command("io dout " + (index + 1).ToString(CultureInfo.InvariantCulture) + " " + (closed ? "1" : "0"));
-            if (status == CommandStatus.OK)
+            if (status == CommandStatus.OK && index < ChannelCount)
             {
                 DOUT[index].State = closed;
             }

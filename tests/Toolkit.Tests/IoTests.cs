@@ -131,6 +131,8 @@ namespace Toolkit.Tests
             Assert.Equal(CommandStatus.OK, io.Refresh());
             Assert.True(io.DOUT[0].State);
             Assert.True(io.DIN[1].State);
+            // There is no third output
+            Assert.Equal(CommandStatus.Failed, io.SetDOUT(2, true));
         }
 
         [Fact]
