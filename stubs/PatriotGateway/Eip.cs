@@ -103,7 +103,7 @@ namespace PatriotGateway
                     if (line.Trim().Length == 0) continue;
                     string[] fields = line.Split(new[] { ',' }, 3);
                     if (fields.Length < 3) throw new CommandError("line " + lineNumber + ": offset, item path and name expected");
-                    var entry = new EipMapEntry() { Path = ModbusLinePath(fields[1], lineNumber), Name = fields[2].Trim() };
+                    var entry = new EipMapEntry() { Path = ModbusLinePath(fields[1], lineNumber), Name = fields[2] };
                     // A coil or discrete input takes one bit, any other register one word (two for 32 bits)
                     int last = entry.IsBit ? EipInstanceWords * 16 - 1 : EipInstanceWords - entry.Path.Count;
                     if (!int.TryParse(fields[0].Trim(), NumberStyles.None, CultureInfo.InvariantCulture, out entry.Offset) || entry.Offset > last)
