@@ -6,14 +6,11 @@ using System.IO.Ports;
 using System.Drawing;
 
 using SFCore;
-using SyreMex.Common;
 
 namespace SyreMex
 {
     public partial class frmLevelScout : Form, IToolkitForm, ImportExport_PrimarySettings, IHaveSerialPort, IRemoteConfig, IConfigChild
     {
-        public byte seqnum;
-
         #region Page Change Logger
 
         public void init_changelog()
