@@ -65,45 +65,6 @@ namespace SFCore
         }
     }
 
-    /// <summary>
-    /// Texts of the output rule tables' source cells: the boolean data type of a coil source, and
-    /// register addresses, which may name one bit of a register ("&lt;address&gt;.&lt;bit 0-15&gt;").
-    /// </summary>
-    public static class sfRSD
-    {
-        /// <summary>The data type list of a coil or discrete source: its only entry.</summary>
-        public static readonly List<string> typeBOOLEAN = new List<string>() { "BOOLEAN" };
-
-        /// <summary>True when the address text names one bit of a register ("100.3").</summary>
-        public static bool TypeIsBool(string address)
-        {
-            return TryParseAddress(address, out ushort register, out int bit) && bit >= 0;
-        }
-
-        /// <summary>Reads a register address, with or without a bit ("100" or "100.3"), into address.</summary>
-        public static bool TryParseRegAddr(string text, out ushort address)
-        {
-            return TryParseAddress(text, out address, out int bit);
-        }
-
-        // bit is -1 when the text names no bit
-        private static bool TryParseAddress(string text, out ushort address, out int bit)
-        {
-            address = 0;
-            bit = -1;
-            if (text == null)
-            {
-                return false;
-            }
-            string[] parts = text.Trim().Split('.');
-            if (parts.Length > 2 || !ushort.TryParse(parts[0], NumberStyles.None, CultureInfo.InvariantCulture, out address))
-            {
-                return false;
-            }
-            return parts.Length == 1 || (int.TryParse(parts[1], NumberStyles.None, CultureInfo.InvariantCulture, out bit) && bit <= 15);
-        }
-    }
-
     public partial class PATRIoT
     {
         private RSD rsd;
