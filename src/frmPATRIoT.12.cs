@@ -565,7 +565,7 @@ namespace SyreMex {
                     theChild = new frmGW_ota_config_HART(this, frmMain.SupportsRemotePACTware((DevType)patriot.RemoteConfig.configDeviceType, patriot.RemoteConfig.configMainVersion, patriot.RemoteConfig.configRadioVersion)); 
                 }
                 else if(patriot.RemoteConfig.configDeviceType == (int)DevType.LINK_SCOUT) {
-                    theChild = new frmLinkScout(this);
+                    theChild = new frmLevelScout(this);
                 }
                 else if (patriot.RemoteConfig.configDeviceType == (int)DevType.TILT_SCOUT ||
                     patriot.RemoteConfig.configDeviceType == (int)DevType.MIRADOR || 

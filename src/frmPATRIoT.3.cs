@@ -613,7 +613,7 @@ namespace SyreMex
                 } else {
                     if (DateTime.UtcNow != patriot.Time) {
                         bool promptForTimeSet = false;
-                        TimeSpan deltaTime = DateTime.UtcNow - patriot.Time;
+                        System.TimeSpan deltaTime = DateTime.UtcNow - patriot.Time;
                         // Any whole-day or whole-hour difference, or 5 or more minutes, triggers
                         // the prompt in either direction. For example, 4 min 59 s does not prompt,
                         // but 5 min 0 s does.

@@ -7,7 +7,6 @@ namespace SyreMex
     using System.Drawing;
     using System.IO.Ports;
     using System.Linq;
-    using System.Net;
     using System.Threading;
     using System.Threading.Tasks;
     using System.Windows.Forms;

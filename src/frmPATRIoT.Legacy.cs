@@ -259,6 +259,22 @@ namespace SyreMex
                 MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
+        private void togglebuttons(bool b)
+        {
+            if (b)
+            {
+                deviceList.Enabled = true;
+                btnRefreshList.Enabled = true;
+            }
+            else
+            {
+                deviceList.Enabled = false;
+                btnRefreshList.Enabled = false;
+                logWindow.AppendLog("Disconnect all devices first.");
+            }
+
+        }
+
         public delegate void InvokeUpdateOpenClose(bool bOpen, bool bTemplate);
         public void UpdateOpenClose(bool bOpen, bool bTemplate)
         {

@@ -626,22 +626,6 @@ namespace SyreMex
         private System.Windows.Forms.ToolStripMenuItem forceTimeoutToolStripMenuItem;
 
         #region GUI events
-        private void togglebuttons(bool b)
-        {
-            if (b)
-            {
-                deviceList.Enabled = true;
-                btnRefreshList.Enabled = true;
-            }
-            else
-            {
-                deviceList.Enabled = false;
-                btnRefreshList.Enabled = false;
-                logWindow.AppendLog("Disconnect all devices first.");
-            }
-
-        }
-
         #endregion
 
 

@@ -237,7 +237,7 @@ namespace SyreMex
                 case ConsoleVT102.CursorDirection.Forward:
                     cursorColumn += count;
                     break;
-                case ConsoleVT102.CursorDirection.Backward:
+                case ConsoleVT102.CursorDirection.Back:
                     cursorColumn = Math.Max(0, cursorColumn - count);
                     break;
             }
@@ -251,7 +251,7 @@ namespace SyreMex
             int code = (int)attribute;
             if (attribute == ConsoleVT102.DisplayAttribute.Reset)
                 ResetStyle();
-            else if (attribute == ConsoleVT102.DisplayAttribute.Bold)
+            else if (attribute == ConsoleVT102.DisplayAttribute.Bright)
                 currentStyle.Bold = true;
             else if (attribute == ConsoleVT102.DisplayAttribute.Reverse)
                 currentStyle.Reverse = true;
@@ -292,7 +292,7 @@ namespace SyreMex
                 case ConsoleVT102.EraseType.StartOfLine:
                     ClearLine(cursorRow, 0, cursorColumn + 1);
                     break;
-                case ConsoleVT102.EraseType.EntireLine:
+                case ConsoleVT102.EraseType.Line:
                     TruncateLine(cursorRow, 0);
                     break;
                 case ConsoleVT102.EraseType.EndOfScreen:
@@ -309,7 +309,7 @@ namespace SyreMex
                         TruncateLine(row, 0);
                     ClearLine(cursorRow, 0, cursorColumn + 1);
                     break;
-                case ConsoleVT102.EraseType.EntireScreen:
+                case ConsoleVT102.EraseType.Screen:
                     lines.Clear();
                     lineStyles.Clear();
                     lines.Add(new StringBuilder());

@@ -459,6 +459,15 @@ namespace SyreMex.Gateway
                 btnApply.Enabled = enable;
         }
 
+        private void frmPATRIoT_AGA_KeyDown(object sender, KeyEventArgs e)
+        {
+            // Ctrl+D opens the terminal window.
+            if (e.Control && e.KeyCode == Keys.D)
+            {
+                parent.ShowTerminal();
+            }
+        }
+
         /// <summary>
         /// Keeps the form hidden while HasBeenShown is false. Any request to show it becomes a
         /// request to hide it, and the form is also dropped from the taskbar. Once HasBeenShown is

@@ -122,6 +122,7 @@ namespace PatriotGateway
             RegisterRemoteConfig();
             RegisterAga();
             RegisterWell();
+            RegisterLog();
         }
 
         partial void RegisterNetwork();
@@ -139,6 +140,7 @@ namespace PatriotGateway
         partial void RegisterRemoteConfig();
         partial void RegisterAga();
         partial void RegisterWell();
+        partial void RegisterLog();
 
         private void RegisterCore()
         {

@@ -305,6 +305,11 @@
 //                                      left, 7003/7005/7007 tubing/casing/line, 7009 cycles, 7011 arrivals
 // <evt> well Well 1: <state> (<why>)  on every change of state
 // == end well ==
+//
+// == log ==
+// log show                     -> row=<seconds since power-on>,<msec>,<EVENT>,<text> for each entry, oldest
+//                                 first (POWERON at start, BOOTUP after each reboot, DEFAULTS at a factory reset)
+// == end log ==
 // ==============================================================================
 
 using System;

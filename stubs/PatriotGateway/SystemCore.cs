@@ -203,6 +203,7 @@ namespace PatriotGateway
                 {
                     BootTestImage();
                     lastReset = DateTime.UtcNow;
+                    LogEvent("BOOTUP", "Gateway restarted");
                 }
                 Thread.Sleep(RebootMs);
                 rebooting = false;
