@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using SFCore;
 using SFCore.ExceptionSpace;
-using SFCore.MQTTPATRIoT;
+using static SFCore.MQTTPATRIoT;
 using Modbus;
 using System.Collections.Generic;
 using System.Drawing;

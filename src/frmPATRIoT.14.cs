@@ -102,7 +102,7 @@ namespace SyreMex
                 // The busy form is created before the background task starts, because the task
                 // calls NewBusyWait through Invoke and needs the instance to exist.
                 NewBusyWait = new frmNewBusyWait(patriot);
-                ApplyRefreshSparkPlug(false);
+                ApplyRefreshSparkPlug(false, false);
                 // ShowDialog blocks the UI thread while the task runs; the task's Invoke calls are
                 // still processed by the modal message loop.
                 NewBusyWait.ShowDialog(this);
@@ -116,7 +116,7 @@ namespace SyreMex
             if (patriot.IsConnected)
             {
                 NewBusyWait = new frmNewBusyWait(patriot);
-                ApplyRefreshSparkPlug(true);
+                ApplyRefreshSparkPlug(true, false);
                 NewBusyWait.ShowDialog(this);
             }
         }

@@ -53,12 +53,68 @@
 // == end core ==
 //
 // == network ==
+// Settings take effect at the next boot (NTP at once); addresses are IPv4, 0.0.0.0 = DNS server not set.
+// network get                  -> enabled=0|1 (networking), dhcp=0|1, ip=, mask=, gw=, dns1=, dns2=, ntp=0|1,
+//                                 ntp1=, ntp2= ("" = not set), ntpinterval=<hours>, web=0|1 (settings), then
+//                                 connected=0|1, interface=Ethernet, mac=, hostname=, addrtype=DHCP|Static,
+//                                 startingdhcp=0|1, curip=, curmask=, curgw=, curdns1=, curdns2= (running;
+//                                 "" = none), webstatus=Running|Stopped|Disabled, ntplastvalid=0|1,
+//                                 ntplastago=<s>, ntplastat=<time>, ntpnextvalid=0|1, ntpnextin=<s>, ntpnextat=<time>
+// network set enable|dhcp|ntp|web <0|1>
+// network set ip|mask|gw <address>
+// network set dns <dns1> <dns2>        (both at once; 0.0.0.0 = not set)
+// network set ntpservers <s1> <s2>     (both at once; "-" = not set; at most 64 characters each)
+// network set ntpinterval <1..168>     (hours)
+// network default              -> networking, addresses, DHCP (on), DNS, NTP (on, pool.ntp.org, 24 h) to factory state
+// network web default          -> web interface on
+// network ntpsync              -> sets the clock now (clock source NTP); ERROR NTP is disabled / network is
+//                                 down / no NTP server set
+// <evt> network status         -> settings, DHCP lease, boot or NTP sync changed the status
+// (DHCP: a lease 3 s after boot; NTP syncs after boot and every interval; no server is contacted)
 // == end network ==
 //
 // == mqtt ==
+// Brokers are numbered 1..3 (SFCore index 0..2). qos 0|1; tls 0 disabled, 1 TLS 1.2, 2 TLS 1.2 with client
+// certificate, 3 TLS 1.3, 4 TLS 1.3 with client certificate; tag 0 no certificate, 1..4 certificate slot.
+// mqtt get                     -> enabled=0|1, broker<n>.host=, .port=, .username=, .password=<'*' per
+//                                 character>, .clientid=, .keepalive=<s>, .qos=, .tls=, .tag= (n = 1..3),
+//                                 state=DISCONNECTED|CONNECTING|CONNECTED, statestring=<text>, stateago=<s>,
+//                                 cur.host=, cur.ip=, cur.port=, cur.tls=, cur.tag=, cur.qos=, cur.keepalive=
+//                                 (the broker in use; "" / 0 when none)
+// mqtt set enable <0|1>        -> the MQTT client on/off
+// mqtt broker <n> host|username|password|clientid [text]   (rest of line, may be empty; at most 128 characters)
+// mqtt broker <n> port <1..65535> | keepalive <30..1500> | qos <0..1> | tls <0..4> | tag <0..4>
+// mqtt default                 -> brokers to factory state (broker 1 the FenleTec cloud
+//                                 dev-mqtt1.cloud-broker.example:8883, TLS 1.2; brokers 2, 3 empty) and the
+//                                 Sparkplug group ID, edge node ID, primary host requirement and host list
+// mqtt connect                 -> starts connecting; ERROR MQTT client is disabled / network is down /
+//                                 already connecting or connected / no broker hostname set
+// mqtt disconnect              -> drops the connection; an enabled client connects again 5 s later
+// <evt> mqtt status            -> the state changed
+// (an enabled client on a network that is up connects to the first broker with a hostname within 2 s;
+// no broker is contacted, its address is the hostname's or made up in 192.0.2.x)
 // == end mqtt ==
 //
 // == sparkplug ==
+// sparkplug get                -> group=, edgenode=, requirestate=0|1, hostids=<comma list>, publishall=0|1,
+//                                 nodename=, interval=<s> (settings), serverstate=ONLINE|OFFLINE,
+//                                 serverstateago=<s>, serverhostid=, namespace=spBv1.0, cur.group=,
+//                                 cur.edgenode= (IDs in use, "" while MQTT is not connected), bdseq=, seq=, reports=
+// sparkplug set group|edgenode <id>    (1..64 characters, none of # + /; used from the next connection)
+// sparkplug set hostids <id,id,...>    (entries trimmed; empty: none)
+// sparkplug set requirestate|publishall <0|1> | nodename <text> | interval <5..43200>
+// sparkplug default            -> group (PATRIoT), edge node (serial), require state (1), host list ("")
+// sparkplug default edgenode|requirestate|nodename|interval|publishall   -> that one setting
+// sparkplug report             -> reads the mapped registers and reports now
+// sparkplug metrics            -> metric=<itemPath>,<error 0|1>,<value>,<unit>,<tag name> per map entry
+//                                 (values of the last report)
+// sparkplug map load           -> loads /lfs/config/SparkplugMap.csv (uploaded over SMP), lines
+//                                 "itemPath,tagName,unit" (tag 1..32, unit 0..16 characters, at most 1006
+//                                 lines); ERROR file not found / ERROR line N: ...
+// sparkplug map erase
+// <evt> sparkplug status       -> primary host state or IDs changed, or a report went out
+// (while MQTT is connected: reports every interval when no primary host is required or it is ONLINE; a
+// simulated primary host, the first of the host list, is ONLINE whenever MQTT is connected)
 // == end sparkplug ==
 //
 // == eip ==
@@ -68,12 +124,20 @@
 // == end io ==
 //
 // == bluetooth ==
+// bluetooth get                -> enabled=0|1, detected=0|1, version=<module firmware>, name=, connected=0|1
+// bluetooth set enable <0|1>
+// <evt> bluetooth status       -> enable or connection changed (a simulated phone is connected for the first
+//                                 20 s of every minute while enabled)
 // == end bluetooth ==
 //
 // == contract ==
+// contract show                -> hour=<0..23>, minute=<0..59> (gas contract day start, gateway clock; default 9:00)
+// contract set hour <0..23> | contract set minute <0..59>
 // == end contract ==
 //
 // == crypto ==
+// crypto unlock <code>         -> unlocked=0, application= (the stand-in refuses every code); ERROR unlock code missing
+// crypto applications          -> aga=0, well=0 (every application locked; nothing unlocks them)
 // == end crypto ==
 //
 // == applicationpolling ==
