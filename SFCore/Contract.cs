@@ -4,7 +4,7 @@ using System.Globalization;
 namespace SFCore
 {
     /// <summary>
-    /// The gas contract day: the time of day (gateway clock) at which the applications' daily
+    /// The gas contract day: the time of day (UTC) at which the applications' daily
     /// totals roll over. Commands: "contract ..." (see the command set at the top of
     /// stubs/PatriotGateway/Program.cs).
     /// </summary>

@@ -1,5 +1,5 @@
 // Part of the PATRIoT gateway stand-in (not the device; see Program.cs): the gas contract day,
-// the time of day (gateway clock) at which the applications' daily totals roll over. Kept in
+// the time of day (UTC) at which the applications' daily totals roll over. Kept in
 // memory and read back.
 
 namespace PatriotGateway

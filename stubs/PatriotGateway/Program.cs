@@ -131,7 +131,7 @@
 // == end bluetooth ==
 //
 // == contract ==
-// contract show                -> hour=<0..23>, minute=<0..59> (gas contract day start, gateway clock; default 9:00)
+// contract show                -> hour=<0..23>, minute=<0..59> (gas contract day start, UTC; default 9:00)
 // contract set hour <0..23> | contract set minute <0..59>
 // == end contract ==
 //
