@@ -7,7 +7,8 @@ namespace SFCore
 {
     /// <summary>
     /// The gateway's MQTT client: the credentials of its three brokers (index 0..2), the client
-    /// enable, connect and disconnect, the state of the connection and the status notifications.
+    /// enable, connect and disconnect, the state of the connection, the status notifications and
+    /// the TLS certificates of the security tags.
     /// Commands: "mqtt ..." (see the command set at the top of stubs/PatriotGateway/Program.cs).
     /// QoS, TLS level and TLS security tag go between the tool and this class as the display texts
     /// below (the windows' combo boxes hold them in this order) and as their enum values.
@@ -61,6 +62,17 @@ namespace SFCore
             Connected = CONNECTED,
         }
 
+        /// <summary>
+        /// The files a security tag holds: uploaded over SMP to /lfs/certs/tag&lt;N&gt;/ca.pem, cert.pem
+        /// or key.pem (in this order), then taken up with LoadCertificate.
+        /// </summary>
+        public enum CERT_TYPE
+        {
+            CA_CERT = 0,
+            CLIENT_CERT = 1,
+            PRIVATE_KEY = 2,
+        }
+
         /// <summary>Display texts of TLS_LEVEL, by value.</summary>
         public static readonly string[] TLSLevelStrings = { "Disabled", "TLS 1.2", "TLS 1.2 with Client Certificate", "TLS 1.3", "TLS 1.3 with Client Certificate" };
         /// <summary>Display texts of TLS_SEC_TAG, by value.</summary>
@@ -72,6 +84,9 @@ namespace SFCore
         public static readonly string[] CloudHostnames = { "dev-mqtt1.cloud-broker.example" };
 
         public const int BrokerCount = 3;
+
+        // The console's names of the CERT_TYPE values
+        private static readonly string[] CertificateNames = { "ca", "cert", "key" };
 
         /// <summary>The settings of the three brokers, by broker index 0..2, as last read or set.</summary>
         public class MQTTCredentials
@@ -131,6 +146,9 @@ namespace SFCore
         }
 
         public MQTTCredentials Credentials { get; } = new MQTTCredentials();
+
+        // Which files each security tag holds, by tag and CERT_TYPE (RefreshCertificates)
+        private readonly bool[,] certificates = new bool[TLSSecurityTagStrings.Length, CertificateNames.Length];
 
         public bool MQTTClientEnabled { get; private set; }
 
@@ -248,6 +266,44 @@ namespace SFCore
         {
             int value = Array.IndexOf(TLSSecurityTagStrings, tag);
             return SetBroker(broker, "tag", EnumText(value, tag), () => Credentials.TLSSecurityTag[broker] = (TLS_SEC_TAG)value);
+        }
+
+        /// <summary>Reads which files each security tag (0..4) holds.</summary>
+        public CommandStatus RefreshCertificates()
+        {
+            CommandStatus status = patriot.Command("mqtt cert show", out List<string> reply);
+            if (status != CommandStatus.OK)
+            {
+                return status;
+            }
+            Dictionary<string, string> values = PATRIoT.Values(reply);
+            for (int tag = 0; tag < certificates.GetLength(0); tag++)
+            {
+                // "tag<N>=<ca 0|1>,<cert 0|1>,<key 0|1>"
+                string[] present = values.TryGetValue("tag" + tag.ToString(CultureInfo.InvariantCulture), out string text) ? text.Split(',') : new string[0];
+                for (int type = 0; type < certificates.GetLength(1); type++)
+                {
+                    certificates[tag, type] = type < present.Length && present[type].Trim() == "1";
+                }
+            }
+            return status;
+        }
+
+        /// <summary>The tag holds the file, as last read with RefreshCertificates.</summary>
+        public bool CertificatePresent(int tag, CERT_TYPE type)
+        {
+            return certificates[tag, (int)type];
+        }
+
+        /// <summary>The gateway takes up the file uploaded for the tag (ERROR when there is none).</summary>
+        public CommandStatus LoadCertificate(int tag, CERT_TYPE type)
+        {
+            return patriot.Command("mqtt cert load " + tag.ToString(CultureInfo.InvariantCulture) + " " + CertificateNames[(int)type]);
+        }
+
+        public CommandStatus EraseCertificate(int tag, CERT_TYPE type)
+        {
+            return patriot.Command("mqtt cert erase " + tag.ToString(CultureInfo.InvariantCulture) + " " + CertificateNames[(int)type]);
         }
 
         internal static bool IsCloudHostname(string hostname)

@@ -4,12 +4,16 @@
 // first broker with a hostname after a moment (its address is made up from the hostname unless
 // the hostname is an address), drops on disconnect or when the client or the network goes, and
 // tries again every few seconds. Broker changes take effect at the next connection. A
-// "<evt> mqtt status" goes out at every change of state.
+// "<evt> mqtt status" goes out at every change of state. Each TLS security tag holds the PEM
+// files (CA certificate, client certificate, private key) taken up from the files uploaded over
+// SMP to /lfs/certs/tag<N>/.
 
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Net;
+using System.Text;
 
 namespace PatriotGateway
 {
@@ -34,6 +38,8 @@ namespace PatriotGateway
         private const int MqttRetrySeconds = 5;
         private const int MqttTextLength = 128;
         private static readonly string[] MqttStateStrings = { "Disconnected", "Connecting", "Connected" };
+        private const int MqttTagCount = 5;
+        private static readonly string[] MqttCertificateNames = { "ca", "cert", "key" };
 
         private bool mqttEnabled;
         private MqttBroker[] mqttBrokers;
@@ -42,6 +48,8 @@ namespace PatriotGateway
         private DateTime mqttStateSince = DateTime.UtcNow;
         private int mqttBroker = -1;
         private DateTime mqttRetryAt = DateTime.UtcNow;
+        // The PEM text each security tag holds, by tag and ca/cert/key (null: none)
+        private string[,] mqttCertificates = new string[MqttTagCount, 3];
 
         partial void RegisterMqtt()
         {
@@ -51,6 +59,7 @@ namespace PatriotGateway
             {
                 mqttEnabled = true;
                 DefaultMqttBrokers();
+                mqttCertificates = new string[MqttTagCount, 3];
             };
 
             On("mqtt get", (session, args, reply) =>
@@ -155,7 +164,41 @@ namespace PatriotGateway
                 mqttRetryAt = DateTime.UtcNow.AddSeconds(MqttRetrySeconds);
             });
 
+            On("mqtt cert show", (session, args, reply) =>
+            {
+                for (int tag = 0; tag < MqttTagCount; tag++)
+                {
+                    reply.Add("tag" + tag + "=" + string.Join(",", Enumerable.Range(0, 3).Select(type => NetworkFlag(mqttCertificates[tag, type] != null))));
+                }
+            });
+
+            On("mqtt cert load", (session, args, reply) =>
+            {
+                MqttCertificateArgs(args, out int tag, out int type);
+                string path = "/lfs/certs/tag" + tag + "/" + MqttCertificateNames[type] + ".pem";
+                byte[] file = GetFile(path);
+                if (file == null) throw new CommandError("file not found: " + path);
+                string pem = Encoding.ASCII.GetString(file);
+                if (!pem.Contains("-----BEGIN ")) throw new CommandError("not a PEM file: " + path);
+                mqttCertificates[tag, type] = pem;
+            });
+
+            On("mqtt cert erase", (session, args, reply) =>
+            {
+                MqttCertificateArgs(args, out int tag, out int type);
+                mqttCertificates[tag, type] = null;
+            });
+
             Tick += MqttTick;
+        }
+
+        // "<tag 0..4> ca|cert|key"
+        private static void MqttCertificateArgs(string[] args, out int tag, out int type)
+        {
+            if (args.Length != 2) throw new CommandError("usage: mqtt cert load|erase <0..4> ca|cert|key");
+            tag = MqttNumber(args[0], 0, MqttTagCount - 1, "security tag");
+            type = Array.IndexOf(MqttCertificateNames, args[1].ToLowerInvariant());
+            if (type < 0) throw new CommandError("certificate type must be ca, cert or key: " + args[1]);
         }
 
         private void DefaultMqttBrokers()

@@ -90,6 +90,10 @@
 // mqtt connect                 -> starts connecting; ERROR MQTT client is disabled / network is down /
 //                                 already connecting or connected / no broker hostname set
 // mqtt disconnect              -> drops the connection; an enabled client connects again 5 s later
+// mqtt cert show               -> tag<N>=<ca 0|1>,<cert 0|1>,<key 0|1> per TLS security tag N = 0..4
+// mqtt cert load <0..4> ca|cert|key  -> takes up /lfs/certs/tag<N>/ca.pem|cert.pem|key.pem (uploaded over SMP);
+//                                 ERROR file not found / not a PEM file
+// mqtt cert erase <0..4> ca|cert|key
 // <evt> mqtt status            -> the state changed
 // (an enabled client on a network that is up connects to the first broker with a hostname within 2 s;
 // no broker is contacted, its address is the hostname's or made up in 192.0.2.x)

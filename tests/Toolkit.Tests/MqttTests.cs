@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text;
 using System.Threading;
 using SFCore;
 using Xunit;
@@ -131,6 +132,28 @@ namespace Toolkit.Tests
                 mqtt.StatusChanged -= handler;
                 mqtt.SetMQTTClientEnable(true);
             }
+        }
+
+        [Fact]
+        public void SecurityTagCertificatesAreLoadedFromTheirFiles()
+        {
+            PATRIoT patriot = fixture.Patriot;
+            MQTTPATRIoT mqtt = patriot.MQTT;
+            fixture.Gateway.PutFile("/lfs/certs/tag2/ca.pem", Encoding.ASCII.GetBytes("-----BEGIN CERTIFICATE-----\nMIIB\n-----END CERTIFICATE-----\n"));
+            fixture.Gateway.PutFile("/lfs/certs/tag2/key.pem", Encoding.ASCII.GetBytes("not a key"));
+            Assert.Equal(CommandStatus.OK, mqtt.LoadCertificate(2, MQTTPATRIoT.CERT_TYPE.CA_CERT));
+            Assert.Equal(CommandStatus.Failed, mqtt.LoadCertificate(2, MQTTPATRIoT.CERT_TYPE.PRIVATE_KEY));
+            Assert.Contains("not a PEM file", patriot.LastError);
+            Assert.Equal(CommandStatus.Failed, mqtt.LoadCertificate(3, MQTTPATRIoT.CERT_TYPE.CLIENT_CERT));
+            Assert.Contains("/lfs/certs/tag3/cert.pem", patriot.LastError);
+
+            Assert.Equal(CommandStatus.OK, mqtt.RefreshCertificates());
+            Assert.True(mqtt.CertificatePresent(2, MQTTPATRIoT.CERT_TYPE.CA_CERT));
+            Assert.False(mqtt.CertificatePresent(2, MQTTPATRIoT.CERT_TYPE.PRIVATE_KEY));
+            Assert.False(mqtt.CertificatePresent(3, MQTTPATRIoT.CERT_TYPE.CLIENT_CERT));
+            Assert.Equal(CommandStatus.OK, mqtt.EraseCertificate(2, MQTTPATRIoT.CERT_TYPE.CA_CERT));
+            Assert.Equal(CommandStatus.OK, mqtt.RefreshCertificates());
+            Assert.False(mqtt.CertificatePresent(2, MQTTPATRIoT.CERT_TYPE.CA_CERT));
         }
 
         private Dictionary<string, string> Get(string command)
