@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using SFCore;
-using SFCore.ExceptionSpace;
 using static SFCore.MQTTPATRIoT;
-using Modbus;
 using System.Collections.Generic;
 using System.Drawing;
 
