@@ -96,12 +96,16 @@ namespace SyreMex
 
             // The grid always holds exactly NUM_EIP_INSTANCE_REGISTERS rows; clearing resets
             // values and never removes rows.
+            // Mono raises CellValueChanged for the values of a row being added, before an instance
+            // is selected; the handler is left out while the rows are added.
+            dgvEIPMap.CellValueChanged -= dgvEIPMap_CellValueChanged;
             for(int i = 0; i < NUM_EIP_INSTANCE_REGISTERS; ++i)
             {
                 // The offset is the byte offset of the register, row * 2; row 5 shows 10.
                 dgvEIPMap.Rows.Add(((i + 0) * 2), DEFAULT_TAG_NAME, DEFAULT_MODBUS_ID, DEFAULT_ADDRESS, DEFAULT_REGISTER_TYPE, DEFAULT_DATATYPE, DEFAULT_VALUE);
                 dgvEIPMap.Rows[i].HeaderCell.Value = (i+1).ToString();
             }
+            dgvEIPMap.CellValueChanged += dgvEIPMap_CellValueChanged;
 
             // One empty snapshot slot per instance, so FillEIPMap can index any of the four
             // without a null check.
