@@ -76,7 +76,7 @@ namespace Toolkit.Tests
         }
 
         // A port whose next port is free too
-        private static int FreePortPair()
+        internal static int FreePortPair()
         {
             while (true)
             {
