@@ -233,10 +233,10 @@ namespace SyreMex
                 this.mbDebugWindow[ifaceIndex] = new frmPATRIoT485(this, modbusInterface);
             }
 
-            // A new log file is created only when none exists for this interface. Its name carries
+            // A new log file is created when none is open for this interface. Its name carries
             // the start time, for example PATRIoT_<name>_DEBUG_20240105_142530.log, so every debug
             // session writes its own file.
-            if (this.mbDebugLog[ifaceIndex] is null)
+            if (this.mbDebugLog[ifaceIndex] is null || !this.mbDebugLog[ifaceIndex].isOpen)
             {
                 string logName = "PATRIoT_" + ModbusInterfaces.InterfaceNames[ifaceIndex] + "_DEBUG_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".log";
                 this.mbDebugLog[ifaceIndex] = new Logger(logName, frmMain.LogsDir);

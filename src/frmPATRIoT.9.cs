@@ -550,7 +550,7 @@ namespace SyreMex
 
                 // The duplicate-ID message is cleared at the start of each run, so text from an
                 // earlier run does not carry over.
-                duplicateModbusIdErrorMessage = "";
+                duplicateModbusIdErrorMessageTCP = "";
 
                 CommandStatus status = CommandStatus.OK;
 
@@ -835,6 +835,12 @@ namespace SyreMex
                     }
                 }
                 while (false == (bool)Invoke(new TaskDoneDelegate(NewBusyWait.Done), status));
+
+                if (!string.IsNullOrEmpty(duplicateModbusIdErrorMessageTCP))
+                {
+                    frmDialog dup = new frmDialog(duplicateModbusIdErrorMessageTCP, "Duplicate Modbus IDs", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    Invoke(new DialogResultOwnerDelegate(dup.ShowDialog), this);
+                }
 
                 return status;
             });

@@ -581,7 +581,7 @@ namespace SyreMex {
 		}
 
 		private void tbReqDelay_TextChanged(object sender, EventArgs e) {
-			if (!offlineMode && tbPollingInterval.Enabled) {
+			if (!offlineMode && tbReqDelay.Enabled) {
 				if (uint.TryParse(tbReqDelay.Text, out uint value)) {
 					// Unchange Color
 					if (value == patriot.ModbusClient.RequestDelay) {

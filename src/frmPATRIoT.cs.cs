@@ -330,8 +330,7 @@ namespace SyreMex
 
         /// <summary>
         /// Runs on a pool thread and sends every UI update through Invoke. It repeats the console
-        /// check, poll and refresh for as long as the busy dialog's Done returns false. A StartPoll
-        /// failure returns at once, without asking Done.
+        /// check, poll and refresh for as long as the busy dialog's Done returns false.
         /// </summary>
         public Task<CommandStatus> PollModbusTCPClientTask()
         {
@@ -357,7 +356,8 @@ namespace SyreMex
                         CmdStatus = patriot.ModbusTCPClient.StartPoll();
                         if (CmdStatus != CommandStatus.Success)
                         {
-                            return CmdStatus;
+                            Done = (bool)Invoke(new TaskDoneDelegate(this.NewBusyWait.Done), new Object[] { CmdStatus });
+                            continue;
                         }
 
                         Invoke(new BoolArgDelegate(this.NewBusyWait.AllowCancellation), new Object[] { true });
@@ -507,7 +507,8 @@ namespace SyreMex
 
             // Auto-resizing is skipped while the form is minimized. Resizing content first and
             // then to the header lets the header width win.
-            if (this.WindowState != FormWindowState.Minimized)
+            // for Mono: it sizes these columns by enumerating the items, which a virtual list throws on
+            if (this.WindowState != FormWindowState.Minimized && Type.GetType("Mono.Runtime") == null)
             {
                 modbusTCPClientRegisters.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
                 modbusTCPClientRegisters.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
@@ -525,7 +526,8 @@ namespace SyreMex
 
             modbusTCPClientRegisters.VirtualListSize = RegisterItemsTCP.Count;
 
-            if (this.WindowState != FormWindowState.Minimized)
+            // for Mono: it sizes these columns by enumerating the items, which a virtual list throws on
+            if (this.WindowState != FormWindowState.Minimized && Type.GetType("Mono.Runtime") == null)
             {
                 modbusTCPClientRegisters.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
                 modbusTCPClientRegisters.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);

@@ -262,7 +262,9 @@ namespace SyreMex
 
             // The Outlook path is tried only when the ProgID is registered. Any exception inside
             // it falls through to the .eml path.
-            if (Type.GetTypeFromProgID("Outlook.Application") != null)
+            Type outlookType = null;
+            try { outlookType = Type.GetTypeFromProgID("Outlook.Application"); } catch (NotImplementedException) { } // for Mono, which throws where .NET returns null
+            if (outlookType != null)
             {
                 try
                 {

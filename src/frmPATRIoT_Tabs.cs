@@ -94,9 +94,7 @@ namespace SyreMex
                         // over from an earlier poll cannot end this wait at once.
                         waitModbusClientPollCompleted.Reset();
                         stat = patriot.ModbusClient.StartPoll();
-                        // This return skips the Done call at the bottom of the loop, so the busy
-                        // dialog is not told the task ended.
-                        if (stat != CommandStatus.SUCCESS) return stat;
+                        if (stat != CommandStatus.SUCCESS) continue;
                         Invoke(new BoolArgDelegate(NewBusyWait.AllowCancellation), true);
                         // Waits 5000 ms plus three times (response timeout + request delay) per
                         // polling-list entry. Example: 4 entries, 1000 ms timeout, 50 ms delay
@@ -205,7 +203,8 @@ namespace SyreMex
             modbusClientRegisters.VirtualListSize = RegisterItems.Count;
             // Auto-sizing is skipped while minimized. Sizing to content and then to header leaves
             // each column at least as wide as its header.
-            if (this.WindowState != FormWindowState.Minimized) {
+            // for Mono: it sizes these columns by enumerating the items, which a virtual list throws on
+            if (this.WindowState != FormWindowState.Minimized && Type.GetType("Mono.Runtime") == null) {
                 modbusClientRegisters.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
                 modbusClientRegisters.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
             }
@@ -216,7 +215,8 @@ namespace SyreMex
             RegisterItems.Clear();
             modbusClientRegisters.BeginUpdate();
             modbusClientRegisters.VirtualListSize = RegisterItems.Count;
-            if (this.WindowState != FormWindowState.Minimized) {
+            // for Mono: it sizes these columns by enumerating the items, which a virtual list throws on
+            if (this.WindowState != FormWindowState.Minimized && Type.GetType("Mono.Runtime") == null) {
                 modbusClientRegisters.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
                 modbusClientRegisters.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
             }

@@ -313,6 +313,7 @@ namespace PatriotGateway
             });
             On(command + " poll", (session, args, reply) =>
             {
+                if (!(tcp ? state().Enabled : ModbusClientPort() >= 0)) throw new CommandError("client is disabled");
                 // The poll runs after the answer, as on the gateway, and ends with "<evt> <topic> poll".
                 ThreadPool.QueueUserWorkItem(_ =>
                 {

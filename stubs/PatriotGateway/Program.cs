@@ -223,7 +223,7 @@
 //                                 ERROR line N: ...
 // modbus <c> map erase
 // modbus <c> registers         -> entry=<itemPath>,<error 0|1>,<value>,<name> per map entry (last poll)
-// modbus <c> poll              -> OK, then polls the map and sends <evt> <topic> poll
+// modbus <c> poll              -> OK, then polls the map and sends <evt> <topic> poll; ERROR client is disabled
 // (the clients also poll on their own once per polling interval)
 // <evt> modbusclient debug <line>    (debug of the client's port on) / <evt> modbustcpclient debug <line>:
 //                                 "<Port2|ModbusTCP Client> Reading Holding Registers (3), a=<id>, b=<addr>, c=<n>",

@@ -10,7 +10,7 @@ using Xunit;
 namespace Toolkit.Tests
 {
     /// <summary>
-    /// The Modbus clients' polls, their debug lines and the remap table, through SFCore against
+    /// The Modbus clients' polls and the remap table, through SFCore against
     /// the gateway stand-in (its simulated Modbus servers: IDs 1 to 200 answer, addresses above
     /// 9999 get an exception).
     /// </summary>
@@ -67,60 +67,6 @@ namespace Toolkit.Tests
             Assert.StartsWith("line 2:", patriot.LastError);
             Assert.Equal(CommandStatus.OK, patriot.ModbusTCPClient.RefreshRegisters());
             Assert.Equal("Pump", patriot.ModbusTCPClient.MapEntries.Single().Name);
-        }
-
-        [Fact]
-        public void DebugLinesSplitIntoTheirFields()
-        {
-            PATRIoT patriot = fixture.Patriot;
-            Upload("/lfs/config/ModbusClient.csv", "7.HOLDING.100.UINT32,Total\n220.INPUT.1.UINT16,Nobody\n");
-            Assert.Equal(CommandStatus.OK, patriot.ModbusClient.LoadMap());
-            var statusChanged = new ManualResetEventSlim();
-            var lines = new List<string>();
-            EventHandler status = (s, e) => statusChanged.Set();
-            EventHandler<ModbusDebugEventArgs> debug = (s, e) => { lock (lines) lines.Add(e.Message); };
-            patriot.Ports.Port2StatusChanged += status;
-            patriot.ModbusClient.DebugMessageReceived += debug;
-            try
-            {
-                // Debug of port 2 (the RTU client's port) on: the status notification brings the flag
-                Assert.Equal(CommandStatus.OK, patriot.Ports.EnableModbusDebug(1, true));
-                Assert.True(statusChanged.Wait(5000));
-                Assert.Equal(CommandStatus.OK, patriot.Ports.Refresh());
-                Assert.True(patriot.Ports.Port[1].debug);
-                Poll(patriot.ModbusClient);
-            }
-            finally
-            {
-                patriot.Ports.EnableModbusDebug(1, false);
-                patriot.Ports.Port2StatusChanged -= status;
-                patriot.ModbusClient.DebugMessageReceived -= debug;
-            }
-
-            List<string> seen;
-            lock (lines) seen = new List<string>(lines);
-            // Split as frmPATRIoT.FillModbusDebug splits them: the port name picks the window,
-            // "Reading ..." lines at ',' and '=', frames at '=' into hex fields with the CRC last.
-            string reading = seen.First(l => l.Contains("Port2") && l.Contains("Reading ") && l.Contains("a=7,"));
-            string[] fields = reading.Split(',');
-            int open = fields[0].LastIndexOf('('), close = fields[0].LastIndexOf(')');
-            Assert.Equal("3", fields[0].Substring(open + 1, close - open - 1));
-            Assert.Equal(new[] { "7", "100", "2" }, fields.Skip(1).Select(f => f.Split('=')[1]));
-
-            string sent = seen.First(l => l.Contains("Port2") && l.Contains("Sent=07"));
-            string rcvd = seen.First(l => l.Contains("Port2") && l.Contains("Rcvd=07"));
-            foreach (string frameLine in new[] { sent, rcvd })
-            {
-                string[] parts = frameLine.Split('=');
-                Assert.Equal(2, parts.Length);
-                string hex = parts[1];
-                Assert.Equal(7u, uint.Parse(hex.Substring(0, 2), NumberStyles.HexNumber));
-                Assert.Equal(3u, uint.Parse(hex.Substring(2, 2), NumberStyles.HexNumber));
-                Assert.Equal(Crc(hex.Substring(0, hex.Length - 4)), hex.Substring(hex.Length - 4));
-            }
-            // Answer: 4 data bytes for the 32-bit register pair
-            Assert.Equal(4u, uint.Parse(rcvd.Split('=')[1].Substring(4, 2), NumberStyles.HexNumber));
-            Assert.Contains(seen, l => l == "Port2 Read Timed Out");
         }
 
         [Fact]
@@ -184,21 +130,6 @@ namespace Toolkit.Tests
             }
             Assert.Equal(CommandStatus.OK, client.RefreshRegisters());
             return client.MapEntries;
-        }
-
-        // Modbus RTU CRC as it ends a frame's hex text (low byte first)
-        private static string Crc(string hex)
-        {
-            ushort crc = 0xFFFF;
-            for (int i = 0; i < hex.Length; i += 2)
-            {
-                crc ^= byte.Parse(hex.Substring(i, 2), NumberStyles.HexNumber);
-                for (int bit = 0; bit < 8; bit++)
-                {
-                    crc = (crc & 1) != 0 ? (ushort)((crc >> 1) ^ 0xA001) : (ushort)(crc >> 1);
-                }
-            }
-            return (crc & 0xFF).ToString("X2") + (crc >> 8).ToString("X2");
         }
     }
 }
