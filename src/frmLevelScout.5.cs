@@ -208,9 +208,9 @@ namespace SyreMex
                     resultSpanChanged = true;
                 if (sensorBlockingDistanceIsValid && hasBlockingDistanceChanged())
                     resultBlockingDistChanged = true;
-                if (alarmHighIsValid && hasAlarmHighOnChanged())
+                if (alarmHighIsValid && (hasAlarmHighOnChanged() || chkbxAlarmHi.Checked && hasAlarmHiValChanged()))
                     resultAlarmHiOnChanged = true;
-                if (alarmLowIsValid && hasAlarmLowOnChanged())
+                if (alarmLowIsValid && (hasAlarmLowOnChanged() || chkbxAlarmLo.Checked && hasAlarmLowValChanged()))
                     resultAlarmLoOnChanged = true;
                 if (hasAlarmIntervalChanged())
                     resultAlarmIntChanged = true;

@@ -386,7 +386,7 @@ namespace SyreMex
             packet_mask = packet_mask_target = 0;
             seqnum++;
 
-            ota_frame p = new ota_frame(seqnum, (byte)sfConfig.NCConfigCommand.SET_PARAM, 0x02, payload);
+            ota_frame p = new ota_frame(seqnum, 17, (byte)sfConfig.NCConfigCommand.SET_PARAM, payload);
 
             curOtaCommand = sfConfig.NCConfigCommand.SET_PARAM;
 
@@ -428,7 +428,7 @@ namespace SyreMex
             packet_mask = packet_mask_target = 0;
             seqnum++;
 
-            ota_frame p = new ota_frame(seqnum, (byte)sfConfig.NCConfigCommand.SET_PARAM, 0x02, payload);
+            ota_frame p = new ota_frame(seqnum, 17, (byte)sfConfig.NCConfigCommand.SET_PARAM, payload);
 
             curOtaCommand = sfConfig.NCConfigCommand.SET_PARAM;
             statuslabel.Text = "Setting empty distance. Please Wait...";
@@ -467,7 +467,7 @@ namespace SyreMex
             packet_mask = packet_mask_target = 0;
             seqnum++;
 
-            ota_frame p = new ota_frame(seqnum, (byte)sfConfig.NCConfigCommand.SET_PARAM, 0x02, payload);
+            ota_frame p = new ota_frame(seqnum, 17, (byte)sfConfig.NCConfigCommand.SET_PARAM, payload);
 
             curOtaCommand = sfConfig.NCConfigCommand.SET_PARAM;
             statuslabel.Text = "Setting span. Please Wait...";
@@ -506,7 +506,7 @@ namespace SyreMex
             packet_mask = packet_mask_target = 0;
             seqnum++;
 
-            ota_frame p = new ota_frame(seqnum, (byte)sfConfig.NCConfigCommand.SET_PARAM, 0x02, payload);
+            ota_frame p = new ota_frame(seqnum, 17, (byte)sfConfig.NCConfigCommand.SET_PARAM, payload);
 
             curOtaCommand = sfConfig.NCConfigCommand.SET_PARAM;
             statuslabel.Text = "Setting blocking distance. Please Wait...";
@@ -549,7 +549,7 @@ namespace SyreMex
             packet_mask = packet_mask_target = 0;
             seqnum++;
 
-            ota_frame p = new ota_frame(seqnum, (byte)sfConfig.NCConfigCommand.SET_PARAM, 0x02, payload);
+            ota_frame p = new ota_frame(seqnum, 17, (byte)sfConfig.NCConfigCommand.SET_PARAM, payload);
 
             curOtaCommand = sfConfig.NCConfigCommand.SET_PARAM;
             statuslabel.Text = "Setting alarm high threshold. Please Wait...";
@@ -591,7 +591,7 @@ namespace SyreMex
             packet_mask = packet_mask_target = 0;
             seqnum++;
 
-            ota_frame p = new ota_frame(seqnum, (byte)sfConfig.NCConfigCommand.SET_PARAM, 0x02, payload);
+            ota_frame p = new ota_frame(seqnum, 17, (byte)sfConfig.NCConfigCommand.SET_PARAM, payload);
 
             curOtaCommand = sfConfig.NCConfigCommand.SET_PARAM;
             statuslabel.Text = "Setting alarm low threshold. Please Wait...";
@@ -641,7 +641,7 @@ namespace SyreMex
             packet_mask = packet_mask_target = 0;
             seqnum++;
 
-            ota_frame p = new ota_frame(seqnum, (byte)sfConfig.NCConfigCommand.SET_PARAM, 0x02, payload);
+            ota_frame p = new ota_frame(seqnum, 17, (byte)sfConfig.NCConfigCommand.SET_PARAM, payload);
 
             curOtaCommand = sfConfig.NCConfigCommand.SET_PARAM;
             statuslabel.Text = "Setting alarm interval...";
@@ -712,7 +712,7 @@ namespace SyreMex
             seqnum++;
             packet_mask = packet_mask_target = 0;
 
-            ota_frame p = new ota_frame(seqnum, (byte)sfConfig.NCConfigCommand.SET_PARAM, 0x02, payload);
+            ota_frame p = new ota_frame(seqnum, 17, (byte)sfConfig.NCConfigCommand.SET_PARAM, payload);
 
             curOtaCommand = sfConfig.NCConfigCommand.SET_PARAM;
 
@@ -747,7 +747,7 @@ namespace SyreMex
 
             seqnum++;
 
-            ota_frame p = new ota_frame(seqnum, (byte)sfConfig.NCConfigCommand.SET_PARAM, 0x02, payload);
+            ota_frame p = new ota_frame(seqnum, 17, (byte)sfConfig.NCConfigCommand.SET_PARAM, payload);
 
             curOtaCommand = sfConfig.NCConfigCommand.SET_PARAM;
             statuslabel.Text = "Setting Modbus ID...";

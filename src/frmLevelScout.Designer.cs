@@ -545,6 +545,7 @@ namespace SyreMex
             // cryptoOn
             // 
             this.cryptoOn.AutoSize = true;
+            this.cryptoOn.Checked = true;
             this.cryptoOn.Location = new System.Drawing.Point(8, 103);
             this.cryptoOn.Name = "cryptoOn";
             this.cryptoOn.Size = new System.Drawing.Size(135, 17);

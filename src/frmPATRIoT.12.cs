@@ -248,7 +248,8 @@ namespace SyreMex {
                             // find the parent node for known sleeper device
                             patriot.RemoteConfig.configParentSupportsRemoteConfig = false;
                             GWConfigLog.Append("Querying route information: Node Address " + patriot.RemoteConfig.configNodeAddress.ToString(), true);
-                            if(GET_routeInfo()) {
+                            status = GET_routeInfo() ? CommandStatus.OK : CommandStatus.Failed;
+                            if(CommandStatus.OK == status) {
                                 foreach(RouteEntry entry in patriot.Routes.Entries) {
                                     if((long)entry.Address ==  patriot.RemoteConfig.configNodeAddress) {
                                         // wakeup source is the Gateway
