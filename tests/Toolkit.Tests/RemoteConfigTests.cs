@@ -31,12 +31,14 @@ namespace Toolkit.Tests
         private readonly MainWindowFixture app;
         private readonly object[] saved;
         private readonly int wakeWindow;
+        private readonly TabPage shownTab;
 
         public RemoteConfigTests(MainWindowFixture app)
         {
             this.app = app;
             saved = NodeSettings.Select(name => Get(Node(LevelScout), name)).ToArray();
             wakeWindow = app.Gateway.RemoteWakeWindowSeconds;
+            shownTab = app.Ui(() => ((TabControl)RadioNodesTab().Parent).SelectedTab);
         }
 
         [Fact]
@@ -209,6 +211,7 @@ namespace Toolkit.Tests
             }
             object node = Node(LevelScout);
             for (int i = 0; i < NodeSettings.Length; i++) Set(node, NodeSettings[i], saved[i]);
+            app.Ui(() => ((TabControl)RadioNodesTab().Parent).SelectedTab = shownTab);
         }
 
         // Ticks the node's Configure box, presses Start and waits until the node is awake.
@@ -222,12 +225,7 @@ namespace Toolkit.Tests
         private void Tick(int modbusID)
         {
             // The buttons click only on the tab that is shown.
-            app.Ui(() =>
-            {
-                Control page = app.Field<DataGridView>("deviceList");
-                while (!(page is TabPage)) page = page.Parent;
-                ((TabControl)page.Parent).SelectedTab = (TabPage)page;
-            });
+            app.Ui(() => ((TabControl)RadioNodesTab().Parent).SelectedTab = RadioNodesTab());
             app.Click("btnRefreshList");
             app.WaitIdle();
             app.Ui(() => Row(modbusID).Cells["Configure"].Value = "True");
@@ -255,6 +253,13 @@ namespace Toolkit.Tests
             if (confirm) app.Answer(DialogResult.Yes);
             MainWindowFixture.WaitFor(() => State() == "REMOTE_DISCONNECTED" && app.Ui(() => app.Field<Button>("btnStartConfig").Visible),
                 20000, "the session to end");
+        }
+
+        private TabPage RadioNodesTab()
+        {
+            Control page = app.Field<DataGridView>("deviceList");
+            while (!(page is TabPage)) page = page.Parent;
+            return (TabPage)page;
         }
 
         private string State()
