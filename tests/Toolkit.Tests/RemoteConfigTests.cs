@@ -226,6 +226,15 @@ namespace Toolkit.Tests
         {
             // The buttons click only on the tab that is shown.
             app.Ui(() => ((TabControl)RadioNodesTab().Parent).SelectedTab = RadioNodesTab());
+            // A factory reset (another test) makes the gateway forget its nodes until they check in.
+            MethodInfo checkIn = app.Gateway.GetType().GetMethod("CheckIn", BindingFlags.Instance | BindingFlags.NonPublic);
+            lock (app.Gateway.Sync)
+            {
+                foreach (object node in MainWindowFixture.Field<IEnumerable>(app.Gateway, "radioNodes"))
+                {
+                    if (!(bool)Get(node, "Listed")) checkIn.Invoke(app.Gateway, new[] { node, DateTime.UtcNow });
+                }
+            }
             app.Click("btnRefreshList");
             app.WaitIdle();
             app.Ui(() => Row(modbusID).Cells["Configure"].Value = "True");
