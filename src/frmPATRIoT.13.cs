@@ -76,7 +76,7 @@ namespace SyreMex
                                     {
                                         uint.TryParse(radiogroupbox.Text, out radiogroup);
                                     }));
-                                    patriot.Radio.SetNetwork(GetOverallNetwork(radionetwork, radiogroup));
+                                    status = patriot.Radio.SetNetwork(GetOverallNetwork(radionetwork, radiogroup));
                                 }                                                                    
                                 else if(radionetworkbox.BackColor == Color.Yellow)
                                 {
@@ -89,7 +89,7 @@ namespace SyreMex
 
                                     // GetNetworkGroup pulls the group out of the current combined
                                     // value, so the group already on the radio is kept.
-                                    patriot.Radio.SetNetwork(GetOverallNetwork(radionetwork, GetNetworkGroup(patriot.Radio.Network)));
+                                    status = patriot.Radio.SetNetwork(GetOverallNetwork(radionetwork, GetNetworkGroup(patriot.Radio.Network)));
                                 }                                    
                                 else if(radiogroupbox.BackColor == Color.Yellow)
                                 {
@@ -102,10 +102,8 @@ namespace SyreMex
 
                                     // GetNetwork pulls the network out of the current combined
                                     // value, so the network already on the radio is kept.
-                                    patriot.Radio.SetNetwork(GetOverallNetwork(GetNetwork(patriot.Radio.Network), radiogroup));
+                                    status = patriot.Radio.SetNetwork(GetOverallNetwork(GetNetwork(patriot.Radio.Network), radiogroup));
                                 }
-                                // status still holds the console check result here, because the
-                                // SetNetwork return values are not assigned to it.
                                 if (status != CommandStatus.OK) continue;
                             }                                
 
@@ -334,7 +332,7 @@ namespace SyreMex
                     tbRadioEncryptionKey.BackColor = SystemColors.Window;
                 else if ((tbRadioEncryptionKey.Text.Length > 16) ||
                          (tbRadioEncryptionKey.Text.Length < 6) ||
-                         (tbRadioEncryptionKey.Text.IndexOf(" ") > 0))
+                         (tbRadioEncryptionKey.Text.IndexOf(" ") >= 0))
                     tbRadioEncryptionKey.BackColor = Color.Red;
                 else if (tbRadioEncryptionKey.Text != patriot.Radio.EncryptionKey)
                     tbRadioEncryptionKey.BackColor = Color.Yellow;
@@ -348,7 +346,13 @@ namespace SyreMex
 
         private void btnSetToDefaultsRadio_Click(object sender, EventArgs e)
         {
-
+            reconnectTcpOnPause();
+            if (patriot.IsConnected)
+            {
+                NewBusyWait = new frmNewBusyWait(patriot);
+                ApplyRefreshRadio(true, true);
+                NewBusyWait.ShowDialog(this);
+            }
         }
 
         #region Offline Radio

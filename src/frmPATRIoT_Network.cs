@@ -319,9 +319,6 @@ namespace SyreMex
 
         private void cbNTPEnable_CheckedChanged( object sender, EventArgs e )
         {
-            // The validity check here reads the length of NTP server 2, not this checkbox. A
-            // server-2 name longer than 64 characters turns the NTP checkbox red.
-            if( tbNTPServer2.Text.Length <= 64 )
             {
                 if( cbNTPEnable.Checked == patriot.Network.NTPEnabled )
                 {
@@ -333,10 +330,6 @@ namespace SyreMex
                     // Apply color for new changed value
                     cbNTPEnable.BackColor = Color.Yellow;
                 }
-            }
-            else
-            {
-                cbNTPEnable.BackColor = Color.Red;
             }
             btnApplyNetwork_Refresh();
         }
@@ -376,9 +369,12 @@ namespace SyreMex
 
         private void tbNTPServer2_TextChanged( object sender, EventArgs e )
         {
-            // Server 2 has no length or format check in this handler. Any difference from the
-            // device value is yellow.
-            if ( tbNTPServer2.Text == patriot.Network.NTPServers[1] )
+            // As for server 1, the 64-character limit is the only check on the name.
+            if ( tbNTPServer2.Text.Length > 64 )
+            {
+                tbNTPServer2.BackColor = Color.Red;
+            }
+            else if ( tbNTPServer2.Text == patriot.Network.NTPServers[1] )
             {
                 // Apply color for same value
                 tbNTPServer2.BackColor = SystemColors.Window;

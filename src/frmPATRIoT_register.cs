@@ -138,10 +138,10 @@ namespace SyreMex
                         registerView.BringToFront();
                         curRegisterView = registerView;
                         NewBusyWait = new frmNewBusyWait(patriot);
-                        // The refresh task is started before the modal busy dialog opens.
-                        // ShowDialog blocks here but keeps pumping the messages that the task's
-                        // Invoke calls need.
-                        RefreshRegisterView();
+                        // The refresh task (fu, which fills the rows and ends the busy dialog) is
+                        // started before the modal busy dialog opens. ShowDialog blocks here but
+                        // keeps pumping the messages that the task's Invoke calls need.
+                        Task.Factory.StartNew(fu);
                         NewBusyWait.ShowDialog(registerView);
                     }
                 }
