@@ -67,9 +67,9 @@ namespace SyreMex
 				comboQoS1.SelectedIndex = -1; //-1 is doesn't show as "not-selected" when object not enabled
 				comboQoS1_SelectedIndexChanged(this, new EventArgs());
 				comboTLSLevel1.SelectedIndex = -1; //given the situation, it's probably better this way
-				comboTLSCertificate1_SelectedIndexChanged(this, new EventArgs());
-				comboTLSCertificate1.SelectedIndex = -1;
 				comboTLSLevel1_SelectedIndexChanged(this, new EventArgs());
+				comboTLSCertificate1.SelectedIndex = -1;
+				comboTLSCertificate1_SelectedIndexChanged(this, new EventArgs());
 				tbBrokerHostname2.Text = string.Empty;
 				tbBrokerHostname3.Text = string.Empty;
 				tbBrokerPort1.Text = string.Empty;
@@ -315,8 +315,9 @@ namespace SyreMex
 				tbPassword3.Text = new string('*', patriot.MQTT.Credentials.Password[2].Length);
 				tbPassword3_TextChanged(this, new EventArgs());
 				tbClientID3.Text = patriot.MQTT.Credentials.ClientID[2];
-				tbKeepalive3.Text = new SFCore.TimeSpan((int)patriot.MQTT.Credentials.Keepalive[2]).ToString();
 				tbClientID3_TextChanged(this, new EventArgs());
+				tbKeepalive3.Text = new SFCore.TimeSpan((int)patriot.MQTT.Credentials.Keepalive[2]).ToString();
+				tbKeepalive3_TextChanged(this, new EventArgs());
 				switch (patriot.MQTT.Credentials.QoS[2])
 				{
 					case SFCore.MQTTPATRIoT.QOS.QOS0:

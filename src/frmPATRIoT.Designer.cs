@@ -4355,11 +4355,11 @@ namespace SyreMex
             this.comboQoS1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboQoS1.FormattingEnabled = true;
             this.comboQoS1.Items.AddRange(new object[] {
-            "QoS 0",
-            "QoS 1"});
+            "QoS 0 (At Most Once)",
+            "QoS 1 (At Least Once)"});
             this.comboQoS1.Location = new System.Drawing.Point(108, 176);
             this.comboQoS1.Name = "comboQoS1";
-            this.comboQoS1.Size = new System.Drawing.Size(90, 21);
+            this.comboQoS1.Size = new System.Drawing.Size(161, 21);
             this.comboQoS1.TabIndex = 13;
             this.comboQoS1.EnabledChanged += new System.EventHandler(this.comboQoS1_EnabledChanged);
             this.comboQoS1.SelectedIndexChanged += new System.EventHandler(this.comboQoS1_SelectedIndexChanged);
@@ -4575,11 +4575,11 @@ namespace SyreMex
             this.comboQoS2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboQoS2.FormattingEnabled = true;
             this.comboQoS2.Items.AddRange(new object[] {
-            "QoS 0",
-            "QoS 1"});
+            "QoS 0 (At Most Once)",
+            "QoS 1 (At Least Once)"});
             this.comboQoS2.Location = new System.Drawing.Point(108, 176);
             this.comboQoS2.Name = "comboQoS2";
-            this.comboQoS2.Size = new System.Drawing.Size(90, 21);
+            this.comboQoS2.Size = new System.Drawing.Size(161, 21);
             this.comboQoS2.TabIndex = 13;
             this.comboQoS2.EnabledChanged += new System.EventHandler(this.comboQoS2_EnabledChanged);
             this.comboQoS2.SelectedIndexChanged += new System.EventHandler(this.comboQoS2_SelectedIndexChanged);
@@ -4795,11 +4795,11 @@ namespace SyreMex
             this.comboQoS3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboQoS3.FormattingEnabled = true;
             this.comboQoS3.Items.AddRange(new object[] {
-            "QoS 0",
-            "QoS 1"});
+            "QoS 0 (At Most Once)",
+            "QoS 1 (At Least Once)"});
             this.comboQoS3.Location = new System.Drawing.Point(108, 176);
             this.comboQoS3.Name = "comboQoS3";
-            this.comboQoS3.Size = new System.Drawing.Size(90, 21);
+            this.comboQoS3.Size = new System.Drawing.Size(161, 21);
             this.comboQoS3.TabIndex = 13;
             this.comboQoS3.EnabledChanged += new System.EventHandler(this.comboQoS3_EnabledChanged);
             this.comboQoS3.SelectedIndexChanged += new System.EventHandler(this.comboQoS3_SelectedIndexChanged);

@@ -364,43 +364,61 @@ namespace SyreMex {
 			btnApplyMQTT_refresh();
 		}
 
+		// For Mono: its ShowDialog disables the owner through Enabled, raising every control's EnabledChanged (.NET only disables the window)
+		private bool formEnabledChanging;
+
+		protected override void OnEnabledChanged(EventArgs e) {
+			formEnabledChanging = true;
+			base.OnEnabledChanged(e);
+			formEnabledChanging = false;
+		}
+
 		/// <summary>
 		/// Enabling resets the colour to plain, not to the edited state. The colour is set again by
 		/// the next selection change.
 		/// </summary>
 		private void comboQoS1_EnabledChanged(object sender, EventArgs e) {
+			if (formEnabledChanging) return;
 			comboQoS1.BackColor = comboQoS1.Enabled ? SystemColors.Window : SystemColors.Control;
 		}
 
 		private void comboTLSLevel1_EnabledChanged(object sender, EventArgs e) {
+			if (formEnabledChanging) return;
 			comboTLSLevel1.BackColor = comboTLSLevel1.Enabled ? SystemColors.Window : SystemColors.Control;
 		}
 
 		private void comboTLSCertificate1_EnabledChanged(object sender, EventArgs e) {
+			if (formEnabledChanging) return;
 			comboTLSCertificate1.BackColor = comboTLSCertificate1.Enabled ? SystemColors.Window : SystemColors.Control;
 		}
 
 		private void comboQoS2_EnabledChanged(object sender, EventArgs e) {
+			if (formEnabledChanging) return;
 			comboQoS2.BackColor = comboQoS2.Enabled ? SystemColors.Window : SystemColors.Control;
 		}
 
 		private void comboTLSLevel2_EnabledChanged(object sender, EventArgs e) {
+			if (formEnabledChanging) return;
 			comboTLSLevel2.BackColor = comboTLSLevel2.Enabled ? SystemColors.Window : SystemColors.Control;
 		}
 
 		private void comboTLSCertificate2_EnabledChanged(object sender, EventArgs e) {
+			if (formEnabledChanging) return;
 			comboTLSCertificate2.BackColor = comboTLSCertificate2.Enabled ? SystemColors.Window : SystemColors.Control;
 		}
 
 		private void comboQoS3_EnabledChanged(object sender, EventArgs e) {
+			if (formEnabledChanging) return;
 			comboQoS3.BackColor = comboQoS3.Enabled ? SystemColors.Window : SystemColors.Control;
 		}
 
 		private void comboTLSLevel3_EnabledChanged(object sender, EventArgs e) {
+			if (formEnabledChanging) return;
 			comboTLSLevel3.BackColor = comboTLSLevel3.Enabled ? SystemColors.Window : SystemColors.Control;
 		}
 
 		private void comboTLSCertificate3_EnabledChanged(object sender, EventArgs e) {
+			if (formEnabledChanging) return;
 			comboTLSCertificate3.BackColor = comboTLSCertificate3.Enabled ? SystemColors.Window : SystemColors.Control;
 		}
 	}
