@@ -122,6 +122,35 @@ namespace Toolkit.Tests
         }
 
         [Fact]
+        public void MqttApplyWarnsOfAPortThatDisagreesWithTlsAndWritesNothingWhenDeclined()
+        {
+            SelectTab("MQTTTab");
+            string host = (string)Broker(0, "Host");
+            app.Ui(() =>
+            {
+                app.Field<RadioButton>("rbCustomCloud").Checked = true;
+                app.Field<TextBox>("tbBrokerHostname1").Text = "plain.test.example";
+                app.Field<TextBox>("tbBrokerPort1").Text = "1883";
+                app.Field<ComboBox>("comboTLSLevel1").SelectedItem = "TLS 1.2";
+            });
+            app.ClickLater("btnApplyMQTT");
+            Assert.Contains("port 1883", Settle(DialogResult.No).Single());
+            app.Ui(() =>
+            {
+                app.Field<TextBox>("tbBrokerPort1").Text = "8883";
+                app.Field<ComboBox>("comboTLSLevel1").SelectedItem = "Disabled";
+            });
+            app.ClickLater("btnApplyMQTT");
+            Assert.Contains("port 8883", Settle(DialogResult.No).Single());
+            Assert.Equal(host, Broker(0, "Host"));
+
+            // Refresh puts the tab back to what the gateway holds
+            app.Click("btnRefreshMQTT");
+            app.WaitIdle();
+            Assert.False(app.Ui(() => app.Field<Button>("btnApplyMQTT").Enabled));
+        }
+
+        [Fact]
         public void SparkplugTabWritesSettingsAndTheMapAndReportsMetrics()
         {
             SelectTab("SparkplugTab");
