@@ -606,7 +606,7 @@ namespace SyreMex.Gateway
 
       private void btnSensor2GasComp_Click(object sender, EventArgs e)
       {
-
+         ShowGasComps(Sensor2GasComps);
       }
 
       #endregion Live Monitoring Tab

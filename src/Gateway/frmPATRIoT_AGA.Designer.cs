@@ -42,7 +42,7 @@ namespace SyreMex.Gateway
 					Sensor3FlowHistory.HasBeenShown = true;
 					Sensor3FlowHistory.ShowInTaskbar = true;
 					Sensor3FlowHistory.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-					Sensor3FlowHistory.Location = new System.Drawing.Point(Location.X + (Width - Sensor3FlowHistory.Width) / 3, Location.Y + (Height - Sensor3FlowHistory.Height) / 3);
+					Sensor3FlowHistory.Location = new System.Drawing.Point(Location.X + (Width - Sensor3FlowHistory.Width) / 2, Location.Y + (Height - Sensor3FlowHistory.Height) / 2);
 				}
 				Sensor3FlowHistory.Show();
 				if (Sensor3FlowHistory.WindowState == System.Windows.Forms.FormWindowState.Minimized)
@@ -56,6 +56,7 @@ namespace SyreMex.Gateway
 
 		private void btnSensor3GasComp_Click(object sender, EventArgs e)
 		{
+			ShowGasComps(Sensor3GasComps);
 		}		
 
 		private void btnSensor4SetDefaults_Click(object sender, EventArgs e)
@@ -408,7 +409,7 @@ namespace SyreMex.Gateway
 					Sensor4FlowHistory.HasBeenShown = true;
 					Sensor4FlowHistory.ShowInTaskbar = true;
 					Sensor4FlowHistory.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-					Sensor4FlowHistory.Location = new System.Drawing.Point(Location.X + (Width - Sensor4FlowHistory.Width) / 4, Location.Y + (Height - Sensor4FlowHistory.Height) / 4);
+					Sensor4FlowHistory.Location = new System.Drawing.Point(Location.X + (Width - Sensor4FlowHistory.Width) / 2, Location.Y + (Height - Sensor4FlowHistory.Height) / 2);
 				}
 				Sensor4FlowHistory.Show();
 				if (Sensor4FlowHistory.WindowState == System.Windows.Forms.FormWindowState.Minimized)
@@ -422,6 +423,30 @@ namespace SyreMex.Gateway
 
 		private void btnSensor4GasComp_Click(object sender, EventArgs e)
 		{
+			ShowGasComps(Sensor4GasComps);
+		}
+
+		// Opens a sensor's gas compositions window as sensor 1's button does
+		private void ShowGasComps(frmPATRIoT_AGA_GasCompositions gasComps)
+		{
+			parent.reconnectTcpOnPause();
+			if (parent.patriot.IsConnected || parent.offlineMode)
+			{
+				if (!gasComps.HasBeenShown)
+				{
+					gasComps.HasBeenShown = true;
+					gasComps.ShowInTaskbar = true;
+					gasComps.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+					gasComps.Location = new System.Drawing.Point(Location.X + (Width - gasComps.Width) / 2, Location.Y + (Height - gasComps.Height) / 2);
+				}
+				gasComps.Show();
+				if (gasComps.WindowState == System.Windows.Forms.FormWindowState.Minimized)
+				{
+					gasComps.WindowState = System.Windows.Forms.FormWindowState.Normal;
+				}
+				gasComps.RefreshBusyWait();
+				gasComps.BringToFront();
+			}
 		}
 
 		private void btnApplyRefresh_Refresh()

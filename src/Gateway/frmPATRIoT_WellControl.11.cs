@@ -227,9 +227,9 @@ namespace SyreMex.Gateway
 			if (parent.GetSelectedTreeNodeSetting(nodes, "ValveFlowDelay", out settingValue))
 				if (UInt32.TryParse(settingValue, out uint duration))
 					tbChokeFlowDelay.Text = DurationToMasked(duration);
-			if (parent.GetSelectedTreeNodeSetting(nodes, "ValveFlowTargetLow", out settingValue))
+			if (parent.GetSelectedTreeNodeSetting(nodes, "ValveTargetLow", out settingValue))
 				tbChokeTargetLow.Text = settingValue;
-			if (parent.GetSelectedTreeNodeSetting(nodes, "ValveFlowTargetHigh", out settingValue))
+			if (parent.GetSelectedTreeNodeSetting(nodes, "ValveTargetHigh", out settingValue))
 				tbChokeTargetHigh.Text = settingValue;
 
 			// Well Control

@@ -284,12 +284,12 @@ namespace SyreMex.Gateway
 
             if (!string.IsNullOrEmpty(tbChokeTargetLow.Text.Trim()))
             {
-                wellNode.Nodes.Add("ValveFlowTargetLow", XMLSettingsTree.Well["ValveFlowTargetLow"].Text + tbChokeTargetLow.Text.Trim()).Checked = true;
+                wellNode.Nodes.Add("ValveTargetLow", XMLSettingsTree.Well["ValveTargetLow"].Text + tbChokeTargetLow.Text.Trim()).Checked = true;
             }
 
             if (!string.IsNullOrEmpty(tbChokeTargetHigh.Text.Trim()))
             {
-                wellNode.Nodes.Add("ValveFlowTargetHigh", XMLSettingsTree.Well["ValveFlowTargetHigh"].Text + tbChokeTargetHigh.Text.Trim()).Checked = true;
+                wellNode.Nodes.Add("ValveTargetHigh", XMLSettingsTree.Well["ValveTargetHigh"].Text + tbChokeTargetHigh.Text.Trim()).Checked = true;
             }
 
 

@@ -74,6 +74,7 @@ namespace PatriotGateway
         private readonly Dictionary<string, double> wellSettings = new Dictionary<string, double>();
         private bool wellEnabledSetting = true;
         private bool wellRunning = true;
+        private DateTime wellBootSeen;
         private WellState wellState = WellState.TubingClosed;
         private int wellStateLeft = 1800;
         private int wellStateElapsed;
@@ -100,6 +101,7 @@ namespace PatriotGateway
         partial void RegisterWell()
         {
             ResetWellSettings();
+            wellBootSeen = lastReset;
             foreach (string section in WellSections.Keys)
             {
                 string name = section;
@@ -416,8 +418,16 @@ namespace PatriotGateway
             return threshold > 0 && reading.HasValue && reading.Value <= threshold;
         }
 
+        // The running state follows the enable setting at a reboot
+        private void WellBoot()
+        {
+            if (wellBootSeen != lastReset) wellRunning = wellEnabledSetting;
+            wellBootSeen = lastReset;
+        }
+
         private void WellTick()
         {
+            WellBoot();
             wellSeconds++;
             bool open = WellValveOpen();
 
@@ -613,6 +623,7 @@ namespace PatriotGateway
 
         private void WellStatus(List<string> reply)
         {
+            WellBoot();
             string[] overrides = WellOverridesInForce();
             List<WellRun> arrived = wellRuns.Where(run => run.Arrived).ToList();
             bool indeterminate = wellState == WellState.Idle || wellState == WellState.ShutIn;
