@@ -317,7 +317,7 @@ namespace Toolkit.Tests
             Assert.Equal(((IList)Stand("wellRuns")).Count, app.Ui(() => list.Items.Count));
             Assert.Contains(app.Ui(() => list.Items.Cast<ListViewItem>().SelectMany(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>()).Select(i => i.Text).ToList()), t => t.Contains("No Arrival"));
             Press(well, "btnClearRuns");
-            Assert.Equal(0, ((IList)Stand("wellRuns")).Count);
+            Assert.Empty((IList)Stand("wellRuns"));
             app.Ui(() => well.Close());
         }
 
