@@ -16,8 +16,7 @@ namespace Toolkit.Tests
     /// unlock stays in force: the stand-in refuses every code, the menu refuses AGA and Well, and the
     /// online tests start behind that check on the windows the main window holds.
     /// </summary>
-    [Collection(MainWindowCollection.Name)]
-    public class ApplicationsTests
+    public class ApplicationsTests : IClassFixture<MainWindowFixture>
     {
         private readonly MainWindowFixture app;
 

@@ -14,8 +14,7 @@ namespace Toolkit.Tests
     /// The MQTT, Sparkplug and EtherNet/IP tabs of the main window and the windows they open,
     /// driven through the window's own handlers against the gateway stand-in.
     /// </summary>
-    [Collection(MainWindowCollection.Name)]
-    public class CloudTabTests
+    public class CloudTabTests : IClassFixture<MainWindowFixture>
     {
         private readonly MainWindowFixture app;
 

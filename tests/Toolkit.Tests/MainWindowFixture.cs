@@ -14,7 +14,8 @@ namespace Toolkit.Tests
     /// (Program.Main: frmPATRIoT with the connection "127.0.0.1:port", run by Application.Run) on
     /// one UI thread of its own, and waits until the window has connected and read the gateway.
     /// Tests drive the window on that thread through Ui/Post; a window's private controls and
-    /// handlers are reached by name.
+    /// handlers are reached by name. Each test class has a window and a stand-in of its own
+    /// (IClassFixture), so the classes do not see each other's settings.
     /// </summary>
     public class MainWindowFixture : IDisposable
     {
@@ -155,17 +156,11 @@ namespace Toolkit.Tests
                 Post(() => Window.Close());
                 ui.Join(30000);
             }
-            catch (InvalidOperationException)
+            catch (Exception e) when (e is InvalidOperationException || e is ObjectDisposedException)
             {
+                // Already closed (File > Exit)
             }
             Gateway.Stop();
         }
-    }
-
-    /// <summary>One main window (and its gateway) shared by every test class of the collection.</summary>
-    [CollectionDefinition(Name)]
-    public class MainWindowCollection : ICollectionFixture<MainWindowFixture>
-    {
-        public const string Name = "Main window";
     }
 }

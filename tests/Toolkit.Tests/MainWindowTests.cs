@@ -8,8 +8,7 @@ using Xunit;
 
 namespace Toolkit.Tests
 {
-    [Collection(MainWindowCollection.Name)]
-    public class MainWindowTests
+    public class MainWindowTests : IClassFixture<MainWindowFixture>
     {
         private readonly MainWindowFixture app;
 

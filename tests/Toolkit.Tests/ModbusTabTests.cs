@@ -17,8 +17,7 @@ namespace Toolkit.Tests
     /// The Serial Ports and Modbus TCP tabs of the main window, their polling-list and debug
     /// windows, driven through the window's own handlers against the gateway stand-in.
     /// </summary>
-    [Collection(MainWindowCollection.Name)]
-    public class ModbusTabTests
+    public class ModbusTabTests : IClassFixture<MainWindowFixture>
     {
         private readonly MainWindowFixture app;
 

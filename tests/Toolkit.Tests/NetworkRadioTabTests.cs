@@ -13,8 +13,7 @@ namespace Toolkit.Tests
     /// The Network, Radio and Radio nodes tabs and the windows they open (register view, network
     /// map, gateway log, device export), driven through the main window against the stand-in.
     /// </summary>
-    [Collection(MainWindowCollection.Name)]
-    public class NetworkRadioTabTests
+    public class NetworkRadioTabTests : IClassFixture<MainWindowFixture>
     {
         private readonly MainWindowFixture app;
 

@@ -15,8 +15,7 @@ namespace Toolkit.Tests
     /// gateway, Configure opens its window (the Level Scout window for node 17, the shared plain
     /// window for the others), End puts it back to sleep; node 14 never wakes.
     /// </summary>
-    [Collection(MainWindowCollection.Name)]
-    public class RemoteConfigTests : IDisposable
+    public class RemoteConfigTests : IClassFixture<MainWindowFixture>, IDisposable
     {
         private const int LevelScout = 17;
         private const int Router = 11;
