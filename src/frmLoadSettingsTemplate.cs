@@ -54,9 +54,13 @@ namespace SyreMex
 
                 // The parent form refreshes the device values and shows a modal busy dialog, so
                 // the tree is not read or compared until that dialog closes.
-                parentForm.NewBusyWait = new frmNewBusyWait(parentForm.patriot);
-                parentForm.RefreshAll(true);
-                parentForm.NewBusyWait.ShowDialog(this);
+                // Offline there is no gateway to read: the file is shown at once.
+                if (!parentForm.offlineMode)
+                {
+                    parentForm.NewBusyWait = new frmNewBusyWait(parentForm.patriot);
+                    parentForm.RefreshAll(true);
+                    parentForm.NewBusyWait.ShowDialog(this);
+                }
 
                 // Section nodes are keyed by name ("Main", "Radio" and so on). The blocks below
                 // act only on keys present in the file, so a file with fewer sections still loads.

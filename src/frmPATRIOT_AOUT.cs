@@ -59,10 +59,14 @@ namespace SyreMex {
             overriderelay.SelectedIndex = 0;
 
             //fill analog table with default values
+            // Mono raises CellValueChanged for the values of a row being added; the handler is
+            // left out while the rows are added.
+            analogbox.CellValueChanged -= analogbox_CellValueChanged;
             for (int i = 0; i < 16; i++) {
                 analogbox.Rows.Add("", "", "", "Holding Register (03)", "16bit UINT", "Unknown", "mA", "0", "0", "0", "0", "0");
                 analogbox.Rows[i].HeaderCell.Value = "A" + (i + 1).ToString();
             }
+            analogbox.CellValueChanged += analogbox_CellValueChanged;
 
             //Add items to the respective ComboBox Cell Columns.
             foreach (string dt in Selectable_DataTypes) {

@@ -595,7 +595,8 @@ namespace SyreMex
                                     }
                                 }
                             }
-                            gridrow.Cells[2].Value = remap.NodeRegister.ItemPath.BaseAddress;
+                            // Text, as the bound Address is: Mono sets the property without converting.
+                            gridrow.Cells[2].Value = remap.NodeRegister.ItemPath.BaseAddress.ToString();
                             gridrow.Cells[3].Value = remap.RegisterType;
                             gridrow.Cells[5].Value = nodeName == null ? "" : nodeName;
                             gridrow.Cells[6].Value = remap.Value;
@@ -1498,7 +1499,8 @@ namespace SyreMex
                                                         // does not check the range 5000 to 6999.
                                                         newRegister = (ushort)(regFromFile - 5000);
                                                         remaplist[MODBUS_COLUMN, newRegister].Value = modbus.ToString();
-                                                        remaplist[ADDRESS_COLUMN, newRegister].Value = nodeRegister;
+                                                        // Text, as the bound Address is: Mono sets the property without converting.
+                                                        remaplist[ADDRESS_COLUMN, newRegister].Value = nodeRegister.ToString();
                                                         remaplist[REGTYPE_COLUMN, newRegister].Value = datatype;
                                                         remaplist[DATATYPE_COLUMN, newRegister].Value = typetosend;
                                                         remaplist[DESCRIPTION_COLUMN, newRegister].Value = split[LIST_DESCRIPTION];
@@ -1547,7 +1549,8 @@ namespace SyreMex
                                                     {
                                                         newRegister = (ushort)(regFromFile - 5000);
                                                         remaplist[MODBUS_COLUMN, newRegister].Value = modbus.ToString();
-                                                        remaplist[ADDRESS_COLUMN, newRegister].Value = nodeRegister;
+                                                        // Text, as the bound Address is: Mono sets the property without converting.
+                                                        remaplist[ADDRESS_COLUMN, newRegister].Value = nodeRegister.ToString();
                                                         remaplist[REGTYPE_COLUMN, newRegister].Value = datatype;
                                                         remaplist[DATATYPE_COLUMN, newRegister].Value = typetosend;
                                                         remaplist[DESCRIPTION_COLUMN, newRegister].Value = split[LIST_DESCRIPTION];
@@ -1749,7 +1752,7 @@ namespace SyreMex
                                             {
                                                 break;
                                             }
-                                            remaplist[ADDRESS_COLUMN, actRow].Value = address;
+                                            remaplist[ADDRESS_COLUMN, actRow].Value = address.ToString();
                                             break;
                                         }
                                     case REGTYPE_COLUMN:
@@ -2356,10 +2359,10 @@ namespace SyreMex
                 if (displayaddrhex.Checked)
                 {
                     string addrval = row1.Cells[ADDRESS_COLUMN].Value.ToString().Replace("0x", string.Empty).Replace("0X", string.Empty);
-                    gridRow.Cells[ADDRESS_COLUMN].Value = ushort.Parse(addrval, System.Globalization.NumberStyles.HexNumber) + 1;
+                    gridRow.Cells[ADDRESS_COLUMN].Value = (ushort.Parse(addrval, System.Globalization.NumberStyles.HexNumber) + 1).ToString();
                 }
                 else
-                    gridRow.Cells[ADDRESS_COLUMN].Value = ushort.Parse(row1.Cells[ADDRESS_COLUMN].Value.ToString()) + 1;
+                    gridRow.Cells[ADDRESS_COLUMN].Value = (ushort.Parse(row1.Cells[ADDRESS_COLUMN].Value.ToString()) + 1).ToString();
             }
             gridRow.Cells[REGTYPE_COLUMN].Value = row1.Cells[REGTYPE_COLUMN].Value;
             gridRow.Cells[DATATYPE_COLUMN].Value = row1.Cells[DATATYPE_COLUMN].Value;
@@ -2673,7 +2676,7 @@ namespace SyreMex
 
             remaplist[DESCRIPTION_COLUMN, row].Value = description;
             remaplist[MODBUS_COLUMN, row].Value = modbus.ToString();
-            remaplist[ADDRESS_COLUMN, row].Value = address;
+            remaplist[ADDRESS_COLUMN, row].Value = address.ToString();
 
             // In standard mode a NULL data type is not written, so the row keeps the UINT16 set by
             // clearRemapRow.
