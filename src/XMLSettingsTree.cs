@@ -509,12 +509,11 @@ namespace SyreMex
 
         /// <summary>
         /// Writes the checked settings under a single Settings root, with an optional XML comment
-        /// placed ahead of it. Any failure (bad path, invalid name, I/O error) is swallowed, so the
-        /// caller gets no signal and the file may be left partly written.
+        /// placed ahead of it. A failure (bad path, invalid name, I/O error) is thrown to the
+        /// caller, and the file may be left partly written.
         /// </summary>
         public static void WriteSettingTreeToXML(TreeNodeCollection nodes, string filePath, string comment)
         {
-            try
             {
                 var settings = new XmlWriterSettings()
                 {
@@ -537,7 +536,6 @@ namespace SyreMex
                 writer.Flush();
                 writer.Close();
             }
-            catch { }
         }
 
         /// <summary>
@@ -568,14 +566,12 @@ namespace SyreMex
                             // Each row arrives as "a","b","c". Removing the first and last
                             // character strips the outer quotes, and splitting on "," (quote,
                             // comma, quote) yields the cells. Example: "1","40001","2" gives 1 /
-                            // 40001 / 2. RemoveEmptyEntries drops empty cells, so a row written as
-                            // "1","","2" reads back as two cells, not three, and an all-empty row
-                            // becomes an empty list.
+                            // 40001 / 2. Empty cells are kept, so "1","","2" reads back as three cells.
                             var raw = reader.ReadElementContentAsString().Remove(0, 1);
                             // A row with fewer than two characters makes Remove throw; the
                             // exception escapes to the catch in ReadXMLToSettingsTree, which stops
                             // loading and keeps whatever nodes were already added.
-                            var split = raw.Remove(raw.Length - 1).Split(new string[] { "\",\"" }, StringSplitOptions.RemoveEmptyEntries);
+                            var split = raw.Remove(raw.Length - 1).Split(new string[] { "\",\"" }, StringSplitOptions.None);
                             list.Add(new List<string>());
                             foreach (var str in split)
                             {

@@ -419,14 +419,14 @@ namespace SyreMex
             float valveVolumeAdjustmentSavingWindowClose;
             if (GetTreeNodeSetting(nodes, "ValveTargetLow", out strValue) && float.TryParse(strValue, out valveVolumeAdjustmentSavingWindowClose) && parentForm.patriot.Well.Wells[0].choke.TargetLow != valveVolumeAdjustmentSavingWindowClose)
             {
-                nodes["ValveFlowTargetLow"].BackColor = System.Drawing.Color.Yellow;
+                nodes["ValveTargetLow"].BackColor = System.Drawing.Color.Yellow;
                 settingsNotLoadingDefaultSettings = true;
             }
 
             float valveVolumeAdjustmentSavingWindowOpen;
             if (GetTreeNodeSetting(nodes, "ValveTargetHigh", out strValue) && float.TryParse(strValue, out valveVolumeAdjustmentSavingWindowOpen) && parentForm.patriot.Well.Wells[0].choke.TargetHigh != valveVolumeAdjustmentSavingWindowOpen)
             {
-                nodes["ValveFlowTargetHigh"].BackColor = System.Drawing.Color.Yellow;
+                nodes["ValveTargetHigh"].BackColor = System.Drawing.Color.Yellow;
                 settingsNotLoadingDefaultSettings = true;
             }
             bool controlOverride;

@@ -644,13 +644,13 @@ namespace SyreMex
         }
 
         /// <summary>
-        /// Returns the table stored in the node's Tag, not a copy. If the node is missing or holds
-        /// no table, the result is an empty list and false.
+        /// Returns the table stored in the node's Tag, not a copy. If the node is missing, not
+        /// ticked or holds no table, the result is an empty list and false.
         /// </summary>
         public bool GetSelectedTreeNodeTable(TreeNodeCollection nodes, string key, out List<List<string>> list)
         {
             list = new List<List<string>>();
-            if (nodes.ContainsKey(key) && (nodes[key].Tag is List<List<string>>))
+            if (nodes.ContainsKey(key) && nodes[key].Checked && (nodes[key].Tag is List<List<string>>))
             {
                 list = ((List<List<string>>)nodes[key].Tag);
                 return true;

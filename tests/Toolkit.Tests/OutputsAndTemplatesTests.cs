@@ -227,11 +227,13 @@ namespace Toolkit.Tests
         {
             int interval;
             lock (app.Gateway.Sync) interval = (int)Member(app.Gateway, "ntpIntervalHours");
-            string file = Template("Template GW", interval == 12 ? 13 : 12);
+            string file = Template("Template GW", interval == 12 ? 13 : 12, "  <ModbusRemap>\n    <FailMode>HIGH</FailMode>\n    <RemapTable>\n" +
+                "      <RemapTableRow0>\"5010\",\"9\",\"200\",\"HOLDING\",\"UINT16\",\"Unticked\"</RemapTableRow0>\n    </RemapTable>\n  </ModbusRemap>\n");
             frmLoadSettingsTemplate dialog = OpenTemplate(file);
             TreeView tree = MainWindowFixture.Field<TreeView>(dialog, "settingsTree");
             app.Ui(() =>
             {
+                tree.Nodes["ModbusRemap"].Nodes["RemapTable"].Checked = false;
                 Assert.Equal(Color.Yellow, tree.Nodes["Main"].Nodes["GWName"].BackColor);
                 Assert.Equal(Color.Yellow, tree.Nodes["Network"].Nodes["NTPSyncInterval"].BackColor);
                 Assert.NotEqual(Color.Yellow, tree.Nodes["Main"].Nodes["ModbusID"].BackColor);
@@ -247,6 +249,7 @@ namespace Toolkit.Tests
                 Assert.Equal("Template GW", Member(app.Gateway, "name"));
                 Assert.Equal(interval, (int)Member(app.Gateway, "ntpIntervalHours"));
             }
+            Assert.DoesNotContain("Unticked", Stored("/lfs/config/ModbusRemap.csv") ?? "");
         }
 
         [Fact]
@@ -275,6 +278,20 @@ namespace Toolkit.Tests
                 app.Click("btnOpen");
                 WaitConnectedAndRead();
             }
+        }
+
+        [Fact]
+        public void TemplateTableRowsKeepTheirEmptyCellsAndAFailedSaveIsReported()
+        {
+            string file = TempFile(".xml");
+            File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<Settings><ModbusRemap><RemapTable>" +
+                "<RemapTableRow0>\"5002\",\"7\",\"100\",\"HOLDING\",\"UINT16\",\"\"</RemapTableRow0></RemapTable></ModbusRemap></Settings>");
+            var nodes = new TreeNode().Nodes;
+            XMLSettingsTree.ReadXMLToSettingsTree(file, nodes);
+            var rows = (System.Collections.Generic.List<System.Collections.Generic.List<string>>)nodes["ModbusRemap"].Nodes["RemapTable"].Tag;
+            Assert.Equal(new[] { "5002", "7", "100", "HOLDING", "UINT16", "" }, rows[0]);
+
+            Assert.ThrowsAny<Exception>(() => XMLSettingsTree.WriteSettingTreeToXML(nodes, Path.Combine(TempFile(""), "none.xml"), "test"));
         }
 
         // ---- helpers ----
@@ -322,13 +339,13 @@ namespace Toolkit.Tests
             app.WaitIdle();
         }
 
-        /// <summary>A template of two groups: the gateway name and ID, and the NTP sync interval.</summary>
-        private string Template(string name, int ntpInterval)
+        /// <summary>A template of the gateway name and ID and the NTP sync interval, and more groups.</summary>
+        private string Template(string name, int ntpInterval, string more = "")
         {
             string file = TempFile(".xml");
             File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<Settings>\n" +
                 "  <Main>\n    <GWName>" + name + "</GWName>\n    <ModbusID>" + app.Ui(() => app.Window.patriot.ModbusID) + "</ModbusID>\n  </Main>\n" +
-                "  <Network>\n    <NTPSyncInterval>" + ntpInterval + "</NTPSyncInterval>\n  </Network>\n</Settings>\n");
+                "  <Network>\n    <NTPSyncInterval>" + ntpInterval + "</NTPSyncInterval>\n  </Network>\n" + more + "</Settings>\n");
             return file;
         }
 
