@@ -16,8 +16,7 @@ namespace Toolkit.Tests
     /// main window against the gateway stand-in. Where the program opens a file dialog, the
     /// method behind it is given a temporary file, or the path is typed into Mono's dialog.
     /// </summary>
-    [Collection(MainWindowCollection.Name)]
-    public class OutputsAndTemplatesTests
+    public class OutputsAndTemplatesTests : IClassFixture<MainWindowFixture>
     {
         private readonly MainWindowFixture app;
 
