@@ -19,15 +19,16 @@ namespace SFCore
             unknown = 0xFFFF
         }
 
+        /// <summary>The units as the Level Scout window's units list names them (its conversions compare these).</summary>
         public static string getUnitsString(UNITS units)
         {
             switch (units)
             {
-                case UNITS.METERS: return "Meters";
-                case UNITS.CENTIMETERS: return "Centimeters";
-                case UNITS.MILLIMETERS: return "Millimeters";
-                case UNITS.FEET: return "Feet";
-                case UNITS.INCHES: return "Inches";
+                case UNITS.METERS: return "meters (m)";
+                case UNITS.CENTIMETERS: return "centimeters (cm)";
+                case UNITS.MILLIMETERS: return "millimeters (mm)";
+                case UNITS.FEET: return "feet (ft)";
+                case UNITS.INCHES: return "inches (in)";
                 default: return "Unknown";
             }
         }

@@ -69,8 +69,8 @@ namespace SFCore
             }
 
             /// <summary>
-            /// The node register address ("" when none), shown in the address format; decimal text
-            /// or hex text with "0x" is taken.
+            /// The node register address ("" when none), shown in the address format; taken as the
+            /// remap window reads it: decimal, else hex with or without "0x" ("abc" is 2748).
             /// </summary>
             public string Address
             {
@@ -156,7 +156,8 @@ namespace SFCore
                 {
                     return int.TryParse(text.Substring(2), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out number);
                 }
-                return int.TryParse(text, NumberStyles.None, CultureInfo.InvariantCulture, out number);
+                return int.TryParse(text, NumberStyles.None, CultureInfo.InvariantCulture, out number) ||
+                    int.TryParse(text, NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out number);
             }
         }
 

@@ -29,6 +29,8 @@ namespace SFCore
         // The node chosen for configuration, and what RadioNodeShow read about it
         public int configModbusDevice;
         public uint configNodeAddress;
+        // The node the last sleep went to: the caller clears configNodeAddress before it confirms
+        private uint sleepNodeAddress;
         public string configNodeAddressString = "0";
         /// <summary>255: no device information.</summary>
         public int configDeviceType = 255;
@@ -78,6 +80,7 @@ namespace SFCore
         /// <summary>Ends the session: the node goes back to sleep (SleepNotification follows).</summary>
         public CommandStatus Sleep()
         {
+            sleepNodeAddress = configNodeAddress;
             return patriot.Command("remote sleep " + configNodeAddress);
         }
 
@@ -159,8 +162,8 @@ namespace SFCore
                 lock (answersLock) { answers?.Add(Tuple.Create(kind, words[1], text)); }
                 return;
             }
-            // Node events: only those of the node being configured
-            if (words[1] != configNodeAddress.ToString()) return;
+            // Node events: only those of the node being configured, and the sleep of the node put to sleep
+            if (words[1] != configNodeAddress.ToString() && !(kind == "sleep" && words[1] == sleepNodeAddress.ToString())) return;
             switch (kind)
             {
                 case "awake":

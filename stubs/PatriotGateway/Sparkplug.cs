@@ -237,7 +237,6 @@ namespace PatriotGateway
             if (++sparkplugSinceReport >= sparkplugInterval)
             {
                 SparkplugReport();
-                Notify("sparkplug", "status");
             }
         }
 
@@ -248,6 +247,7 @@ namespace PatriotGateway
             sparkplugSinceReport = 0;
             sparkplugReports++;
             if (mqttState == "CONNECTED") sparkplugSeq = (sparkplugSeq + 1) % 256;
+            Notify("sparkplug", "status");
         }
 
         private void SparkplugRead()

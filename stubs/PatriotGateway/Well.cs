@@ -49,8 +49,8 @@ namespace PatriotGateway
             ["control choke"] = WellSettings(WellKind.Flag, "type_is_choke", 0, "adjustment", 0, "adjust_on_flow", 1)
                 .Concat(WellSettings(WellKind.Seconds, "shut_time", 30, "open_time", 30, "step_time", 5, "start_time", 60, "well_delay", 300, "flow_delay", 60))
                 .Concat(WellSettings(WellKind.Pressure, "target_low", 0, "target_high", 0)).ToArray(),
-            ["pressure tubingopen"] = WellSettings(WellKind.Pressure, "threshold", 0, "min", 0, "max", 100000, "decrease_fast", 0, "increase_slow", 0, "increase_none", 0),
-            ["pressure tubingclose"] = WellSettings(WellKind.Pressure, "threshold", 0, "min", 0, "max", 100000).Concat(WellSettings(WellKind.Flag, "afterflow_only", 0))
+            ["pressure tubingopen"] = WellSettings(WellKind.Pressure, "threshold", 0, "min", 1, "max", 100000, "decrease_fast", 0, "increase_slow", 0, "increase_none", 0),
+            ["pressure tubingclose"] = WellSettings(WellKind.Pressure, "threshold", 0, "min", 1, "max", 100000).Concat(WellSettings(WellKind.Flag, "afterflow_only", 0))
                 .Concat(WellSettings(WellKind.Pressure, "decrease_fast", 0, "increase_slow", 0, "increase_none", 0)).ToArray(),
             ["pressure shutin"] = WellSettings(WellKind.Pressure, "low", 0, "high", 0),
             ["pressure casingopen"] = WellSettings(WellKind.Pressure, "threshold", 0, "decrease_fast", 0, "increase_slow", 0, "increase_none", 0),

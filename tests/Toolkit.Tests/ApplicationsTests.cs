@@ -219,6 +219,9 @@ namespace Toolkit.Tests
         public void WellPressureOverridesAreApplied()
         {
             frmPATRIoT_WellControl well = OpenWell();
+            // The factory override minimums are ones the window takes
+            Assert.NotEqual(Color.Red, Colour(well, "tbTPOpenOverrideMin"));
+            Assert.NotEqual(Color.Red, Colour(well, "tbTPCloseOverrideMin"));
             Set(well, "tbTPOpenThreshold", "150");
             Set(well, "tbCPCloseThreshold", "300");
             Set(well, "tbLPHigh", "200");

@@ -196,6 +196,7 @@ namespace Toolkit.Tests
             app.WaitIdle();
             Assert.True(Gateway<long>("sparkplugReports") > reports);
             Assert.Contains(ReportedMetrics(), row => row[0] == "Tank Level");
+            Assert.Contains(ReportedMetrics(), row => row[0] == "Report Count" && row[1] == Gateway<long>("sparkplugReports").ToString());
 
             // Right click on a value, then Copy: the value goes to the clipboard
             string copied = app.Ui(() =>

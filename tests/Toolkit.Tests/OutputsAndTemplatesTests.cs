@@ -128,14 +128,16 @@ namespace Toolkit.Tests
             File.WriteAllText(import, "General Settings\nUseFloats:, false\nRegister, Modbus ID, Reg Addr, Reg Type, Data Type, Description\n" +
                 "5002,7,100,HOLDING,UINT16,Tank level\n");
             app.Ui(() => { using (var reader = new StreamReader(import)) remap.readCSVFile(reader); });
+            // The node address retyped as hex without "0x"
+            app.Ui(() => MainWindowFixture.Field<DataGridView>(remap, "remaplist")[frmPATRIoT_remap.ADDRESS_COLUMN, 2].Value = "abc");
             app.Post(() => remap.WriteRemapSettings_BusyWait());
             app.WaitIdle();
 
-            Assert.Contains(".HOLDING.5002.UINT16,7.HOLDING.100.UINT16,Tank level", Stored("/lfs/config/ModbusRemap.csv"));
+            Assert.Contains(".HOLDING.5002.UINT16,7.HOLDING.2748.UINT16,Tank level", Stored("/lfs/config/ModbusRemap.csv"));
             app.Ui(() => remap.ReadRemapSettings_BusyWait());
             app.Ui(() => { using (var writer = new StreamWriter(export)) remap.writeCSVFile(writer); });
             string line = File.ReadAllLines(export).First(l => l.StartsWith("5002,"));
-            Assert.StartsWith("5002,7,100,", line);
+            Assert.StartsWith("5002,7,2748,", line);
             Assert.EndsWith(",Tank level", line);
         }
 

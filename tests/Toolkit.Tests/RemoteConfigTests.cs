@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -84,8 +85,6 @@ namespace Toolkit.Tests
                 Ctl<ComboBox>(window, "checkinbox").SelectedIndex = 1;       // 2 minutes
                 Ctl<TextBox>(window, "tbEmptyDistance").Text = "4.9";
                 Ctl<TextBox>(window, "tbSpan").Text = "4.3";
-                Ctl<TextBox>(window, "tbBlockingDistance").Text = "0.4";
-                Ctl<TextBox>(window, "alarmHiVal").Text = "3.8";
                 CheckBox alarmLow = Ctl<CheckBox>(window, "chkbxAlarmLo");
                 alarmLow.Checked = true;
                 Handler(window, "alarmLo_CheckedChanged", alarmLow);
@@ -94,6 +93,8 @@ namespace Toolkit.Tests
                 Ctl<ComboBox>(window, "cbUnits").SelectedIndex = 1;          // centimeters: the distances follow
             });
             Assert.Equal("490", app.Ui(() => Ctl<TextBox>(window, "tbEmptyDistance").Text));
+            // Not typed: the node's 0.3 m follows too (and its 4.2 m alarm, written below)
+            Assert.Equal(30f, app.Ui(() => float.Parse(Ctl<TextBox>(window, "tbBlockingDistance").Text)), 2);
 
             app.Ui(() => Ctl<Button>(window, "btnApplyAllSettings").PerformClick());
 
@@ -103,8 +104,8 @@ namespace Toolkit.Tests
             Assert.Equal((ushort)1, (ushort)Get(node, "units"));
             Assert.Equal(490f, (float)Get(node, "emptyDistance"), 2);
             Assert.Equal(430f, (float)Get(node, "span"), 2);
-            Assert.Equal(40f, (float)Get(node, "blockingDistance"), 2);
-            Assert.Equal(380f, (float)Get(node, "alarmHigh"), 2);
+            Assert.Equal(30f, (float)Get(node, "blockingDistance"), 2);
+            Assert.Equal(420f, (float)Get(node, "alarmHigh"), 2);
             Assert.Equal(50f, (float)Get(node, "alarmLow"), 2);
             Assert.Equal((ushort)0, (ushort)Get(node, "alarmInterval"));
             // Read back into the window after the writes
@@ -134,9 +135,13 @@ namespace Toolkit.Tests
             Assert.True((bool)Get(Node(LevelScout), "Awake"));
 
             // Yes: the window closes and the node goes back to sleep.
+            string log = app.Ui(() => app.Field<SFCore.Logger>("GWConfigLog").logPath);
+            int logged = File.ReadAllText(log).Length;
             EndSession(true);
             Assert.False((bool)Get(Node(LevelScout), "Awake"));
             Assert.Equal("Session Ended", app.Ui(() => app.Field<Label>("configStatus").Text));
+            // The node's confirmation is logged
+            MainWindowFixture.WaitFor(() => File.ReadAllText(log).Substring(logged).Contains("NOTIFICATION: Remote Configuration Session Ended"), 5000, "the sleep confirmation");
             Assert.Null(app.Ui(() => app.Field<IConfigChild>("theChild")));
             Assert.Null(app.OpenForm<frmLevelScout>());
             Assert.All(app.Ui(() => app.Field<DataGridView>("deviceList").Rows.Cast<DataGridViewRow>()
