@@ -204,6 +204,17 @@ namespace SyreMex
                     }
                 }
 
+                // Applications the gateway does not support or has not unlocked are greyed out
+                // and unticked, as the save offers only unlocked ones, so nothing of them is sent.
+                if (!parentForm.offlineMode && !(patriot.SupportsWell && patriot.Crypto.Well_Unlocked))
+                {
+                    settingsTree_DisableNode(settingsTree.Nodes, "Well");
+                }
+                if (!parentForm.offlineMode && !(patriot.SupportsAGA && patriot.Crypto.AGA_Unlocked))
+                {
+                    settingsTree_DisableNode(settingsTree.Nodes, "AGA");
+                }
+
                 if (settingsTree.Nodes.ContainsKey("Contract"))
                 {
                     settingsTree.Nodes["Contract"].Checked = (settingsTree.Nodes["Contract"].Nodes.Count > 0);

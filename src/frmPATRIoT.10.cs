@@ -647,6 +647,10 @@ namespace SyreMex
 				}
 				else if (cloudSetting.Contains("Custom"))
 				{
+					// Selected first: the handler refills the broker fields from the library.
+					rbCustomCloud.Checked = true;
+					rbCloud_CheckedChanged(this, new EventArgs());
+
 					// These locals are reused for brokers 2 and 3. Each field is written only when
 					// its setting exists in the profile. A missing key keeps whatever the field
 					// showed before.

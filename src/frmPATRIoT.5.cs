@@ -247,6 +247,8 @@ namespace SyreMex
 
                                                                             if (connectionStatus != CommandStatus.OK)
                                                                                 continue;
+
+                                                                            this.Invoke(new VoidDelegate(remap.FillRemap));
                                                                         }
 
                                                                         // RSD is read only for the child view. The table is

@@ -107,16 +107,18 @@ namespace SyreMex
         /// parent's RSSI, battery and device type pseudo-registers get their own descriptions.
         /// </summary>
         /// <param name="newRowsOnly">True leaves rows done before alone, so a type or format the
-        /// user chose is kept.</param>
+        /// user chose and a value the parent showed in them are kept.</param>
         public void applyDefaultRegisterMap(bool newRowsOnly)
         {
             Legacy_Reg_Description[] map = (deviceType != 0xFF) ? Legacy_Reg_Description.getDefaultMap(deviceType) : new Legacy_Reg_Description[0];
+            bool[] applied = new bool[registers.Count];
             for (int i = 0; i < registers.Count; i++)
             {
                 mbreg row = registers[i];
                 if (newRowsOnly && row.DefaultApplied)
                     continue;
                 row.DefaultApplied = true;
+                applied[i] = true;
 
                 bool found = false;
                 foreach (Legacy_Reg_Description description in map)
@@ -141,7 +143,8 @@ namespace SyreMex
                 }
             }
             for (int i = 0; i < registers.Count; i++)
-                DecodeRow(i);
+                if (applied[i])
+                    DecodeRow(i);
         }
 
         /// <summary>

@@ -258,7 +258,8 @@ namespace PatriotGateway
             On(command + " set", (session, args, reply) =>
             {
                 ModbusClientState client = state();
-                if (args.Length < 2) throw new CommandError("usage: " + command + " set <setting> <value>");
+                // An empty server, as the client reports it at its defaults, is taken back
+                if (args.Length < 2 && !(tcp && args.Length == 1 && args[0].ToLowerInvariant() == "server")) throw new CommandError("usage: " + command + " set <setting> <value>");
                 string setting = args[0].ToLowerInvariant();
                 switch (setting)
                 {

@@ -215,7 +215,7 @@
 //                                 interval=, delay=, timeout=
 // modbus tcpclient get         -> enabled=0|1, debug=0|1, server=, port=, interval=, delay=, timeout=
 // modbus <c> set interval <100..60000> | delay <0..5000> | timeout <100..10000> (ms)
-// modbus tcpclient set enable <0|1> | server <host> | port <1..65535>
+// modbus tcpclient set enable <0|1> | server <host> (none: no server, as it reports at defaults) | port <1..65535>
 // modbus tcpclient debug <0|1>
 // modbus <c> default           -> settings and polling map to factory state
 // modbus <c> map load          -> loads /lfs/config/ModbusClient.csv | ModbusTCPClient.csv (uploaded over

@@ -211,14 +211,19 @@ namespace Toolkit.Tests
             Assert.Equal("Gateway", Text(view, "noderoute"));
             Assert.NotEqual(0, app.Ui(() => view.registerTable.Rows.Count));
 
-            // Auto-refresh: rows cleared here come back from the next refresh (5 s)
+            // Auto-refresh: rows cleared here come back from the next refresh (5 s), and a later
+            // refresh shows the new value read (the stand-in's values change every second)
             app.Ui(() => view.chkbxAutoRefresh.Checked = true);
             app.Click("viewGatewayRegistersToolStripMenuItem");
             app.WaitIdle();
+            Func<string> register1 = () => app.Ui(() => view.registerTable.Rows.Cast<DataGridViewRow>()
+                .Select(r => (frmPATRIoT_mbshow.mbreg)r.DataBoundItem).First(r => r.AddressValue == 1).Value);
             try
             {
                 app.Ui(() => view.registerTable.Rows.Clear());
                 MainWindowFixture.WaitFor(() => app.Ui(() => view.registerTable.Rows.Count) > 0, 20000, "the register auto-refresh");
+                string first = register1();
+                MainWindowFixture.WaitFor(() => register1() != first, 20000, "a new value of register 1");
             }
             finally
             {

@@ -199,39 +199,54 @@ namespace Toolkit.Tests
         }
 
         [Fact]
-        public void SettingsTemplateIsSavedFromTheConnectedGateway()
+        public void SettingsTemplateIsSavedFromTheConnectedGatewayAndLoadsBack()
         {
-            string file = TempFile(".xml");
-            app.ClickLater("saveSettingsToFileToolStripMenuItem");
-            frmSaveSettingsTemplate dialog = null;
-            MainWindowFixture.WaitFor(() => (dialog = app.OpenForm<frmSaveSettingsTemplate>()) != null, 30000, "the save window");
-            app.WaitIdle();
-            TreeView tree = MainWindowFixture.Field<TreeView>(dialog, "settingsTree");
-            try
-            {
-                MainWindowFixture.WaitFor(() => app.Ui(() => tree.Nodes.Count) > 0, 30000, "the settings tree");
-                app.Ui(() => XMLSettingsTree.WriteSettingTreeToXML(tree.Nodes, file, "test"));
-            }
-            finally
-            {
-                app.Ui(() => dialog.Close());
-            }
+            // A remap row the gateway holds (loaded elsewhere) is saved without the remap window opened
+            uint id = app.Ui(() => app.Window.patriot.ModbusID);
+            app.Gateway.PutFile("/lfs/config/ModbusRemap.csv", Encoding.UTF8.GetBytes(id + ".HOLDING.5004.UINT16,7.HOLDING.100.UINT16,Saved row\n"));
+            Assert.Equal(SFCore.CommandStatus.OK, app.Window.patriot.ModbusRemap.Load());
+            string file = SaveTemplate();
             string xml = File.ReadAllText(file);
             Assert.Contains("<GWName>" + app.Ui(() => app.Window.patriot.Name) + "</GWName>", xml);
-            Assert.Contains("<ModbusID>" + app.Ui(() => app.Window.patriot.ModbusID) + "</ModbusID>", xml);
+            Assert.Contains("<ModbusID>" + id + "</ModbusID>", xml);
+            Assert.Matches("\"5004\",\"7\",\"100\",.*,\"Saved row\"", xml);
+
+            // Loaded back onto the gateway, its values (the empty Modbus TCP server too) are taken
+            frmLoadSettingsTemplate dialog = OpenTemplate(file);
+            PostClick(dialog, "btnLoadSettingsTemplateAs");
+            app.Answer(DialogResult.Yes);
+            MainWindowFixture.WaitFor(() => app.OpenForm<frmLoadSettingsTemplate>() == null, 60000, "the load window to close");
+            SettleAfterReboot();
+            Assert.Contains(",Saved row", Stored("/lfs/config/ModbusRemap.csv"));
         }
 
         [Fact]
         public void SettingsTemplateLoadedOntoTheGatewayMarksDifferencesAndSendsOnlyTickedSettings()
         {
             int interval;
-            lock (app.Gateway.Sync) interval = (int)Member(app.Gateway, "ntpIntervalHours");
+            uint sensors;
+            double recovery;
+            Func<double> recoveryTime = () => ((System.Collections.Generic.Dictionary<string, double>)Member(app.Gateway, "wellSettings"))["control recovery time"];
+            lock (app.Gateway.Sync)
+            {
+                interval = (int)Member(app.Gateway, "ntpIntervalHours");
+                sensors = (uint)Member(app.Gateway, "agaSensorCount");
+                recovery = recoveryTime();
+            }
+            // AGA and Well sections (an offline save writes them) of applications the gateway reports locked
             string file = Template("Template GW", interval == 12 ? 13 : 12, "  <ModbusRemap>\n    <FailMode>HIGH</FailMode>\n    <RemapTable>\n" +
-                "      <RemapTableRow0>\"5010\",\"9\",\"200\",\"HOLDING\",\"UINT16\",\"Unticked\"</RemapTableRow0>\n    </RemapTable>\n  </ModbusRemap>\n");
+                "      <RemapTableRow0>\"5010\",\"9\",\"200\",\"HOLDING\",\"UINT16\",\"Unticked\"</RemapTableRow0>\n    </RemapTable>\n  </ModbusRemap>\n" +
+                "  <Well>\n    <RecoveryTime>" + (recovery + 60) + "</RecoveryTime>\n  </Well>\n" +
+                "  <AGA>\n    <SensorCount>" + (sensors == 1 ? 2 : 1) + "</SensorCount>\n  </AGA>\n");
             frmLoadSettingsTemplate dialog = OpenTemplate(file);
             TreeView tree = MainWindowFixture.Field<TreeView>(dialog, "settingsTree");
             app.Ui(() =>
             {
+                foreach (string locked in new[] { "Well", "AGA" })
+                {
+                    Assert.False(tree.Nodes[locked].Checked);
+                    Assert.Equal(SystemColors.GrayText, tree.Nodes[locked].ForeColor);
+                }
                 tree.Nodes["ModbusRemap"].Nodes["RemapTable"].Checked = false;
                 Assert.Equal(Color.Yellow, tree.Nodes["Main"].Nodes["GWName"].BackColor);
                 Assert.Equal(Color.Yellow, tree.Nodes["Network"].Nodes["NTPSyncInterval"].BackColor);
@@ -247,6 +262,8 @@ namespace Toolkit.Tests
             {
                 Assert.Equal("Template GW", Member(app.Gateway, "name"));
                 Assert.Equal(interval, (int)Member(app.Gateway, "ntpIntervalHours"));
+                Assert.Equal(sensors, (uint)Member(app.Gateway, "agaSensorCount"));
+                Assert.Equal(recovery, recoveryTime());
             }
             Assert.DoesNotContain("Unticked", Stored("/lfs/config/ModbusRemap.csv") ?? "");
         }
@@ -254,7 +271,7 @@ namespace Toolkit.Tests
         [Fact]
         public void SettingsTemplateLoadedOfflineFillsTheOfflineEditors()
         {
-            string file = Template("Offline GW", 7);
+            string file = Template("Offline GW", 7, "  <MQTT>\n    <CloudService>Custom</CloudService>\n    <BrokerHostname1>broker.example.org</BrokerHostname1>\n  </MQTT>\n");
             app.Click("btnClose");
             app.Click("btnOffline");
             try
@@ -269,6 +286,9 @@ namespace Toolkit.Tests
                 Assert.Null(app.OpenForm<frmLoadSettingsTemplate>());
                 Assert.Equal("Offline GW", app.Ui(() => app.Field<TextBox>("tbSetName").Text));
                 Assert.Equal(before, app.Ui(() => app.Field<TextBox>("tbNTPSyncInterval").Text));
+                // The Custom cloud is selected, so an offline save keeps its broker
+                Assert.True(app.Ui(() => app.Field<RadioButton>("rbCustomCloud").Checked));
+                Assert.Contains("<BrokerHostname1>broker.example.org</BrokerHostname1>", File.ReadAllText(SaveTemplate()));
             }
             finally
             {
@@ -336,6 +356,27 @@ namespace Toolkit.Tests
             app.WaitIdle();
             MainWindowFixture.WaitFor(() => app.Ui(() => app.Field<Label>("tbSerial").Text.StartsWith("PT")), 30000, "the gateway to be read");
             app.WaitIdle();
+        }
+
+        /// <summary>Saves a template of what the save window offers and returns its file.</summary>
+        private string SaveTemplate()
+        {
+            string file = TempFile(".xml");
+            app.ClickLater("saveSettingsToFileToolStripMenuItem");
+            frmSaveSettingsTemplate dialog = null;
+            MainWindowFixture.WaitFor(() => (dialog = app.OpenForm<frmSaveSettingsTemplate>()) != null, 30000, "the save window");
+            app.WaitIdle();
+            TreeView tree = MainWindowFixture.Field<TreeView>(dialog, "settingsTree");
+            try
+            {
+                MainWindowFixture.WaitFor(() => app.Ui(() => tree.Nodes.Count) > 0, 30000, "the settings tree");
+                app.Ui(() => XMLSettingsTree.WriteSettingTreeToXML(tree.Nodes, file, "test"));
+            }
+            finally
+            {
+                app.Ui(() => dialog.Close());
+            }
+            return file;
         }
 
         /// <summary>A template of the gateway name and ID and the NTP sync interval, and more groups.</summary>
