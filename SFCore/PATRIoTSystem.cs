@@ -27,6 +27,8 @@ namespace SFCore
 
         private volatile bool rebootExpected;
         private volatile bool rebootSeen;
+        // Set when the console is open again after a reboot (Reboot() waits for it)
+        private readonly ManualResetEvent rebootBack = new ManualResetEvent(false);
         private readonly HashSet<string> features = new HashSet<string>();
 
         /// <summary>Raised after the gateway rebooted and the console is connected again.</summary>
@@ -255,10 +257,17 @@ namespace SFCore
             return RebootCommand("system factoryreset");
         }
 
-        /// <summary>Reboots the gateway. Over TCP the console is opened again when it is back, then Rebooted is raised.</summary>
+        /// <summary>
+        /// Reboots the gateway. Over TCP the console is opened again when it is back, then Rebooted is raised;
+        /// it returns then, or Timeout when the gateway is not back within RebootReconnectMs.
+        /// </summary>
         public CommandStatus Reboot()
         {
-            return RebootCommand("system reboot");
+            rebootBack.Reset();
+            CommandStatus status = RebootCommand("system reboot");
+            if (status == CommandStatus.OK && console.Transport.Type == Transport.TransportType.TCP &&
+                !rebootBack.WaitOne(RebootReconnectMs)) status = CommandStatus.Timeout;
+            return status;
         }
 
         private CommandStatus RebootCommand(string command)
@@ -387,6 +396,7 @@ namespace SFCore
                 RefreshInfo();
                 RefreshGatewayStatus();
             }
+            rebootBack.Set();
             Rebooted?.Invoke(this, EventArgs.Empty);
         }
 

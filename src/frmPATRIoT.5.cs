@@ -60,6 +60,14 @@ namespace SyreMex
                     // sent this pass and the failing status goes straight to Done.
                     connectionStatus = patriot.GetConsolePrompt();
 
+                    // A locked console is unlocked with its password (the last one used, or SFCore asks
+                    // for it); a wrong or no password goes to Done, and a retry asks again.
+                    if (connectionStatus == CommandStatus.REQUESTDENIED)
+                    {
+                        this.Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Unlocking Console");
+                        connectionStatus = patriot.UnlockConsole();
+                    }
+
                     if (connectionStatus == CommandStatus.OK)
                     {
                         this.Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Refreshing Info");

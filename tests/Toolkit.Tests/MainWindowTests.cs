@@ -54,6 +54,35 @@ namespace Toolkit.Tests
         }
 
         [Fact]
+        public void OpenAsksForThePasswordOfALockedConsoleAndRetryAsksAgain()
+        {
+            lock (app.Gateway.Sync)
+            {
+                SetGateway("consolePassword", "gate key");
+                SetGateway("tcpPasswordEnabled", true);
+            }
+            try
+            {
+                CloseConnection();
+                app.ClickLater("btnOpen");
+                EnterPassword("wrong key");
+                Assert.Contains("\"Unlocking Console\" (Failed)", app.Answer(DialogResult.Retry));
+                EnterPassword("gate key");
+                MainWindowFixture.WaitFor(() => app.Window.patriot.IsConnected && !app.BusyWaitShown(), 60000, "the connection");
+                Assert.Equal("PT24070158", app.Ui(() => app.Field<Label>("tbSerial").Text));
+                Assert.False(app.Window.patriot.ConsoleIsLocked);
+            }
+            finally
+            {
+                lock (app.Gateway.Sync)
+                {
+                    SetGateway("tcpPasswordEnabled", false);
+                    SetGateway("consolePassword", "");
+                }
+            }
+        }
+
+        [Fact]
         public void OfflineModeEnablesTheTabsWithoutAGatewayAndGoesBackOnline()
         {
             CloseConnection();
@@ -224,6 +253,19 @@ namespace Toolkit.Tests
             TextBox input = MainWindowFixture.Field<TextBox>(terminal, "tbInput");
             app.Ui(() => input.Text = line);
             app.Call(terminal, "tbInput_KeyDown", input, new KeyEventArgs(Keys.Enter));
+        }
+
+        // Types the password into SFCore's password dialog (shown on a thread of its own) and presses OK
+        private void EnterPassword(string password)
+        {
+            Form dialog = null;
+            MainWindowFixture.WaitFor(() => (dialog = app.Ui(() => Application.OpenForms.Cast<Form>()
+                .FirstOrDefault(f => f.Visible && f.GetType().Name == "ConsolePasswordDialog"))) != null, 30000, "the password dialog");
+            dialog.Invoke((Action)(() =>
+            {
+                MainWindowFixture.Field<TextBox>(dialog, "password").Text = password;
+                dialog.DialogResult = DialogResult.OK;
+            }));
         }
 
         private string Status()

@@ -242,6 +242,7 @@ namespace Toolkit.Tests
             app.Answer(DialogResult.Yes);
             MainWindowFixture.WaitFor(() => app.OpenForm<frmLoadSettingsTemplate>() == null, 60000, "the load window to close");
             SettleAfterReboot();
+            Assert.Equal("Template GW", app.Ui(() => app.Field<TextBox>("tbSetName").Text));
 
             lock (app.Gateway.Sync)
             {
@@ -296,8 +297,8 @@ namespace Toolkit.Tests
         // ---- helpers ----
 
         /// <summary>
-        /// After a reboot the window refreshes while the gateway is away: its questions are
-        /// answered Retry (as a user would) until it is connected, idle and asks nothing for 2 s.
+        /// The load ends with the gateway rebooted and read again: waits until the window is
+        /// connected, idle and asks nothing for 2 s; a question (an error) fails the test.
         /// </summary>
         private void SettleAfterReboot()
         {
@@ -308,15 +309,9 @@ namespace Toolkit.Tests
                 System.Threading.Thread.Sleep(100);
                 if (app.Ui(() => Application.OpenForms.OfType<frmDialog>().Any(f => f.Visible && f.Modal)))
                 {
-                    app.Answer(DialogResult.Retry, 1000);
-                    quiet = 0;
-                    continue;
+                    Assert.Null(app.Answer(DialogResult.Cancel, 1000));
                 }
-                bool settled = app.Ui(() =>
-                {
-                    app.Window.reconnectTcpOnPause();
-                    return app.Window.patriot.IsConnected;
-                }) && !app.BusyWaitShown();
+                bool settled = app.Ui(() => app.Window.patriot.IsConnected) && !app.BusyWaitShown();
                 quiet = settled ? quiet + 1 : 0;
             }
             WaitConnectedAndRead();
