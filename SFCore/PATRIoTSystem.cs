@@ -391,7 +391,10 @@ namespace SFCore
             }
             if (link != console || !link.IsOpen) return;
             rebootSeen = true;
-            if (GetConsolePrompt() == CommandStatus.OK)
+            // The new session of a console that needs its password is unlocked with the one used before
+            CommandStatus prompt = GetConsolePrompt();
+            if (prompt == CommandStatus.REQUESTDENIED && !string.IsNullOrEmpty(ConsolePassword)) prompt = UnlockConsole(ConsolePassword);
+            if (prompt == CommandStatus.OK)
             {
                 RefreshInfo();
                 RefreshGatewayStatus();

@@ -71,6 +71,10 @@ namespace Toolkit.Tests
                 MainWindowFixture.WaitFor(() => app.Window.patriot.IsConnected && !app.BusyWaitShown(), 60000, "the connection");
                 Assert.Equal("PT24070158", app.Ui(() => app.Field<Label>("tbSerial").Text));
                 Assert.False(app.Window.patriot.ConsoleIsLocked);
+
+                // A reboot's new session is unlocked with the same password, without asking
+                Run("rebootToolStripMenuItem", DialogResult.Yes);
+                Assert.False(app.Window.patriot.ConsoleIsLocked);
             }
             finally
             {
