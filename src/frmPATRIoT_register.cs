@@ -1086,7 +1086,9 @@ namespace SyreMex
                 return patriot.RemoteConfig.RemoteConfigCommandSend(req, timeout, ParseConfigResponse);
             });
             // Messages are pumped while waiting because ParseConfigResponse invokes the parser on
-            // the UI thread. Blocking here would deadlock.
+            // the UI thread. Blocking the UI thread here would deadlock.
+            // for Mono: DoEvents off the UI thread takes the UI thread's X events, so a worker thread waits for the task
+            if (InvokeRequired) t.Wait();
             while (!t.IsCompleted)
                 Application.DoEvents();
             return t.Result == CommandStatus.SUCCESS;
@@ -1099,6 +1101,8 @@ namespace SyreMex
                 RemoteCommandParser = parser;
                 return patriot.RemoteConfig.RemotePduCommandSend(req, timeout, ParseConfigResponse);
             });
+            // for Mono: DoEvents off the UI thread takes the UI thread's X events, so a worker thread waits for the task
+            if (InvokeRequired) t.Wait();
             while (!t.IsCompleted)
                 Application.DoEvents();
             return t.Result == CommandStatus.SUCCESS;
@@ -1110,6 +1114,8 @@ namespace SyreMex
             {
                 return patriot.RemoteConfig.RemoteSuppressCommandSend(req, timeout);
             });
+            // for Mono: DoEvents off the UI thread takes the UI thread's X events, so a worker thread waits for the task
+            if (InvokeRequired) t.Wait();
             while (!t.IsCompleted)
                 Application.DoEvents();
             return t.Result == CommandStatus.SUCCESS;
@@ -1127,6 +1133,8 @@ namespace SyreMex
             {
                 return patriot.RemoteConfig.RemoteFrameCommandSend(frame);
             });
+            // for Mono: DoEvents off the UI thread takes the UI thread's X events, so a worker thread waits for the task
+            if (InvokeRequired) t.Wait();
             while (!t.IsCompleted)
                 Application.DoEvents();
         }
@@ -1141,6 +1149,8 @@ namespace SyreMex
             {
                 return patriot.IO.SetDOUT((uint)(output - 1), value != 0);
             });
+            // for Mono: DoEvents off the UI thread takes the UI thread's X events, so a worker thread waits for the task
+            if (InvokeRequired) t.Wait();
             while (!t.IsCompleted)
                 Application.DoEvents();
 
@@ -1203,6 +1213,8 @@ namespace SyreMex
             {
                 return patriot.RemoteConfig.RemoteStringSend(msg);
             });
+            // for Mono: DoEvents off the UI thread takes the UI thread's X events, so a worker thread waits for the task
+            if (InvokeRequired) t.Wait();
             while (!t.IsCompleted)
                 Application.DoEvents();
         }

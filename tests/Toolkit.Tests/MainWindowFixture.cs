@@ -44,15 +44,27 @@ namespace Toolkit.Tests
             WaitFor(() => Window.patriot.IsConnected && !BusyWaitShown(), 60000, "the first connection");
         }
 
-        /// <summary>Runs f on the UI thread and returns its result.</summary>
+        /// <summary>
+        /// Runs f on the UI thread and returns its result. A UI thread that does not answer in 2
+        /// minutes (a frozen window) fails the test, and every later call fails at once.
+        /// </summary>
         public T Ui<T>(Func<T> f)
         {
-            return (T)Window.Invoke(f);
+            if (!Window.InvokeRequired) return f();
+            IAsyncResult call = Window.BeginInvoke(f);
+            if (frozen || !call.AsyncWaitHandle.WaitOne(120000))
+            {
+                frozen = true;
+                throw new TimeoutException("The window does not answer");
+            }
+            return (T)Window.EndInvoke(call);
         }
+
+        private bool frozen;
 
         public void Ui(Action a)
         {
-            Window.Invoke(a);
+            Ui<object>(() => { a(); return null; });
         }
 
         /// <summary>Queues a on the UI thread without waiting: for handlers that open a modal window.</summary>

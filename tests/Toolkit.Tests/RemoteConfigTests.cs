@@ -43,6 +43,8 @@ namespace Toolkit.Tests
         [Fact]
         public void StartWakesTheLevelScoutAndConfigureOpensItsWindow()
         {
+            // With the terminal opened first, which shows the traffic
+            app.Click("terminalToolStripMenuItem");
             StartSession(LevelScout);
             Assert.Equal("Device is Ready", app.Ui(() => app.Field<Label>("configStatus").Text));
             Assert.True((bool)Get(Node(LevelScout), "Awake"));
@@ -52,6 +54,8 @@ namespace Toolkit.Tests
             Assert.Equal("TANK1", app.Ui(() => Ctl<TextBox>(window, "nodenamebox").Text));
             Assert.Equal("5", app.Ui(() => Ctl<TextBox>(window, "tbEmptyDistance").Text));
             Assert.Equal("4.2", app.Ui(() => Ctl<TextBox>(window, "alarmHiVal").Text));
+            Assert.Contains("remoteconfig response", app.Ui(() => Ctl<RichTextBox>(app.Field<frmTerminal>("terminal"), "rtbDisplay").Text));
+            app.Ui(() => app.Field<frmTerminal>("terminal").Close());
             EndSession(false);
         }
 
