@@ -88,6 +88,8 @@ namespace SyreMex
                 Button button = new Button();
                 button.Text = results[i].ToString();
                 button.DialogResult = results[i];
+                // DialogResult closes only a modal window; shown modeless (Show), the button closes it
+                button.Click += (sender, e) => { if (!Modal) Close(); };
                 button.Size = new Size(75, 23);
                 button.UseVisualStyleBackColor = true;
                 buttonPanel.Controls.Add(button);

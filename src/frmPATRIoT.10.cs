@@ -108,40 +108,42 @@ namespace SyreMex
 			{
 				// The fields are unlocked when working offline or when the custom-cloud button is
 				// enabled, not when it is checked.
-				tbBrokerHostname1.Enabled = offlineMode || rbCustomCloud.Enabled;
-				tbBrokerHostname2.Enabled = offlineMode || rbCustomCloud.Enabled;
-				tbBrokerHostname3.Enabled = offlineMode || rbCustomCloud.Enabled;
-				tbBrokerPort1.Enabled = offlineMode || rbCustomCloud.Enabled;
-				tbBrokerPort2.Enabled = offlineMode || rbCustomCloud.Enabled;
-				tbBrokerPort3.Enabled = offlineMode || rbCustomCloud.Enabled;
-				tbUsername1.Enabled = offlineMode || rbCustomCloud.Enabled;
-				tbUsername2.Enabled = offlineMode || rbCustomCloud.Enabled;
-				tbUsername3.Enabled = offlineMode || rbCustomCloud.Enabled;
+				// For Mono: its ShowDialog disables this window through Enabled, so the button reads disabled under the busy dialog
+				bool unlocked = offlineMode || rbCustomCloud.Enabled || !Enabled;
+				tbBrokerHostname1.Enabled = unlocked;
+				tbBrokerHostname2.Enabled = unlocked;
+				tbBrokerHostname3.Enabled = unlocked;
+				tbBrokerPort1.Enabled = unlocked;
+				tbBrokerPort2.Enabled = unlocked;
+				tbBrokerPort3.Enabled = unlocked;
+				tbUsername1.Enabled = unlocked;
+				tbUsername2.Enabled = unlocked;
+				tbUsername3.Enabled = unlocked;
 				showPassword1.Visible = false;
-				tbPassword1.Enabled = offlineMode || rbCustomCloud.Enabled;
+				tbPassword1.Enabled = unlocked;
 				showPassword2.Visible = false;
-				tbPassword2.Enabled = offlineMode || rbCustomCloud.Enabled;
+				tbPassword2.Enabled = unlocked;
 				showPassword3.Visible = false;
-				tbPassword3.Enabled = offlineMode || rbCustomCloud.Enabled;
-				tbClientID1.Enabled = offlineMode || rbCustomCloud.Enabled;
-				tbClientID2.Enabled = offlineMode || rbCustomCloud.Enabled;
-				tbClientID3.Enabled = offlineMode || rbCustomCloud.Enabled;
-				tbKeepalive1.Enabled = offlineMode || rbCustomCloud.Enabled;
-				tbKeepalive2.Enabled = offlineMode || rbCustomCloud.Enabled;
-				tbKeepalive3.Enabled = offlineMode || rbCustomCloud.Enabled;
-				comboQoS1.Enabled = offlineMode || rbCustomCloud.Enabled;
-				comboQoS2.Enabled = offlineMode || rbCustomCloud.Enabled;
-				comboQoS3.Enabled = offlineMode || rbCustomCloud.Enabled;
-				comboTLSLevel1.Enabled = offlineMode || rbCustomCloud.Enabled;
-				comboTLSLevel2.Enabled = offlineMode || rbCustomCloud.Enabled;
-				comboTLSLevel3.Enabled = offlineMode || rbCustomCloud.Enabled;
-				comboTLSCertificate1.Enabled = offlineMode || rbCustomCloud.Enabled;
-				comboTLSCertificate2.Enabled = offlineMode || rbCustomCloud.Enabled;
-				comboTLSCertificate3.Enabled = offlineMode || rbCustomCloud.Enabled;
-				tbGroupID.Enabled = offlineMode || rbCustomCloud.Enabled;
-				tbEdgeNodeID.Enabled = offlineMode || rbCustomCloud.Enabled;
-				cbRequireServerState.Enabled = offlineMode || rbCustomCloud.Enabled;
-				tbPrimaryHostIDList.Enabled = offlineMode || rbCustomCloud.Enabled;
+				tbPassword3.Enabled = unlocked;
+				tbClientID1.Enabled = unlocked;
+				tbClientID2.Enabled = unlocked;
+				tbClientID3.Enabled = unlocked;
+				tbKeepalive1.Enabled = unlocked;
+				tbKeepalive2.Enabled = unlocked;
+				tbKeepalive3.Enabled = unlocked;
+				comboQoS1.Enabled = unlocked;
+				comboQoS2.Enabled = unlocked;
+				comboQoS3.Enabled = unlocked;
+				comboTLSLevel1.Enabled = unlocked;
+				comboTLSLevel2.Enabled = unlocked;
+				comboTLSLevel3.Enabled = unlocked;
+				comboTLSCertificate1.Enabled = unlocked;
+				comboTLSCertificate2.Enabled = unlocked;
+				comboTLSCertificate3.Enabled = unlocked;
+				tbGroupID.Enabled = unlocked;
+				tbEdgeNodeID.Enabled = unlocked;
+				cbRequireServerState.Enabled = unlocked;
+				tbPrimaryHostIDList.Enabled = unlocked;
 
 				// Restore whatever was saved in PATRIoT library memory before (could be what was originally loaded)
 				// Some logic because "custom" hostnames set to FenleTec Cloud hostnames by default.

@@ -597,7 +597,8 @@ namespace SyreMex
             // indexes into it.
             reportedMetrics.VirtualListSize = MetricItems.Count;
             // Columns are not resized while the form is minimized.
-            if (this.WindowState != FormWindowState.Minimized)
+            // for Mono: it sizes these columns by enumerating the items, which a virtual list throws on
+            if (this.WindowState != FormWindowState.Minimized && Type.GetType("Mono.Runtime") == null)
             {
                 // Resizing to content and then to header size leaves each column at the width set
                 // by the last call.
@@ -613,7 +614,8 @@ namespace SyreMex
             MetricItems.Clear();
             reportedMetrics.BeginUpdate();
             reportedMetrics.VirtualListSize = MetricItems.Count;
-            if (this.WindowState != FormWindowState.Minimized)
+            // for Mono: it sizes these columns by enumerating the items, which a virtual list throws on
+            if (this.WindowState != FormWindowState.Minimized && Type.GetType("Mono.Runtime") == null)
             {
                 reportedMetrics.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
                 reportedMetrics.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
@@ -633,6 +635,8 @@ namespace SyreMex
 
         private void reportedMetricsGroupBox_Resize(object sender, EventArgs e)
         {
+            // for Mono: it sizes these columns by enumerating the items, which a virtual list throws on
+            if (Type.GetType("Mono.Runtime") != null) return;
             reportedMetrics.BeginUpdate();
             reportedMetrics.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
             reportedMetrics.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);

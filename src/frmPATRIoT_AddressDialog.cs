@@ -232,6 +232,8 @@ namespace SyreMex
 			InitializeComponent();
             this.dgvAddressHelper.DoubleBuffered(true);
             this.dgvModbusPicker.DoubleBuffered(true);
+            // for Mono: a checkbox click does not raise CurrentCellDirtyStateChanged, so the click commits the pick itself
+            this.dgvModbusPicker.CellContentClick += (sender, e) => dgvModbusPicker.CommitEdit(DataGridViewDataErrorContexts.Commit);
 
             switch (mode)
             {
@@ -1131,13 +1133,15 @@ namespace SyreMex
                     if (id.ToString() == dgvModbusPicker[ColModbus.Index, rowNum].Value.ToString())
                     {
                         foundRows.Add(rowNum);
-                        dgvModbusPicker[ColSelect.Index, rowNum].Value = true;
+                        // for Mono: it raises CellValueChanged also for a value equal to the old one, which calls back here
+                        if (!true.Equals(dgvModbusPicker[ColSelect.Index, rowNum].Value))
+                            dgvModbusPicker[ColSelect.Index, rowNum].Value = true;
                     }
                 }
             }
             for(int rowNum = 0; rowNum < dgvModbusPicker.RowCount; rowNum++)
             {
-                if (!foundRows.Contains(rowNum))
+                if (!foundRows.Contains(rowNum) && !false.Equals(dgvModbusPicker[ColSelect.Index, rowNum].Value))
                 {
                     dgvModbusPicker[ColSelect.Index, rowNum].Value = false;
                 }
@@ -1328,6 +1332,8 @@ namespace SyreMex
         {
             if (e.ColumnIndex == ColSelect.Index && e.RowIndex >= 0)
             {
+                // for Mono: it raises CellValueChanged for the values of a row being added, before the name is filled
+                if (dgvModbusPicker[ColNodeName.Index, e.RowIndex].Value == null) return;
                 string nodename = dgvModbusPicker[ColNodeName.Index, e.RowIndex].Value.ToString();
                 //Handle the fill algo for the modbus rtu server
                 if (!string.IsNullOrEmpty(nodename) && ToolkitLocale.ProductNames[60] == nodename)

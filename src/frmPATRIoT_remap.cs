@@ -840,12 +840,13 @@ namespace SyreMex
                         if (byte.TryParse(remaplist[MODBUS_COLUMN, countrows].Value.ToString(), out modbus)
                             && ushort.TryParse(remaplist[ADDRESS_COLUMN, countrows].Value.ToString(), out regAddress))
                         {
+                            // Text, as the bound Modbus ID and Address are: Mono sets the property without converting.
                             switch (typetosend.Type)
                             {
                                 case DataType.DATATYPE.UINT16:
                                 case DataType.DATATYPE.SINT16:
-                                    remaplist[MODBUS_COLUMN, countrows + 1].Value = modbus;
-                                    remaplist[ADDRESS_COLUMN, countrows + 1].Value = regAddress;
+                                    remaplist[MODBUS_COLUMN, countrows + 1].Value = modbus.ToString();
+                                    remaplist[ADDRESS_COLUMN, countrows + 1].Value = regAddress.ToString();
                                     remaplist[DATATYPE_COLUMN, countrows + 1].Value = typetosend;
                                     break;
                                 case DataType.DATATYPE.SINT32:
@@ -853,8 +854,8 @@ namespace SyreMex
                                 case DataType.DATATYPE.FLOAT:
                                     // Standard 32-bit types keep their second word at the next
                                     // node address. For example, a float at 100 also uses 101.
-                                    remaplist[MODBUS_COLUMN, countrows + 1].Value = modbus;
-                                    remaplist[ADDRESS_COLUMN, countrows + 1].Value = regAddress + 1;
+                                    remaplist[MODBUS_COLUMN, countrows + 1].Value = modbus.ToString();
+                                    remaplist[ADDRESS_COLUMN, countrows + 1].Value = (regAddress + 1).ToString();
                                     remaplist[DATATYPE_COLUMN, countrows + 1].Value = typetosend;
                                     break;
                                 case DataType.DATATYPE.UINT32_ENRON:
@@ -862,8 +863,8 @@ namespace SyreMex
                                 // Enron types keep the full 32-bit value at one address, so the
                                 // odd row repeats the same address.
                                 case DataType.DATATYPE.FLOAT_ENRON:
-                                    remaplist[MODBUS_COLUMN, countrows + 1].Value = modbus;
-                                    remaplist[ADDRESS_COLUMN, countrows + 1].Value = regAddress;
+                                    remaplist[MODBUS_COLUMN, countrows + 1].Value = modbus.ToString();
+                                    remaplist[ADDRESS_COLUMN, countrows + 1].Value = regAddress.ToString();
                                     remaplist[DATATYPE_COLUMN, countrows + 1].Value = typetosend;
                                     break;
                                 // An unsupported type, such as NULL on an assigned row, ends the

@@ -67,6 +67,8 @@ namespace Toolkit.Tests
             {
                 Assert.NotEqual(System.Drawing.Color.Yellow, app.Field<TextBox>("tbKeepalive3").BackColor);
                 Assert.False(app.Field<Button>("btnApplyMQTT").Enabled);
+                // Custom is still selected: its fields stay editable
+                Assert.True(app.Field<TextBox>("tbBrokerHostname1").Enabled);
             });
 
             // Disconnect and connect through the tab's button; the client then uses broker 1

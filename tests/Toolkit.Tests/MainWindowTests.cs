@@ -63,6 +63,12 @@ namespace Toolkit.Tests
             Assert.Equal("--", app.Ui(() => app.Field<Label>("tbSerial").Text));
             Assert.True(app.Ui(() => app.Field<TextBox>("tbSetName").Enabled));
             Assert.False(app.Ui(() => app.Field<Button>("btnOpen").Enabled));
+            // The Sparkplug tab shows its (empty) list of reported metrics
+            TabControl tabs = app.Field<TabControl>("tabControl");
+            TabPage shown = app.Ui(() => tabs.SelectedTab);
+            app.Ui(() => tabs.SelectedTab = app.Field<TabPage>("SparkplugTab"));
+            Assert.True(app.Ui(() => app.Field<ListView>("reportedMetrics").IsHandleCreated));
+            app.Ui(() => tabs.SelectedTab = shown);
 
             Run("btnOffline");
             Assert.False(app.Window.offlineMode);

@@ -125,6 +125,14 @@ namespace Toolkit.Tests
             app.Click("modbusRegisterRemappingToolStripMenuItem");
             var remap = app.Field<frmPATRIoT_remap>("remap");
             string import = TempFile(".csv"), export = TempFile(".csv");
+            // All floats first: Write to GW fills the odd row after each float with its second word
+            File.WriteAllText(import, "General Settings\nUseFloats:, true\nRegister, Modbus ID, Reg Addr, Reg Type, Data Type, Description\n" +
+                "5002,7,100,HOLDING,FLOAT,Tank level\n");
+            app.Ui(() => { using (var reader = new StreamReader(import)) remap.readCSVFile(reader); });
+            app.Post(() => remap.WriteRemapSettings_BusyWait());
+            app.WaitIdle();
+            Assert.Contains(".HOLDING.5002.FLOAT,7.HOLDING.100.FLOAT,Tank level", Stored("/lfs/config/ModbusRemap.csv"));
+
             File.WriteAllText(import, "General Settings\nUseFloats:, false\nRegister, Modbus ID, Reg Addr, Reg Type, Data Type, Description\n" +
                 "5002,7,100,HOLDING,UINT16,Tank level\n");
             app.Ui(() => { using (var reader = new StreamReader(import)) remap.readCSVFile(reader); });
@@ -156,10 +164,38 @@ namespace Toolkit.Tests
         }
 
         [Fact]
+        public void RemapAddressPickerListsTheGatewayAndAPickFillsARow()
+        {
+            app.Click("modbusRegisterRemappingToolStripMenuItem");
+            var remap = app.Field<frmPATRIoT_remap>("remap");
+            PostClick(remap, "btnAddressPicker");
+            frmPATRIoT_AddressDialog picker = null;
+            MainWindowFixture.WaitFor(() => (picker = app.OpenForm<frmPATRIoT_AddressDialog>()) != null, 30000, "the address picker");
+            string description = app.Ui(() =>
+            {
+                // A click on the gateway's box lists its registers; the first one goes to 5020
+                var nodes = MainWindowFixture.Field<DataGridView>(picker, "dgvModbusPicker");
+                var names = nodes.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value.ToString()).ToList();
+                Rectangle box = nodes.GetCellDisplayRectangle(0, names.IndexOf(app.Window.patriot.Name), false);
+                var click = new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0);
+                foreach (string mouse in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                    typeof(DataGridView).GetMethod(mouse, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(nodes, new object[] { click });
+                var registers = MainWindowFixture.Field<DataGridView>(picker, "dgvAddressHelper");
+                registers[0, 0].Value = true;
+                MainWindowFixture.Field<TextBox>(picker, "tbStartRemapAddress").Text = "5020";
+                MainWindowFixture.Field<Button>(picker, "btnApplyRegisters").PerformClick();
+                return registers[1, 0].Value.ToString();
+            });
+            MainWindowFixture.WaitFor(() => app.OpenForm<frmPATRIoT_AddressDialog>() == null, 30000, "the picker to close");
+            var grid = MainWindowFixture.Field<DataGridView>(remap, "remaplist");
+            Assert.Equal(app.Window.patriot.ModbusID.ToString(), app.Ui(() => grid[frmPATRIoT_remap.MODBUS_COLUMN, 20].Value.ToString()));
+            Assert.Equal(description, app.Ui(() => grid[frmPATRIoT_remap.DESCRIPTION_COLUMN, 20].Value.ToString()));
+        }
+
+        [Fact]
         public void FirmwareLoaderUploadsTheImageAndResetsTheGateway()
         {
-            // The loader then waits a fixed 60 s before it reconnects over TCP: the test ends at
-            // the reset, with the image kept and booted by the stand-in.
+            // After the reset the loader waits a fixed 60 s before it reconnects over TCP and reports.
             var image = new byte[4096];
             new byte[] { 0x3d, 0xb8, 0xf3, 0x96 }.CopyTo(image, 0);
             image[20] = 1;
@@ -178,7 +214,13 @@ namespace Toolkit.Tests
                 return form;
             });
             MainWindowFixture.WaitFor(() => FirmwareVersion() == "1.6.9", 60000, "the gateway to boot the new image");
-            app.Ui(() => loader.Hide());
+            // The success message is shown modeless; its OK closes it, and with it the loader
+            frmDialog success = null;
+            MainWindowFixture.WaitFor(() => (success = app.OpenForm<frmDialog>()) != null, 120000, "the success message");
+            MainWindowFixture.WaitFor(() => MainWindowFixture.Field<System.Threading.Tasks.Task>(loader, "updateTask").IsCompleted, 30000, "the update to end");
+            Assert.Contains("Updated Successfully to 1.6.9", app.Ui(() => MainWindowFixture.Field<Label>(success, "lblText").Text));
+            app.Ui(() => ((Button)success.AcceptButton).PerformClick());
+            Assert.False(app.Ui(() => success.Visible || loader.Visible));
             WaitConnectedAndRead(true);
         }
 
