@@ -210,7 +210,7 @@ namespace PatriotGateway
             };
             var farNode = new SimulatedNode
             {
-                ModbusID = 14, Address = 21014, DeviceType = 1, Name = "FAR1", CheckinIntervalSec = 300,
+                ModbusID = 14, Address = 21014, DeviceType = 15, Name = "FAR1", CheckinIntervalSec = 300,
                 NodeVersion = "1.20", RadioVersion = "2.60", Sleeper = true, LinkRSSI = -97,
                 BatteryMilliVolts = 2950, InRange = false,
             };

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -173,11 +174,12 @@ namespace Toolkit.Tests
             PostClick(remap, "btnAddressPicker");
             frmPATRIoT_AddressDialog picker = null;
             MainWindowFixture.WaitFor(() => (picker = app.OpenForm<frmPATRIoT_AddressDialog>()) != null, 30000, "the address picker");
+            List<string> names = null;
             string description = app.Ui(() =>
             {
                 // A click on the gateway's box lists its registers; the first one goes to 5020
                 var nodes = MainWindowFixture.Field<DataGridView>(picker, "dgvModbusPicker");
-                var names = nodes.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value.ToString()).ToList();
+                names = nodes.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value.ToString()).ToList();
                 Rectangle box = nodes.GetCellDisplayRectangle(0, names.IndexOf(app.Window.patriot.Name), false);
                 var click = new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0);
                 foreach (string mouse in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
@@ -188,6 +190,7 @@ namespace Toolkit.Tests
                 MainWindowFixture.Field<Button>(picker, "btnApplyRegisters").PerformClick();
                 return registers[1, 0].Value.ToString();
             });
+            Assert.Contains("FAR1", names);
             MainWindowFixture.WaitFor(() => app.OpenForm<frmPATRIoT_AddressDialog>() == null, 30000, "the picker to close");
             var grid = MainWindowFixture.Field<DataGridView>(remap, "remaplist");
             Assert.Equal(app.Window.patriot.ModbusID.ToString(), app.Ui(() => grid[frmPATRIoT_remap.MODBUS_COLUMN, 20].Value.ToString()));
