@@ -273,7 +273,7 @@ namespace Toolkit.Tests
             int interval;
             uint sensors;
             double recovery;
-            Func<double> recoveryTime = () => ((System.Collections.Generic.Dictionary<string, double>)Member(app.Gateway, "wellSettings"))["control recovery time"];
+            Func<double> recoveryTime = () => ((Dictionary<string, double>)Member(app.Gateway, "wellSettings"))["control recovery time"];
             lock (app.Gateway.Sync)
             {
                 interval = (int)Member(app.Gateway, "ntpIntervalHours");

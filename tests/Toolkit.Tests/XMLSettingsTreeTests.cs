@@ -15,6 +15,8 @@ namespace Toolkit.Tests
             var table = XMLSettingsTree.ModbusRemap["RemapTable"].Table;
             try
             {
+                // A save window of another test may have left the gateway's rows in the shared table
+                table.Clear();
                 table.Add(new List<string> { "1", "40001", "2" });
                 table.Add(new List<string> { "2", "40003", "4" });
                 var source = new TreeNode();
