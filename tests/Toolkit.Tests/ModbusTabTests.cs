@@ -60,7 +60,8 @@ namespace Toolkit.Tests
             Assert.Contains("Read Request from RTU Client:  ModbusID=250 Func=03", Detail(window));
             string log = app.Field<Logger[]>("mbDebugLog")[0].logPath;
             Assert.StartsWith(frmMain.LogsDir, log);
-            Assert.Contains("Read Request from RTU Client:  ModbusID=250 Func=03", ReadShared(log));
+            // The window keeps an earlier session's text: the new log gets its line with the next poll
+            MainWindowFixture.WaitFor(() => ReadShared(log).Contains("Read Request from RTU Client:  ModbusID=250 Func=03"), 10000, "the line in the log");
 
             HideDebug("showPort1DebugToolStripMenuItem");
             Assert.False(Gw<bool>("serialPorts", 0, "Debug"));
