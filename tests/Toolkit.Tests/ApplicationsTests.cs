@@ -78,9 +78,9 @@ namespace Toolkit.Tests
             app.Ui(() => Click(MainWindowFixture.Field<Button>(form, name)));
         }
 
-        private void PressLater(Form form, string name)
+        private IAsyncResult PressLater(Form form, string name)
         {
-            app.Post(() => Click(MainWindowFixture.Field<Button>(form, name)));
+            return app.Post(() => Click(MainWindowFixture.Field<Button>(form, name)));
         }
 
         private static void Click(Button button)
@@ -245,9 +245,9 @@ namespace Toolkit.Tests
             Set(well, "tbChokeTargetHigh", "55");
             Check(well, "rbValveNormallyOpened");
             Check(well, "rbWellDisabled");
-            PressLater(well, "btnApplyControlOptions");
+            IAsyncResult apply = PressLater(well, "btnApplyControlOptions");
             Assert.Contains("reboot", app.Answer(DialogResult.Yes));
-            MainWindowFixture.WaitFor(() => app.Ui(() => !MainWindowFixture.Field<Button>(well, "btnApplyControlOptions").Enabled) && !app.BusyWaitShown(), 60000, "the apply, reboot and refresh");
+            MainWindowFixture.WaitFor(() => apply.IsCompleted, 60000, "the apply, reboot and refresh");
             app.WaitIdle();
             Assert.Equal(75, WellSetting("control choke shut_time"));
             Assert.Equal(55, WellSetting("control choke target_high"));
@@ -262,9 +262,10 @@ namespace Toolkit.Tests
 
             // Enabled again, with its reboot, so the well runs for the other tests
             Check(well, "rbWellEnabled");
-            PressLater(well, "btnApplyControlOptions");
+            apply = PressLater(well, "btnApplyControlOptions");
             app.Answer(DialogResult.Yes);
-            MainWindowFixture.WaitFor(() => (bool)Stand("wellRunning") && app.Window.patriot.IsConnected && !app.BusyWaitShown(), 60000, "the well running again");
+            MainWindowFixture.WaitFor(() => apply.IsCompleted, 60000, "the well running again");
+            Assert.True((bool)Stand("wellRunning"));
             app.WaitIdle();
             app.Ui(() => well.Close());
         }

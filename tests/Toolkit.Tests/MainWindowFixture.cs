@@ -68,9 +68,9 @@ namespace Toolkit.Tests
         }
 
         /// <summary>Queues a on the UI thread without waiting: for handlers that open a modal window.</summary>
-        public void Post(Action a)
+        public IAsyncResult Post(Action a)
         {
-            Window.BeginInvoke(a);
+            return Window.BeginInvoke(a);
         }
 
         /// <summary>A field (control or member) of a window, by name.</summary>
