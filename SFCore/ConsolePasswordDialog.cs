@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -38,17 +40,25 @@ namespace SFCore
             CancelButton = cancel;
         }
 
-        /// <summary>The password typed, or null when cancelled. Shown on a thread of its own (STA).</summary>
+        /// <summary>The password typed, or null when cancelled. Shown on the program's UI thread, else on a thread of its own (STA).</summary>
         public static string Ask(string gatewayName)
         {
             string result = null;
-            var thread = new Thread(() =>
+            Action ask = () =>
             {
                 using (var dialog = new ConsolePasswordDialog(gatewayName))
                 {
                     if (dialog.ShowDialog() == DialogResult.OK) result = dialog.password.Text;
                 }
-            });
+            };
+            // Under Mono a second UI thread takes the X events the program's UI thread waits for: asked on that thread when there is one
+            Form program = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.IsHandleCreated);
+            if (program != null)
+            {
+                program.Invoke(ask);
+                return result;
+            }
+            var thread = new Thread(() => ask());
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();

@@ -100,9 +100,9 @@ namespace Toolkit.Tests
             frmPATRIoT_Crypto crypto = Window<frmPATRIoT_Crypto>("Crypto");
             Assert.True(app.Ui(() => crypto.Visible));
             Set(crypto, "tbCode", "AGA-1234-5678");
-            PressLater(crypto, "btnSubmit");
+            IAsyncResult submit = PressLater(crypto, "btnSubmit");
             Assert.Contains("Failed unlocking application", app.Answer(DialogResult.OK));
-            app.WaitIdle();
+            MainWindowFixture.WaitFor(() => submit.IsCompleted, 60000, "the submit");
             Assert.Equal("", app.Ui(() => MainWindowFixture.Field<TextBox>(crypto, "tbCode").Text));
             app.Ui(() => crypto.Close());
             Assert.False(app.Window.patriot.Crypto.AGA_Unlocked);

@@ -265,7 +265,7 @@ namespace Toolkit.Tests
             app.Call(terminal, "tbInput_KeyDown", input, new KeyEventArgs(Keys.Enter));
         }
 
-        // Types the password into SFCore's password dialog (shown on a thread of its own) and presses OK
+        // Types the password into SFCore's password dialog and presses OK
         private void EnterPassword(string password)
         {
             Form dialog = null;

@@ -64,9 +64,9 @@ namespace Toolkit.Tests
             app.Ui(() => { using (var reader = new StreamReader(file)) aout.ReadAOUTFile(reader); });
             Assert.Equal("7", app.Ui(() => grid[0, 0].Value.ToString()));
 
-            app.Post(() => aout.WriteAOUTSettings_BusyWait());
+            IAsyncResult write = app.Post(() => aout.WriteAOUTSettings_BusyWait());
             app.Answer(DialogResult.Yes);
-            app.WaitIdle();
+            MainWindowFixture.WaitFor(() => write.IsCompleted, 60000, "the write");
 
             Assert.Equal("7.HOLDING.100.UINT16,1,0,4,1000,20,0\n", Stored("/lfs/config/AOUTRules.csv"));
             object table = Member(app.Gateway, "aoutTable");
@@ -130,8 +130,8 @@ namespace Toolkit.Tests
             File.WriteAllText(import, "General Settings\nUseFloats:, true\nRegister, Modbus ID, Reg Addr, Reg Type, Data Type, Description\n" +
                 "5002,7,100,HOLDING,FLOAT,Tank level\n");
             app.Ui(() => { using (var reader = new StreamReader(import)) remap.readCSVFile(reader); });
-            app.Post(() => remap.WriteRemapSettings_BusyWait());
-            app.WaitIdle();
+            IAsyncResult write = app.Post(() => remap.WriteRemapSettings_BusyWait());
+            MainWindowFixture.WaitFor(() => write.IsCompleted, 60000, "the write");
             Assert.Contains(".HOLDING.5002.FLOAT,7.HOLDING.100.FLOAT,Tank level", Stored("/lfs/config/ModbusRemap.csv"));
 
             File.WriteAllText(import, "General Settings\nUseFloats:, false\nRegister, Modbus ID, Reg Addr, Reg Type, Data Type, Description\n" +
@@ -139,8 +139,8 @@ namespace Toolkit.Tests
             app.Ui(() => { using (var reader = new StreamReader(import)) remap.readCSVFile(reader); });
             // The node address retyped as hex without "0x"
             app.Ui(() => MainWindowFixture.Field<DataGridView>(remap, "remaplist")[frmPATRIoT_remap.ADDRESS_COLUMN, 2].Value = "abc");
-            app.Post(() => remap.WriteRemapSettings_BusyWait());
-            app.WaitIdle();
+            write = app.Post(() => remap.WriteRemapSettings_BusyWait());
+            MainWindowFixture.WaitFor(() => write.IsCompleted, 60000, "the write");
 
             Assert.Contains(".HOLDING.5002.UINT16,7.HOLDING.2748.UINT16,Tank level", Stored("/lfs/config/ModbusRemap.csv"));
             app.Ui(() => remap.ReadRemapSettings_BusyWait());
