@@ -1,6 +1,4 @@
-using System;
 using System.Drawing;
-using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -40,11 +38,14 @@ namespace SFCore
             CancelButton = cancel;
         }
 
-        /// <summary>The password typed, or null when cancelled. Shown on the program's UI thread, else on a thread of its own (STA).</summary>
-        public static string Ask(string gatewayName)
+        /// <summary>
+        /// The password typed, or null when cancelled. Shown on the UI thread of the given context, else on
+        /// a thread of its own (STA).
+        /// </summary>
+        public static string Ask(string gatewayName, SynchronizationContext ui)
         {
             string result = null;
-            Action ask = () =>
+            SendOrPostCallback ask = state =>
             {
                 using (var dialog = new ConsolePasswordDialog(gatewayName))
                 {
@@ -52,13 +53,12 @@ namespace SFCore
                 }
             };
             // Under Mono a second UI thread takes the X events the program's UI thread waits for: asked on that thread when there is one
-            Form program = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.IsHandleCreated);
-            if (program != null)
+            if (ui is WindowsFormsSynchronizationContext)
             {
-                program.Invoke(ask);
+                ui.Send(ask, null);
                 return result;
             }
-            var thread = new Thread(() => ask());
+            var thread = new Thread(() => ask(null));
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();

@@ -75,6 +75,8 @@ namespace SFCore
         public bool TCPConsolePasswordEnabled { get; private set; }
         /// <summary>The password UnlockConsole() tries first: the last one that unlocked or was set.</summary>
         public string ConsolePassword { get; set; }
+        // The thread that made this object (the program's UI thread): UnlockConsole() asks there
+        private readonly SynchronizationContext uiContext = SynchronizationContext.Current;
 
         // What the gateway's firmware supports (the "features" it reports)
         public bool SupportsModbusClient => Supports("modbusclient");
@@ -319,7 +321,7 @@ namespace SFCore
         {
             string known = ConsolePassword;
             if (!string.IsNullOrEmpty(known) && UnlockConsole(known) == CommandStatus.OK) return CommandStatus.OK;
-            string password = ConsolePasswordDialog.Ask(Name);
+            string password = ConsolePasswordDialog.Ask(Name, uiContext);
             if (password == null)
             {
                 LastError = "No console password given";
