@@ -39,13 +39,13 @@ namespace SFCore
         }
 
         /// <summary>
-        /// The password typed, or null when cancelled. Shown on the UI thread of the given context, else on
+        /// The password typed, or null when cancelled. Shown on the thread of the given UI control, else on
         /// a thread of its own (STA).
         /// </summary>
-        public static string Ask(string gatewayName, SynchronizationContext ui)
+        public static string Ask(string gatewayName, Control ui)
         {
             string result = null;
-            SendOrPostCallback ask = state =>
+            MethodInvoker ask = () =>
             {
                 using (var dialog = new ConsolePasswordDialog(gatewayName))
                 {
@@ -53,12 +53,12 @@ namespace SFCore
                 }
             };
             // Under Mono a second UI thread takes the X events the program's UI thread waits for: asked on that thread when there is one
-            if (ui is WindowsFormsSynchronizationContext)
+            if (ui != null)
             {
-                ui.Send(ask, null);
+                ui.Invoke(ask);
                 return result;
             }
-            var thread = new Thread(() => ask(null));
+            var thread = new Thread(() => ask());
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Threading;
+using System.Windows.Forms;
 
 namespace SFCore
 {
@@ -75,8 +76,17 @@ namespace SFCore
         public bool TCPConsolePasswordEnabled { get; private set; }
         /// <summary>The password UnlockConsole() tries first: the last one that unlocked or was set.</summary>
         public string ConsolePassword { get; set; }
-        // The thread that made this object (the program's UI thread): UnlockConsole() asks there
-        private readonly SynchronizationContext uiContext = SynchronizationContext.Current;
+        // A control of the UI thread that made this object, if any: UnlockConsole() asks there (Mono's
+        // WindowsFormsSynchronizationContext sends to the first UI thread of the process, not to this one)
+        private readonly Control uiThread = UIThreadControl();
+
+        private static Control UIThreadControl()
+        {
+            if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext)) return null;
+            var control = new Control();
+            control.CreateControl();
+            return control;
+        }
 
         // What the gateway's firmware supports (the "features" it reports)
         public bool SupportsModbusClient => Supports("modbusclient");
@@ -321,7 +331,7 @@ namespace SFCore
         {
             string known = ConsolePassword;
             if (!string.IsNullOrEmpty(known) && UnlockConsole(known) == CommandStatus.OK) return CommandStatus.OK;
-            string password = ConsolePasswordDialog.Ask(Name, uiContext);
+            string password = ConsolePasswordDialog.Ask(Name, uiThread);
             if (password == null)
             {
                 LastError = "No console password given";
