@@ -428,11 +428,11 @@ namespace SyreMex.Gateway
 		/// </summary>
 		public void FillAGAUnits()
 		{
-			// Online, the device flag decides the units. Offline, checking the metric radio can
-			// also turn metric on. For example, offline with the device flag false and metric
-			// checked gives kPa, °C and mm. When the device flag is true the result is always
-			// metric, whatever the radio says.
-			bool isMetric = parent.patriot.AGA.metric_units || (parent.offlineMode && rbMetricUnits.Checked);
+			// Online, the device flag decides the units. Offline, the unit radios decide them.
+			// For example, offline with the device flag false and metric
+			// checked gives kPa, °C and mm. Offline with imperial checked the result is imperial,
+			// whatever the device flag says.
+			bool isMetric = parent.offlineMode ? rbMetricUnits.Checked : parent.patriot.AGA.metric_units;
 
 			# region Sensor1Units
 			if (sensor1SettingsPanel.Visible)
