@@ -150,6 +150,17 @@ namespace SyreMex.Gateway
         private delegate void StringDelegate(string s);
         private delegate bool TaskDoneDelegate(CommandStatus status);
 
+        /// <summary>
+        /// Reads a field on the UI thread; true when it is yellow and its text parses.
+        /// </summary>
+        private bool IsPendingValue(TextBox tb, out float value)
+        {
+            float parsed = 0;
+            bool pending = (bool)this.Invoke(new Func<bool>(() => tb.BackColor == Color.Yellow && float.TryParse(tb.Text, out parsed)));
+            value = parsed;
+            return pending;
+        }
+
         public Task<CommandStatus> ApplyRefreshGasComps(bool apply)
         {
             //start the task
@@ -175,7 +186,7 @@ namespace SyreMex.Gateway
                         {
                             float tbValue;
                             //methane
-                            if (tbMethane.BackColor == Color.Yellow && float.TryParse(tbMethane.Text, out tbValue))
+                            if (IsPendingValue(tbMethane, out tbValue))
                             {
                                 status = parent.parent.patriot.AGA.Methane(sensor_dev, tbValue);
                                 // In a do-while, continue jumps to the loop condition, so the
@@ -185,121 +196,121 @@ namespace SyreMex.Gateway
                                 if (status != CommandStatus.SUCCESS) continue;
                             }
                             //nitrogen
-                            if (tbNitrogen.BackColor == Color.Yellow && float.TryParse(tbNitrogen.Text, out tbValue))
+                            if (IsPendingValue(tbNitrogen, out tbValue))
                             {
                                 status = parent.parent.patriot.AGA.Nitrogen(sensor_dev, tbValue);
                                 if (status != CommandStatus.SUCCESS) continue;
                             }
                             //Carbon Dioxide
-                            if (tbCarbonDioxide.BackColor == Color.Yellow && float.TryParse(tbCarbonDioxide.Text, out tbValue))
+                            if (IsPendingValue(tbCarbonDioxide, out tbValue))
                             {
                                 status = parent.parent.patriot.AGA.CarbonDioxide(sensor_dev, tbValue);
                                 if (status != CommandStatus.SUCCESS) continue;
                             }
                             //Ethane
-                            if (tbEthane.BackColor == Color.Yellow && float.TryParse(tbEthane.Text, out tbValue))
+                            if (IsPendingValue(tbEthane, out tbValue))
                             {
                                 status = parent.parent.patriot.AGA.Ethane(sensor_dev, tbValue);
                                 if (status != CommandStatus.SUCCESS) continue;
                             }
                             //Propane
-                            if (tbPropane.BackColor == Color.Yellow && float.TryParse(tbPropane.Text, out tbValue))
+                            if (IsPendingValue(tbPropane, out tbValue))
                             {
                                 status = parent.parent.patriot.AGA.Propane(sensor_dev, tbValue);
                                 if (status != CommandStatus.SUCCESS) continue;
                             }
                             //Water
-                            if (tbWater.BackColor == Color.Yellow && float.TryParse(tbWater.Text, out tbValue))
+                            if (IsPendingValue(tbWater, out tbValue))
                             {
                                 status = parent.parent.patriot.AGA.Water(sensor_dev, tbValue);
                                 if (status != CommandStatus.SUCCESS) continue;
                             }
                             //Hydrogen Sulfide
-                            if (tbHydrogenSulfide.BackColor == Color.Yellow && float.TryParse(tbHydrogenSulfide.Text, out tbValue))
+                            if (IsPendingValue(tbHydrogenSulfide, out tbValue))
                             {
                                 status = parent.parent.patriot.AGA.HydrogenSulfide(sensor_dev, tbValue);
                                 if (status != CommandStatus.SUCCESS) continue;
                             }
                             //Hydrogen
-                            if (tbHydrogen.BackColor == Color.Yellow && float.TryParse(tbHydrogen.Text, out tbValue))
+                            if (IsPendingValue(tbHydrogen, out tbValue))
                             {
                                 status = parent.parent.patriot.AGA.Hydrogen(sensor_dev, tbValue);
                                 if (status != CommandStatus.SUCCESS) continue;
                             }
                             //Carbon Monoxide
-                            if (tbCarbonMonoxide.BackColor == Color.Yellow && float.TryParse(tbCarbonMonoxide.Text, out tbValue))
+                            if (IsPendingValue(tbCarbonMonoxide, out tbValue))
                             {
                                 status = parent.parent.patriot.AGA.CarbonMonoxide(sensor_dev, tbValue);
                                 if (status != CommandStatus.SUCCESS) continue;
                             }
                             //Oxygen
-                            if (tbOxygen.BackColor == Color.Yellow && float.TryParse(tbOxygen.Text, out tbValue))
+                            if (IsPendingValue(tbOxygen, out tbValue))
                             {
                                 status = parent.parent.patriot.AGA.Oxygen(sensor_dev, tbValue);
                                 if (status != CommandStatus.SUCCESS) continue;
                             }
                             //i-Butane
-                            if (tbIButane.BackColor == Color.Yellow && float.TryParse(tbIButane.Text, out tbValue))
+                            if (IsPendingValue(tbIButane, out tbValue))
                             {
                                 status = parent.parent.patriot.AGA.IButane(sensor_dev, tbValue);
                                 if (status != CommandStatus.SUCCESS) continue;
                             }
                             //n-Butane
-                            if (tbNButane.BackColor == Color.Yellow && float.TryParse(tbNButane.Text, out tbValue))
+                            if (IsPendingValue(tbNButane, out tbValue))
                             {
                                 status = parent.parent.patriot.AGA.NButane(sensor_dev, tbValue);
                                 if (status != CommandStatus.SUCCESS) continue;
                             }
                             //i-Pentane
-                            if (tbIPentane.BackColor == Color.Yellow && float.TryParse(tbIPentane.Text, out tbValue))
+                            if (IsPendingValue(tbIPentane, out tbValue))
                             {
                                 status = parent.parent.patriot.AGA.IPentane(sensor_dev, tbValue);
                                 if (status != CommandStatus.SUCCESS) continue;
                             }
                             //n-Pentane
-                            if (tbNPentane.BackColor == Color.Yellow && float.TryParse(tbNPentane.Text, out tbValue))
+                            if (IsPendingValue(tbNPentane, out tbValue))
                             {
                                 status = parent.parent.patriot.AGA.NPentane(sensor_dev, tbValue);
                                 if (status != CommandStatus.SUCCESS) continue;
                             }
                             //n-Hexane
-                            if (tbNHexane.BackColor == Color.Yellow && float.TryParse(tbNHexane.Text, out tbValue))
+                            if (IsPendingValue(tbNHexane, out tbValue))
                             {
                                 status = parent.parent.patriot.AGA.NHexane(sensor_dev, tbValue);
                                 if (status != CommandStatus.SUCCESS) continue;
                             }
                             //n-Heptane
-                            if (tbNHeptane.BackColor == Color.Yellow && float.TryParse(tbNHeptane.Text, out tbValue))
+                            if (IsPendingValue(tbNHeptane, out tbValue))
                             {
                                 status = parent.parent.patriot.AGA.NHeptane(sensor_dev, tbValue);
                                 if (status != CommandStatus.SUCCESS) continue;
                             }
                             //n-Octane
-                            if (tbNOctane.BackColor == Color.Yellow && float.TryParse(tbNOctane.Text, out tbValue))
+                            if (IsPendingValue(tbNOctane, out tbValue))
                             {
                                 status = parent.parent.patriot.AGA.NOctane(sensor_dev, tbValue);
                                 if (status != CommandStatus.SUCCESS) continue;
                             }
                             //n-Nonane
-                            if (tbNNonane.BackColor == Color.Yellow && float.TryParse(tbNNonane.Text, out tbValue))
+                            if (IsPendingValue(tbNNonane, out tbValue))
                             {
                                 status = parent.parent.patriot.AGA.NNonane(sensor_dev, tbValue);
                                 if (status != CommandStatus.SUCCESS) continue;
                             }
                             //n-Decane
-                            if (tbNDecane.BackColor == Color.Yellow && float.TryParse(tbNDecane.Text, out tbValue))
+                            if (IsPendingValue(tbNDecane, out tbValue))
                             {
                                 status = parent.parent.patriot.AGA.NDecane(sensor_dev, tbValue);
                                 if (status != CommandStatus.SUCCESS) continue;
                             }
                             //Helium
-                            if (tbHelium.BackColor == Color.Yellow && float.TryParse(tbHelium.Text, out tbValue))
+                            if (IsPendingValue(tbHelium, out tbValue))
                             {
                                 status = parent.parent.patriot.AGA.Helium(sensor_dev, tbValue);
                                 if (status != CommandStatus.SUCCESS) continue;
                             }
                             //Argon
-                            if (tbArgon.BackColor == Color.Yellow && float.TryParse(tbArgon.Text, out tbValue))
+                            if (IsPendingValue(tbArgon, out tbValue))
                             {
                                 status = parent.parent.patriot.AGA.Argon(sensor_dev, tbValue);
                                 if (status != CommandStatus.SUCCESS) continue;
@@ -378,6 +389,23 @@ namespace SyreMex.Gateway
         }
         #region TEXT FIELD CHANGED
         /// <summary>
+        /// True when any field is marked red by its TextChanged handler.
+        /// </summary>
+        private bool AnyFieldRed()
+        {
+            return tbMethane.BackColor == Color.Red || tbNitrogen.BackColor == Color.Red
+                || tbCarbonDioxide.BackColor == Color.Red || tbEthane.BackColor == Color.Red
+                || tbPropane.BackColor == Color.Red || tbWater.BackColor == Color.Red
+                || tbHydrogenSulfide.BackColor == Color.Red || tbHydrogen.BackColor == Color.Red
+                || tbCarbonMonoxide.BackColor == Color.Red || tbOxygen.BackColor == Color.Red
+                || tbArgon.BackColor == Color.Red || tbIButane.BackColor == Color.Red
+                || tbNButane.BackColor == Color.Red || tbIPentane.BackColor == Color.Red
+                || tbNPentane.BackColor == Color.Red || tbNHexane.BackColor == Color.Red
+                || tbNHeptane.BackColor == Color.Red || tbNOctane.BackColor == Color.Red
+                || tbNNonane.BackColor == Color.Red || tbNDecane.BackColor == Color.Red
+                || tbHelium.BackColor == Color.Red;
+        }
+        /// <summary>
         /// Recomputes the total and decides whether Apply is enabled. It runs after every field
         /// change, so Apply reflects the whole form, not just the edited field.
         /// </summary>
@@ -420,7 +448,7 @@ namespace SyreMex.Gateway
                     total.ForeColor = Color.LimeGreen;
                     // Apply also needs at least one pending (yellow) edit. A valid total that
                     // already matches the device leaves Apply disabled.
-                    btnApply.Enabled = (tbMethane.BackColor == Color.Yellow || tbNitrogen.BackColor == Color.Yellow
+                    btnApply.Enabled = !AnyFieldRed() && (tbMethane.BackColor == Color.Yellow || tbNitrogen.BackColor == Color.Yellow
                         || tbCarbonDioxide.BackColor == Color.Yellow || tbEthane.BackColor == Color.Yellow
                         || tbPropane.BackColor == Color.Yellow || tbWater.BackColor == Color.Yellow
                         || tbHydrogenSulfide.BackColor == Color.Yellow || tbHydrogen.BackColor == Color.Yellow

@@ -158,6 +158,10 @@ namespace Toolkit.Tests
                 var gas = MainWindowFixture.Field<frmPATRIoT_AGA_GasCompositions>(aga, "Sensor" + n + "GasComps");
                 Assert.True(app.Ui(() => gas.Visible), "gas compositions " + n);
                 Assert.Equal("96.5", app.Ui(() => gas.tbMethane.Text));
+                // A share out of range (red) keeps Apply off, though the total is right
+                app.Ui(() => { gas.tbWater.Text = "-0.5"; gas.tbHydrogen.Text = "0.5"; });
+                Assert.False(app.Ui(() => MainWindowFixture.Field<Button>(gas, "btnApply").Enabled));
+                app.Ui(() => { gas.tbWater.Text = "0"; gas.tbHydrogen.Text = "0"; });
                 app.Ui(() => { gas.tbMethane.Text = "96"; gas.tbNitrogen.Text = "0.8"; });
                 Press(gas, "btnApply");
                 Assert.Equal(96, AgaNumber(n, "methane"));
