@@ -19,6 +19,14 @@ using Microsoft.Win32;
 namespace SyreMex.Gateway {
     public partial class frmPATRIoT_WellControl : Form {
 
+        private bool IsYellowOnUi(Control c) {
+            return (bool)Invoke(new Func<bool>(() => c.BackColor == Color.Yellow));
+        }
+
+        private string TextOnUi(Control c) {
+            return (string)Invoke(new Func<string>(() => c.Text));
+        }
+
         /// <summary>
         /// This runs on a worker thread. Every control access and busy-dialog call goes through
         /// Invoke onto the UI thread. It reads the form's yellow markers to decide what to write,
@@ -43,10 +51,10 @@ namespace SyreMex.Gateway {
                                 // The time, min and max are handled as one group because the
                                 // controller keeps min <= time <= max. Writing them in a fixed
                                 // order could break that rule partway through.
-                                if (tbTubingClosedMinTime.BackColor == Color.Yellow || tbTubingClosedMaxTime.BackColor == Color.Yellow || tbTubingClosedTime.BackColor == Color.Yellow) {
-                                    bool min_time_changed = (tbTubingClosedMinTime.BackColor == Color.Yellow);
-                                    bool max_time_changed = (tbTubingClosedMaxTime.BackColor == Color.Yellow);
-                                    bool time_changed = (tbTubingClosedTime.BackColor == Color.Yellow);
+                                if (IsYellowOnUi(tbTubingClosedMinTime) || IsYellowOnUi(tbTubingClosedMaxTime) || IsYellowOnUi(tbTubingClosedTime)) {
+                                    bool min_time_changed = IsYellowOnUi(tbTubingClosedMinTime);
+                                    bool max_time_changed = IsYellowOnUi(tbTubingClosedMaxTime);
+                                    bool time_changed = IsYellowOnUi(tbTubingClosedTime);
                                     // These are the values the controller last reported, not the
                                     // edited text. Comparing them with the new values decides the
                                     // write order. A field that was not edited keeps its reported
@@ -56,8 +64,8 @@ namespace SyreMex.Gateway {
                                     // If only the time changed, both bounds fall back to the
                                     // reported values. Neither max nor min is then written, and
                                     // only the time step runs.
-                                    uint ttmin = (min_time_changed ? MaskedToDuration(tbTubingClosedMinTime.Text) : ttimin);
-                                    uint ttmax = (max_time_changed ? MaskedToDuration(tbTubingClosedMaxTime.Text) : ttimax);
+                                    uint ttmin = (min_time_changed ? MaskedToDuration(TextOnUi(tbTubingClosedMinTime)) : ttimin);
+                                    uint ttmax = (max_time_changed ? MaskedToDuration(TextOnUi(tbTubingClosedMaxTime)) : ttimax);
 
                                     // Raising the maximum goes before the time is written, so the
                                     // new time is never above the controller's current maximum.
@@ -88,7 +96,7 @@ namespace SyreMex.Gateway {
                                     if (time_changed) {
                                         Invoke(new StringDelegate(NewBusyWait.DisplayMessage),
                                             new object[] { "Setting Tubing Closed Time" });
-                                        retstat = parent.patriot.Well.ControlTubingCloseTime(MaskedToDuration(tbTubingClosedTime.Text));
+                                        retstat = parent.patriot.Well.ControlTubingCloseTime(MaskedToDuration(TextOnUi(tbTubingClosedTime)));
                                         if (retstat != CommandStatus.OK) continue;
                                     }
 
@@ -113,58 +121,58 @@ namespace SyreMex.Gateway {
                                     }
                                 }
 
-                                if (tbTubingClosedDecreaseFast.BackColor == Color.Yellow) {
+                                if (IsYellowOnUi(tbTubingClosedDecreaseFast)) {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage),
                                         new object[] { "Setting Tubing Closed Time Decrease on Fast Arrival" });
-                                    retstat = parent.patriot.Well.ControlTubingCloseDecreaseFast(MaskedToDuration(tbTubingClosedDecreaseFast.Text));
+                                    retstat = parent.patriot.Well.ControlTubingCloseDecreaseFast(MaskedToDuration(TextOnUi(tbTubingClosedDecreaseFast)));
                                     if (retstat != CommandStatus.OK) continue;
                                 }
 
-                                if (tbTubingClosedIncreaseSlow.BackColor == Color.Yellow) {
+                                if (IsYellowOnUi(tbTubingClosedIncreaseSlow)) {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage),
                                         new object[] { "Setting Tubing Closed Time Increase on Slow Arrival" });
-                                    retstat = parent.patriot.Well.ControlTubingCloseIncreaseSlow(MaskedToDuration(tbTubingClosedIncreaseSlow.Text));
+                                    retstat = parent.patriot.Well.ControlTubingCloseIncreaseSlow(MaskedToDuration(TextOnUi(tbTubingClosedIncreaseSlow)));
                                     if (retstat != CommandStatus.OK) continue;
                                 }
 
-                                if (tbTubingClosedIncreaseNone.BackColor == Color.Yellow) {
+                                if (IsYellowOnUi(tbTubingClosedIncreaseNone)) {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage),
                                         new object[] { "Setting Tubing Closed Time Increase on No Arrival" });
-                                    retstat = parent.patriot.Well.ControlTubingCloseIncreaseNone(MaskedToDuration(tbTubingClosedIncreaseNone.Text));
+                                    retstat = parent.patriot.Well.ControlTubingCloseIncreaseNone(MaskedToDuration(TextOnUi(tbTubingClosedIncreaseNone)));
                                     if (retstat != CommandStatus.OK) continue;
                                 }
 
-                                if (tbTubingOpenTime.BackColor == Color.Yellow) {
+                                if (IsYellowOnUi(tbTubingOpenTime)) {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage),
                                         new object[] { "Setting Tubing Open Time" });
-                                    retstat = parent.patriot.Well.ControlTubingOpenTime(MaskedToDuration(tbTubingOpenTime.Text));
+                                    retstat = parent.patriot.Well.ControlTubingOpenTime(MaskedToDuration(TextOnUi(tbTubingOpenTime)));
                                     if (retstat != CommandStatus.OK) continue;
                                 }
 
-                                if (tbTubingOpenFastTime.BackColor == Color.Yellow) {
+                                if (IsYellowOnUi(tbTubingOpenFastTime)) {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage),
                                         new object[] { "Setting Tubing Open Fast Time" });
-                                    retstat = parent.patriot.Well.ControlTubingOpenFastTime(MaskedToDuration(tbTubingOpenFastTime.Text));
+                                    retstat = parent.patriot.Well.ControlTubingOpenFastTime(MaskedToDuration(TextOnUi(tbTubingOpenFastTime)));
                                     if (retstat != CommandStatus.OK) continue;
                                 }
 
-                                if (tbTubingOpenSlowTime.BackColor == Color.Yellow) {
+                                if (IsYellowOnUi(tbTubingOpenSlowTime)) {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage),
                                         new object[] { "Setting Tubing Open Slow Time" });
-                                    retstat = parent.patriot.Well.ControlTubingOpenSlowTime(MaskedToDuration(tbTubingOpenSlowTime.Text));
+                                    retstat = parent.patriot.Well.ControlTubingOpenSlowTime(MaskedToDuration(TextOnUi(tbTubingOpenSlowTime)));
                                     if (retstat != CommandStatus.OK) continue;
                                 }
 
                                 // Afterflow time, min and max follow the same rule and the same
                                 // write order as the tubing-closed group above.
-                                if (tbAfterflowMinTime.BackColor == Color.Yellow || tbAfterflowMaxTime.BackColor == Color.Yellow || tbAfterflowTime.BackColor == Color.Yellow) {
-                                    bool min_time_changed = (tbAfterflowMinTime.BackColor == Color.Yellow);
-                                    bool max_time_changed = (tbAfterflowMaxTime.BackColor == Color.Yellow);
-                                    bool time_changed = (tbAfterflowTime.BackColor == Color.Yellow);
+                                if (IsYellowOnUi(tbAfterflowMinTime) || IsYellowOnUi(tbAfterflowMaxTime) || IsYellowOnUi(tbAfterflowTime)) {
+                                    bool min_time_changed = IsYellowOnUi(tbAfterflowMinTime);
+                                    bool max_time_changed = IsYellowOnUi(tbAfterflowMaxTime);
+                                    bool time_changed = IsYellowOnUi(tbAfterflowTime);
                                     uint aftimin = parent.patriot.Well.Wells[0].afterflow.min_time;
                                     uint aftimax = parent.patriot.Well.Wells[0].afterflow.max_time;
-                                    uint aftmin = (min_time_changed ? MaskedToDuration(tbAfterflowMinTime.Text) : aftimin);
-                                    uint aftmax = (max_time_changed ? MaskedToDuration(tbAfterflowMaxTime.Text) : aftimax);
+                                    uint aftmin = (min_time_changed ? MaskedToDuration(TextOnUi(tbAfterflowMinTime)) : aftimin);
+                                    uint aftmax = (max_time_changed ? MaskedToDuration(TextOnUi(tbAfterflowMaxTime)) : aftimax);
 
                                     // This raises the max before writing the time, as in the
                                     // tubing-closed group.
@@ -185,7 +193,7 @@ namespace SyreMex.Gateway {
                                     if (time_changed) {
                                         Invoke(new StringDelegate(NewBusyWait.DisplayMessage),
                                             new object[] { "Setting Afterflow Time" });
-                                        retstat = parent.patriot.Well.ControlAfterflowTime(MaskedToDuration(tbAfterflowTime.Text));
+                                        retstat = parent.patriot.Well.ControlAfterflowTime(MaskedToDuration(TextOnUi(tbAfterflowTime)));
                                         if (retstat != CommandStatus.OK) continue;
                                     }
 
@@ -206,58 +214,58 @@ namespace SyreMex.Gateway {
                                     }
                                 }
 
-                                if (tbAfterflowIncreaseFast.BackColor == Color.Yellow) {
+                                if (IsYellowOnUi(tbAfterflowIncreaseFast)) {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage),
                                         new object[] { "Setting Afterflow Time Increase on Fast Arrival" });
-                                    retstat = parent.patriot.Well.ControlAfterflowIncreaseFast(MaskedToDuration(tbAfterflowIncreaseFast.Text));
+                                    retstat = parent.patriot.Well.ControlAfterflowIncreaseFast(MaskedToDuration(TextOnUi(tbAfterflowIncreaseFast)));
                                     if (retstat != CommandStatus.OK) continue;
                                 }
 
-                                if (tbAfterflowDecreaseSlow.BackColor == Color.Yellow) {
+                                if (IsYellowOnUi(tbAfterflowDecreaseSlow)) {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage),
                                         new object[] { "Setting Afterflow Time Decrease on Slow Arrival" });
-                                    retstat = parent.patriot.Well.ControlAfterflowDecreaseSlow(MaskedToDuration(tbAfterflowDecreaseSlow.Text));
+                                    retstat = parent.patriot.Well.ControlAfterflowDecreaseSlow(MaskedToDuration(TextOnUi(tbAfterflowDecreaseSlow)));
                                     if (retstat != CommandStatus.OK) continue;
                                 }
 
-                                if (tbRecoveryTime.BackColor == Color.Yellow) {
+                                if (IsYellowOnUi(tbRecoveryTime)) {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage),
                                         new object[] { "Setting Recovery Time" });
-                                    retstat = parent.patriot.Well.ControlRecoveryTime(MaskedToDuration(tbRecoveryTime.Text));
+                                    retstat = parent.patriot.Well.ControlRecoveryTime(MaskedToDuration(TextOnUi(tbRecoveryTime)));
                                     if (retstat != CommandStatus.OK) continue;
                                 }
 
-                                if (tbRecoveryInitialCount.BackColor == Color.Yellow) {
+                                if (IsYellowOnUi(tbRecoveryInitialCount)) {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage),
                                         new object[] { "Setting Recovery Initial Count" });
                                     // Counts use MaskedToCount, while every time field uses
                                     // MaskedToDuration.
-                                    retstat = parent.patriot.Well.ControlRecoveryInitialCount(MaskedToCount(tbRecoveryInitialCount.Text));
+                                    retstat = parent.patriot.Well.ControlRecoveryInitialCount(MaskedToCount(TextOnUi(tbRecoveryInitialCount)));
                                     if (retstat != CommandStatus.OK) continue;
                                 }
 
-                                if (tbFastRunESDTime.BackColor == Color.Yellow) {
+                                if (IsYellowOnUi(tbFastRunESDTime)) {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage),
                                         new object[] { "Setting Fast Run ESD Safe Time" });
-                                    retstat = parent.patriot.Well.ControlFastRunESDSafeTime(MaskedToDuration(tbFastRunESDTime.Text));
+                                    retstat = parent.patriot.Well.ControlFastRunESDSafeTime(MaskedToDuration(TextOnUi(tbFastRunESDTime)));
                                     if (retstat != CommandStatus.OK) continue;
                                 }
 
                                 // The radio button's yellow background is the only change marker
                                 // for the shutdown mode. Checked gives the value sent.
-                                if (rbFastRunESDClosed.BackColor == Color.Yellow) {
+                                if (IsYellowOnUi(rbFastRunESDClosed)) {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage),
                                         new object[] { "Setting Fast Run ESD Shutdown Mode" });
                                     // Only rbFastRunESDClosed is read. rbFastRunESDOpen is taken
                                     // to be its opposite.
-                                    retstat = parent.patriot.Well.ControlFastRunESDShutdownMode(rbFastRunESDClosed.Checked);
+                                    retstat = parent.patriot.Well.ControlFastRunESDShutdownMode((bool)Invoke(new Func<bool>(() => rbFastRunESDClosed.Checked)));
                                     if (retstat != CommandStatus.OK) continue;
                                 }
 
-                                if (tbFastRunESDSafeCount.BackColor == Color.Yellow) {
+                                if (IsYellowOnUi(tbFastRunESDSafeCount)) {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage),
                                         new object[] { "Setting Fast Run ESD Maximum Safe Count" });
-                                    retstat = parent.patriot.Well.ControFastRunESDMaxCount(MaskedToCount(tbFastRunESDSafeCount.Text));
+                                    retstat = parent.patriot.Well.ControFastRunESDMaxCount(MaskedToCount(TextOnUi(tbFastRunESDSafeCount)));
                                     if (retstat != CommandStatus.OK) continue;
                                 }
                             }
