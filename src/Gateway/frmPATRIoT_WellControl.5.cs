@@ -55,11 +55,10 @@ namespace SyreMex.Gateway
                                 bool updateOpenMax = tbTPOpenOverrideMax.BackColor == Color.Yellow;
                                 bool updateOpenThreshold = tbTPOpenThreshold.BackColor == Color.Yellow;
 
-                                // A field that fails to parse leaves its candidate at 0. That zero
-                                // is used only when the same field is flagged yellow, so a yellow
-                                // field holding unparseable text sends 0 as the new bound.
-                                float.TryParse(tbTPOpenOverrideMin.Text, out float minValCandidate);
-                                float.TryParse(tbTPOpenOverrideMax.Text, out float maxValCandidate);
+                                // A field that fails to parse is treated as unedited, so it keeps
+                                // its stored bound and nothing is sent for it.
+                                updateOpenMin &= float.TryParse(tbTPOpenOverrideMin.Text, out float minValCandidate);
+                                updateOpenMax &= float.TryParse(tbTPOpenOverrideMax.Text, out float maxValCandidate);
                                 // These are the bounds held in Wells[0] from the last read-back,
                                 // not the values typed on screen. Every raise-or-lower decision
                                 // below compares the typed value against this copy.
@@ -133,8 +132,8 @@ namespace SyreMex.Gateway
                                 bool updateCloseMax = tbTPCloseOverrideMax.BackColor == Color.Yellow;
                                 bool updateClosehold = tbTPCloseThreshold.BackColor == Color.Yellow;
 
-                                float.TryParse(tbTPCloseOverrideMin.Text, out float minValCandidate);
-                                float.TryParse(tbTPCloseOverrideMax.Text, out float maxValCandidate);
+                                updateCloseMin &= float.TryParse(tbTPCloseOverrideMin.Text, out float minValCandidate);
+                                updateCloseMax &= float.TryParse(tbTPCloseOverrideMax.Text, out float maxValCandidate);
                                 var setCloseMin = parent.patriot.Well.Wells[0].tubing_pressure.CloseMin;
                                 var setCloseMax = parent.patriot.Well.Wells[0].tubing_pressure.CloseMax;
                                 float minTargetVal = updateCloseMin ? minValCandidate : setCloseMin;
