@@ -38,85 +38,85 @@ namespace SyreMex.Gateway
                             // Yellow background is the only "changed" marker. Red (invalid) and
                             // window-coloured (unchanged) fields are never sent. The radio pairs
                             // share one colour, so testing one button of each pair is enough.
-                            if (rbValve.BackColor == System.Drawing.Color.Yellow)
+                            if (ReadOnUi(() => rbValve.BackColor) == System.Drawing.Color.Yellow)
                             {
                                 Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Valve Type");
                                 // The device takes "is choke", so the valve button is inverted.
                                 // Checked means valve, so this sends false.
-                                returnValue = parent.patriot.Well.ControlChokeType(!rbValve.Checked, 1);
+                                returnValue = parent.patriot.Well.ControlChokeType(!ReadOnUi(() => rbValve.Checked), 1);
                                 if (returnValue != CommandStatus.Success)
                                     continue;
                             }
-                            if (rbValveNormallyOpened.BackColor == System.Drawing.Color.Yellow)
+                            if (ReadOnUi(() => rbValveNormallyOpened.BackColor) == System.Drawing.Color.Yellow)
                             {
                                 Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Valve Normal State");
-                                returnValue = parent.patriot.Well.ControlValveNormalState(rbValveNormallyOpened.Checked, 1);
+                                returnValue = parent.patriot.Well.ControlValveNormalState(ReadOnUi(() => rbValveNormallyOpened.Checked), 1);
                                 if (returnValue != CommandStatus.Success)
                                     continue;
                             }
-                            if (cbChokeAfterflowAdjustment.BackColor == System.Drawing.Color.Yellow)
+                            if (ReadOnUi(() => cbChokeAfterflowAdjustment.BackColor) == System.Drawing.Color.Yellow)
                             {
                                 Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Choke Afterflow Adjustments");
-                                returnValue = parent.patriot.Well.ControlAfterflowAdjustment(cbChokeAfterflowAdjustment.Checked, 1);
+                                returnValue = parent.patriot.Well.ControlAfterflowAdjustment(ReadOnUi(() => cbChokeAfterflowAdjustment.Checked), 1);
                                 if (returnValue != CommandStatus.Success)
                                     continue;
                             }
-                            if (rbAdjustChokeOnFlow.BackColor == System.Drawing.Color.Yellow)
+                            if (ReadOnUi(() => rbAdjustChokeOnFlow.BackColor) == System.Drawing.Color.Yellow)
                             {
                                 Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Choke Adjust On");
-                                returnValue = parent.patriot.Well.ControlChokeAdjustOn(rbAdjustChokeOnFlow.Checked, 1);
+                                returnValue = parent.patriot.Well.ControlChokeAdjustOn(ReadOnUi(() => rbAdjustChokeOnFlow.Checked), 1);
                                 if (returnValue != CommandStatus.Success)
                                     continue;
                             }
-                            if (tbChokeShutTime.BackColor == System.Drawing.Color.Yellow)
+                            if (ReadOnUi(() => tbChokeShutTime.BackColor) == System.Drawing.Color.Yellow)
                             {
                                 Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Choke Shut Time");
                                 // Only yellow durations reach this point, and the change handlers
                                 // allow yellow only for parsed values from 0 to 86400.
-                                returnValue = parent.patriot.Well.ControlChokeShutTime((uint)MaskedToDuration(tbChokeShutTime.Text), 1);
+                                returnValue = parent.patriot.Well.ControlChokeShutTime((uint)MaskedToDuration(ReadOnUi(() => tbChokeShutTime.Text)), 1);
                                 if (returnValue != CommandStatus.Success)
                                     continue;
                             }
-                            if (tbChokeOpenTime.BackColor == System.Drawing.Color.Yellow)
+                            if (ReadOnUi(() => tbChokeOpenTime.BackColor) == System.Drawing.Color.Yellow)
                             {
                                 Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Choke Open Time");
-                                returnValue = parent.patriot.Well.ControlChokeOpenTime((uint)MaskedToDuration(tbChokeOpenTime.Text), 1);
+                                returnValue = parent.patriot.Well.ControlChokeOpenTime((uint)MaskedToDuration(ReadOnUi(() => tbChokeOpenTime.Text)), 1);
                                 if (returnValue != CommandStatus.Success)
                                     continue;
                             }
-                            if (tbChokeStepTime.BackColor == System.Drawing.Color.Yellow)
+                            if (ReadOnUi(() => tbChokeStepTime.BackColor) == System.Drawing.Color.Yellow)
                             {
                                 Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Choke Step Time");
-                                returnValue = parent.patriot.Well.ControlChokeStepTime((uint)MaskedToDuration(tbChokeStepTime.Text), 1);
+                                returnValue = parent.patriot.Well.ControlChokeStepTime((uint)MaskedToDuration(ReadOnUi(() => tbChokeStepTime.Text)), 1);
                                 if (returnValue != CommandStatus.Success)
                                     continue;
                             }
-                            if (tbChokeStartTime.BackColor == System.Drawing.Color.Yellow)
+                            if (ReadOnUi(() => tbChokeStartTime.BackColor) == System.Drawing.Color.Yellow)
                             {
                                 Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Choke Start Time");
-                                returnValue = parent.patriot.Well.ControlChokeStartTime((uint)MaskedToDuration(tbChokeStartTime.Text), 1);
+                                returnValue = parent.patriot.Well.ControlChokeStartTime((uint)MaskedToDuration(ReadOnUi(() => tbChokeStartTime.Text)), 1);
                                 if (returnValue != CommandStatus.Success)
                                     continue;
                             }
-                            if (tbChokeWellDelay.BackColor == System.Drawing.Color.Yellow)
+                            if (ReadOnUi(() => tbChokeWellDelay.BackColor) == System.Drawing.Color.Yellow)
                             {
                                 Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Choke Well Delay");
-                                returnValue = parent.patriot.Well.ControlChokeWellDelay((uint)MaskedToDuration(tbChokeWellDelay.Text), 1);
+                                returnValue = parent.patriot.Well.ControlChokeWellDelay((uint)MaskedToDuration(ReadOnUi(() => tbChokeWellDelay.Text)), 1);
                                 if (returnValue != CommandStatus.Success)
                                     continue;
                             }
-                            if (tbChokeFlowDelay.BackColor == System.Drawing.Color.Yellow)
+                            if (ReadOnUi(() => tbChokeFlowDelay.BackColor) == System.Drawing.Color.Yellow)
                             {
                                 Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Choke Flow Delay");
-                                returnValue = parent.patriot.Well.ControlChokeFlowDelay((uint)MaskedToDuration(tbChokeFlowDelay.Text), 1);
+                                returnValue = parent.patriot.Well.ControlChokeFlowDelay((uint)MaskedToDuration(ReadOnUi(() => tbChokeFlowDelay.Text)), 1);
                                 if (returnValue != CommandStatus.Success)
                                     continue;
                             }
                             // Re-parsed here because the colour alone does not carry the value. If
                             // the text no longer parses, the step is skipped and no command is
                             // sent.
-                            if (tbChokeTargetLow.BackColor == System.Drawing.Color.Yellow &&
-                                Single.TryParse(tbChokeTargetLow.Text, out float f))
+                            if (ReadOnUi(() => tbChokeTargetLow.BackColor) == System.Drawing.Color.Yellow &&
+                                Single.TryParse(ReadOnUi(() => tbChokeTargetLow.Text), out float f))
                             {
                                 Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Choke Target Low");
                                 returnValue = parent.patriot.Well.ControlChokeTargetLow(f, 1);
@@ -125,63 +125,63 @@ namespace SyreMex.Gateway
                             }
                             // The high target turns yellow only while both targets parse and high
                             // is not below low, so a pair that fails that check is never sent.
-                            if (tbChokeTargetHigh.BackColor == System.Drawing.Color.Yellow &&
-                                Single.TryParse(tbChokeTargetHigh.Text, out float g))
+                            if (ReadOnUi(() => tbChokeTargetHigh.BackColor) == System.Drawing.Color.Yellow &&
+                                Single.TryParse(ReadOnUi(() => tbChokeTargetHigh.Text), out float g))
                             {
                                 Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Choke Target High");
                                 returnValue = parent.patriot.Well.ControlChokeTargetHigh(g, 1);
                                 if (returnValue != CommandStatus.Success)
                                     continue;
                             }
-                            if (tbChokeTargetLow.BackColor == System.Drawing.Color.Yellow &&
-                                Single.TryParse(tbChokeTargetLow.Text, out float h))
+                            if (ReadOnUi(() => tbChokeTargetLow.BackColor) == System.Drawing.Color.Yellow &&
+                                Single.TryParse(ReadOnUi(() => tbChokeTargetLow.Text), out float h))
                             {
                                 Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Choke Target Low");
                                 returnValue = parent.patriot.Well.ControlChokeTargetLow(h, 1);
                                 if (returnValue != CommandStatus.Success)
                                     continue;
                             }
-                            if (rbOverridesEnabled.BackColor == System.Drawing.Color.Yellow)
+                            if (ReadOnUi(() => rbOverridesEnabled.BackColor) == System.Drawing.Color.Yellow)
                             {
                                 Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Overrides");
-                                returnValue = parent.patriot.Well.PressureOverrides(rbOverridesEnabled.Checked, 1);
+                                returnValue = parent.patriot.Well.PressureOverrides(ReadOnUi(() => rbOverridesEnabled.Checked), 1);
                                 if (returnValue != CommandStatus.Success)
                                     continue;
                             }
-                            if (rbArrivalAdjustmentsEnabled.BackColor == System.Drawing.Color.Yellow)
+                            if (ReadOnUi(() => rbArrivalAdjustmentsEnabled.BackColor) == System.Drawing.Color.Yellow)
                             {
                                 Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Arrival Adjustments");
-                                returnValue = parent.patriot.Well.ArrivalAdjustments(rbArrivalAdjustmentsEnabled.Checked, 1);
+                                returnValue = parent.patriot.Well.ArrivalAdjustments(ReadOnUi(() => rbArrivalAdjustmentsEnabled.Checked), 1);
                                 if (returnValue != CommandStatus.Success)
                                     continue;
                             }
-                            if (rbArrivalSensorEnable.BackColor == System.Drawing.Color.Yellow)
+                            if (ReadOnUi(() => rbArrivalSensorEnable.BackColor) == System.Drawing.Color.Yellow)
                             {
                                 Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Arrival Sensor");
-                                returnValue = parent.patriot.Well.ArrivalSensor(rbArrivalSensorEnable.Checked, 1);
+                                returnValue = parent.patriot.Well.ArrivalSensor(ReadOnUi(() => rbArrivalSensorEnable.Checked), 1);
                                 if (returnValue != CommandStatus.Success)
                                     continue;
                             }
-                            if (rbAfterflowOnSlowArrivalEnabled.BackColor == System.Drawing.Color.Yellow)
+                            if (ReadOnUi(() => rbAfterflowOnSlowArrivalEnabled.BackColor) == System.Drawing.Color.Yellow)
                             {
                                 Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Afterflow on Slow Arrival");
-                                returnValue = parent.patriot.Well.ControlAfterflowOnSlowArrival(rbAfterflowOnSlowArrivalEnabled.Checked, 1);
+                                returnValue = parent.patriot.Well.ControlAfterflowOnSlowArrival(ReadOnUi(() => rbAfterflowOnSlowArrivalEnabled.Checked), 1);
                                 if (returnValue != CommandStatus.Success)
                                     continue;
                             }
                             // The enabled state is written through its own command and read back
                             // separately through WellEnabledShow.
-                            if (rbWellEnabled.BackColor == System.Drawing.Color.Yellow)
+                            if (ReadOnUi(() => rbWellEnabled.BackColor) == System.Drawing.Color.Yellow)
                             {
                                 Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Well Enabled");
-                                returnValue = parent.patriot.Well.WellEnable(rbWellEnabled.Checked);
+                                returnValue = parent.patriot.Well.WellEnable(ReadOnUi(() => rbWellEnabled.Checked));
                                 if (returnValue != CommandStatus.Success)
                                     continue;
                             }
                             // Only yellow intervals are sent, and the change handler makes that
                             // colour require a value from 500 to 10000.
-                            if (tbPollingInterval.BackColor == System.Drawing.Color.Yellow &&
-                                UInt32.TryParse(tbPollingInterval.Text, out uint i))
+                            if (ReadOnUi(() => tbPollingInterval.BackColor) == System.Drawing.Color.Yellow &&
+                                UInt32.TryParse(ReadOnUi(() => tbPollingInterval.Text), out uint i))
                             {
                                 Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Application Polling Interval");
                                 returnValue = parent.patriot.ApplicationPolling.SetInterval(i);
@@ -235,6 +235,11 @@ namespace SyreMex.Gateway
                 // status may still be a failure if the user stops retrying.
                 return returnValue;
             });
+        }
+
+        private T ReadOnUi<T>(Func<T> read)
+        {
+            return (T)Invoke(read);
         }
 
         /// <summary>
