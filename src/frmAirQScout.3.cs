@@ -50,8 +50,12 @@ namespace SyreMex
             byte modbusid;
             byte[] myPayload = new byte[2];
             // TryParse leaves modbusid at 0 for text that is empty, non-numeric or outside 0..255,
-            // so bad input sends ID 0 rather than being rejected.
-            byte.TryParse(modbusidbox.Text, out modbusid);
+            // so such input is rejected before anything is sent.
+            if (!byte.TryParse(modbusidbox.Text, out modbusid))
+            {
+                statuslabel.Text = "Invalid Modbus ID";
+                return false;
+            }
             // Parameter type 3 selects the Modbus ID.
             myPayload[0] = 3;
             myPayload[1] = modbusid;
@@ -129,9 +133,9 @@ namespace SyreMex
                 // sent depend on the PC's regional settings.
                 v = Encoding.Default.GetBytes(nodename);
                 // Only the name's own bytes are copied; the rest of the 10-byte field stays zero.
-                // A name longer than 10 bytes makes BlockCopy throw ArgumentException, since the
+                // A name longer than 10 bytes is cut to 10, since the
                 // payload has room for 10 after the type byte.
-                Buffer.BlockCopy(v, 0, myPayload, 1, v.Length); //move the data into the payload block, starting at poisiton 1
+                Buffer.BlockCopy(v, 0, myPayload, 1, Math.Min(v.Length, 10)); //move the data into the payload block, starting at poisiton 1
                 seqnum++;
                 ota_frame myotaframe = new ota_frame(seqnum, 17, 2, myPayload);
                 curOtaCommand = sfConfig.NCConfigCommand.SET_PARAM;
