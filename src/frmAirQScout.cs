@@ -508,10 +508,10 @@ namespace SyreMex
                             break;
                         words[1] = words[1].Trim();
                         // A leading 'r' is cut from the version string, so a reply like r3.1 is
-                        // shown and parsed as 3.1. decimal.TryParse here uses the current culture.
+                        // shown and parsed as 3.1. decimal.TryParse here uses the invariant culture.
                         words[1] = words[1].TrimStart('r');
                         configlist.Items[1].SubItems[1].Text = words[1];
-                        if (!decimal.TryParse(words[1], out decimal num))
+                        if (!decimal.TryParse(words[1], NumberStyles.Number, CultureInfo.InvariantCulture, out decimal num))
                             break;
                         curAPversion = num;
                         // The engineering revision is reset with each AP version, so an old value
