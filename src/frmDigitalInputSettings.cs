@@ -232,7 +232,7 @@ namespace SyreMex
             bIsFlowModeSupported = bDINFlowModeSupported;
             
             gbFlowSettings.Visible = bIsFlowModeSupported;
-            gbMode.Enabled = bDINRuntimeModeSupported;
+            gbMode.Enabled = bDINRuntimeModeSupported || bDINFlowModeSupported;
 
             // Only Sentinel parents report per-feature support for latch and debounce. The other
             // parents leave these groups enabled.
