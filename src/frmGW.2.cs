@@ -215,13 +215,13 @@ namespace SyreMex
 								}
 								break;
 							case "INFO":
-								logWindow.logGridView.Rows.Add(String.Format("{0}:{1:00}:{2:00}:{3:00}", system_days, system_hours, system_mins, system_secs), msec.ToString(), "INFO", toks[3]);
+								logWindow.logGridView.Rows.Add(String.Format("{0}:{1:00}:{2:00}:{3:00}", system_days, system_hours, system_mins, system_secs), msec.ToString(), "INFO", toks.Length > 3 ? toks[3] : "");
 								break;
 							case "WARNING":
-								logWindow.logGridView.Rows.Add(String.Format("{0}:{1:00}:{2:00}:{3:00}", system_days, system_hours, system_mins, system_secs), msec.ToString(), "WARNING", toks[3]);
+								logWindow.logGridView.Rows.Add(String.Format("{0}:{1:00}:{2:00}:{3:00}", system_days, system_hours, system_mins, system_secs), msec.ToString(), "WARNING", toks.Length > 3 ? toks[3] : "");
 								break;
 							case "ERROR":
-								logWindow.logGridView.Rows.Add(String.Format("{0}:{1:00}:{2:00}:{3:00}", system_days, system_hours, system_mins, system_secs), msec.ToString(), "ERROR", toks[3]);
+								logWindow.logGridView.Rows.Add(String.Format("{0}:{1:00}:{2:00}:{3:00}", system_days, system_hours, system_mins, system_secs), msec.ToString(), "ERROR", toks.Length > 3 ? toks[3] : "");
 								break;
 							case "SYSTIME":
 								logWindow.logGridView.Rows.Add(String.Format("{0}:{1:00}:{2:00}:{3:00}", system_days, system_hours, system_mins, system_secs), msec.ToString(), "TIME", "Gateway Daily Timestamp");
@@ -304,7 +304,7 @@ namespace SyreMex
                     UInt16.TryParse(toks[4], out rxfast_passed) && UInt16.TryParse(toks[5], out rxfast_fail) && UInt16.TryParse(toks[6], out rxslow_passed) && UInt16.TryParse(toks[7], out rxslow_fail) &&
                     UInt32.TryParse(toks[8], out elapsed) && UInt16.TryParse(toks[9], out avgbattmv))
                 {
-                    uint percent_success = (uint)((float)rxslow_fail / (float)rxfast_fail * 100.0f);
+                    uint percent_success = rxfast_fail == 0 ? 0 : (uint)((float)rxslow_fail / (float)rxfast_fail * 100.0f);
                     string time_string_to_display = "";
                     if (UInt32.TryParse(toks[0], out timestamp))
                     {
