@@ -531,7 +531,7 @@ namespace SyreMex
 									decimal radVer_ = 0;
 									// A firmware text that does not parse is treated as lacking
 									// remote wake-up support.
-									if(decimal.TryParse(dgRow.Cells["radFW"].Value.ToString(), 	NumberStyles.Any, CultureInfo.InvariantCulture, out radVer_))
+									if(decimal.TryParse(dgRow.Cells["radFW"].Value.ToString(), 	NumberStyles.Any, CultureInfo.CurrentCulture, out radVer_))
 									{
 										// check if parent is old firmware version
 										if(frmMain.RadioSupportsRemoteWakeup(radVer_))
