@@ -113,7 +113,7 @@ namespace SyreMex
 						if (array6.Length == 2)
 						{
 							float num2;
-							if (float.TryParse(array6[1].Trim(), out num2))
+							if (float.TryParse(array6[1].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out num2))
 							{
 								EmptyDistanceValue = num2;
 							}
@@ -131,7 +131,7 @@ namespace SyreMex
 						if (array5.Length == 2)
 						{
 							float num;
-							if (float.TryParse(array5[1].Trim(), out num))
+							if (float.TryParse(array5[1].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out num))
 							{
 								SpanValue = num;
 							}
@@ -149,7 +149,7 @@ namespace SyreMex
 						if (array7.Length == 2)
 						{
 							float num;
-							if (float.TryParse(array7[1].Trim(), out num))
+							if (float.TryParse(array7[1].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out num))
 							{
 								BlockingDistanceValue = num;
 							}
@@ -331,7 +331,7 @@ namespace SyreMex
 							array20[1] = array20[1].TrimStart('r');
 							configlist.Items[1].SubItems[1].Text = array20[1];
 							decimal d;
-							if (decimal.TryParse(array20[1], out d))
+							if (decimal.TryParse(array20[1], NumberStyles.Number, CultureInfo.InvariantCulture, out d))
 							{
 								curAPversion = d;
 								curEngrRevison = default(decimal);
