@@ -1007,10 +1007,7 @@ namespace SyreMex
                         case sfConfig.NCConfigTag.RADIO_MODE_SENT:
                             {
                                 radioMode = frame.payload[index];
-                                if ((0 == radioMode) || (3 == radioMode))
-                                {
-                                   index++;
-                                }
+                                index++;
 
                                 // A non-sleeping radio mode prompts the user, and the prompt is
                                 // shown only until they accept repeater mode once.
@@ -1020,9 +1017,10 @@ namespace SyreMex
                         case sfConfig.NCConfigTag.MODBUS_ID:
                             {
                                 // Only IDs from 1 to 240 are stored.
-                                if (frame.payload[index] > 0 && frame.payload[index] < 241)
+                                byte modbusId = frame.payload[index++];
+                                if (modbusId > 0 && modbusId < 241)
                                 {
-                                    this.currentModbusId = frame.payload[index++];
+                                    this.currentModbusId = modbusId;
                                 }
                                 return (index - retVal);
                             }
