@@ -529,13 +529,13 @@ namespace SyreMex {
                             // stays buffered across loop passes until its terminator is read.
                             if (0x0A == intval) {
                                 string terminalLine = terminal_buffer.ToString();
-                                while (terminalLine.Contains("\x1B[")) terminalLine = terminalLine.Remove(terminalLine.IndexOf('\x1B'), 8);
+                                terminal_buffer = new StringBuilder();
+                                while (terminalLine.Contains("\x1B[")) terminalLine = RemoveEscapeSequence(terminalLine);
                                 // Both calls marshal to the UI thread and block this reader until
                                 // they finish, so the printing and parsing of one line complete
                                 // before the next byte is read.
                                 Invoke(new StringDelegate(terminal_print), new object[] { terminalLine });
                                 Invoke(new StringDelegate(StringParser), new object[] { terminalLine });
-                                terminal_buffer = new StringBuilder();
                             }
                         }
                     }
@@ -544,6 +544,14 @@ namespace SyreMex {
                 // waiting.
                 Thread.Sleep(1);
             }
+        }
+
+        private static string RemoveEscapeSequence(string line) {
+            int start = line.IndexOf("\x1B[", StringComparison.Ordinal);
+            int end = start + 2;
+            while (end < line.Length && line[end] >= ' ' && line[end] <= '?') end++;
+            if (end < line.Length && line[end] >= '@' && line[end] <= '~') end++;
+            return line.Remove(start, end - start);
         }
 
         private void terminal_print(string s) {
