@@ -336,6 +336,7 @@ namespace SyreMex
                     nfm.ShowDialog();
 
                     RefreshInfo_BusyWait();
+                    return;
                 }
 
                 if (serialPort.IsOpen)
