@@ -310,9 +310,8 @@ namespace SyreMex
 
             if (GetTreeNodeSetting(nodes, "ModbusID", out string modbusID))
             {
-                // The ID is parsed with SFCore.TimeSpan.TryParse into a uint. Text it rejects
-                // leaves the node unmarked.
-                if (SFCore.TimeSpan.TryParse(modbusID, out uint modbusIDVal))
+                // The ID is parsed with uint.TryParse. Text it rejects leaves the node unmarked.
+                if (uint.TryParse(modbusID, out uint modbusIDVal))
                 {
                     if (patriot.ModbusID != modbusIDVal)
                     {
