@@ -1022,15 +1022,15 @@ namespace SyreMex {
                         src_addr = reg.ToString();
                     float v;
                     if (float.TryParse(analogbox[(int)COL.LOW_REG_VALUE, i].Value.ToString(), out v))
-                        lowVal = v.ToString();
+                        lowVal = v.ToString(CultureInfo.InvariantCulture);
                     if (float.TryParse(analogbox[(int)COL.LOW_OUT_VALUE, i].Value.ToString(), out v))
-                        lowTherm = v.ToString();
+                        lowTherm = v.ToString(CultureInfo.InvariantCulture);
                     if (float.TryParse(analogbox[(int)COL.HIGH_REG_VALUE, i].Value.ToString(), out v))
-                        highVal = v.ToString();
+                        highVal = v.ToString(CultureInfo.InvariantCulture);
                     if (float.TryParse(analogbox[(int)COL.HIGH_OUT_VALUE, i].Value.ToString(), out v))
-                        highTherm = v.ToString();
+                        highTherm = v.ToString(CultureInfo.InvariantCulture);
                     if (float.TryParse(analogbox[(int)COL.FAIL_VALUE, i].Value.ToString(), out v))
-                        failtherm = v.ToString();
+                        failtherm = v.ToString(CultureInfo.InvariantCulture);
                     String newline = String.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9}",
                             src_mod, src_addr, regtype, datatype, mode, lowVal, lowTherm, highVal, highTherm, failtherm);
                     AOUTfile.WriteLine(newline);
@@ -1080,11 +1080,11 @@ namespace SyreMex {
                         ) {
                         uint mode;float low_reg, low_out, high_reg, high_out, failtherm;
                         if (!string.IsNullOrEmpty(p[4]) && uint.TryParse(p[4].Trim(), out mode) && 
-                        float.TryParse(p[5].Trim(), out low_reg) &&
-                        float.TryParse(p[6].Trim(), out low_out) &&
-                        float.TryParse(p[7].Trim(), out high_reg) &&
-                        float.TryParse(p[8].Trim(), out high_out) &&
-                        float.TryParse(p[9].Trim(), out failtherm)) {
+                        float.TryParse(p[5].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out low_reg) &&
+                        float.TryParse(p[6].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out low_out) &&
+                        float.TryParse(p[7].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out high_reg) &&
+                        float.TryParse(p[8].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out high_out) &&
+                        float.TryParse(p[9].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out failtherm)) {
                             // The register type is set before the data type. Setting it fires
                             // CellValueChanged, which can change the data type list for a coil.
                             analogbox[(int)COL.SRC_MODBUS_ID, lineindex].Value = SRC_MODBUS_ID.ToString();
