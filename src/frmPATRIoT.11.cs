@@ -432,6 +432,8 @@ namespace SyreMex
                 // and refresh is skipped and the status goes straight to NewBusyWait.Done.
                 do
                 {
+                    try
+                    {
                     Invoke(new VoidDelegate(NewBusyWait.DisplayMarquee));
                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Checking Console");
                     status = patriot.GetConsolePrompt();
@@ -458,37 +460,37 @@ namespace SyreMex
                             else
                             {
                                 // If Networking has changed
-                                if (cbNewNetworking.BackColor == Color.Yellow)
+                                if (ReadGui(() => cbNewNetworking.BackColor == Color.Yellow))
                                 {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Networking");
-                                    status = patriot.Network.SetNetworking(cbNewNetworking.Checked);
+                                    status = patriot.Network.SetNetworking(ReadGui(() => cbNewNetworking.Checked));
                                     if (status != CommandStatus.WRITE_OK) continue;
                                     bHasChanged |= HAS_CHANGED;
                                 }
 
                                 // If IP Address has changed
-                                if (tbNewIPAddress.BackColor == Color.Yellow)
+                                if (ReadGui(() => tbNewIPAddress.BackColor == Color.Yellow))
                                 {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting IP Address");
-                                    status = patriot.Network.SetIPAddress(tbNewIPAddress.Text.Trim());
+                                    status = patriot.Network.SetIPAddress(ReadGui(() => tbNewIPAddress.Text).Trim());
                                     if (status != CommandStatus.WRITE_OK) continue;
                                     bHasChanged |= HAS_CHANGED;
                                 }
 
                                 // If Subnet has changed
-                                if (tbNewSubnet.BackColor == Color.Yellow)
+                                if (ReadGui(() => tbNewSubnet.BackColor == Color.Yellow))
                                 {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Subnet");
-                                    status = patriot.Network.SetSubnet(tbNewSubnet.Text.Trim());
+                                    status = patriot.Network.SetSubnet(ReadGui(() => tbNewSubnet.Text).Trim());
                                     if (status != CommandStatus.WRITE_OK) continue;
                                     bHasChanged |= HAS_CHANGED;
                                 }
 
                                 // If Default Gateway 
-                                if (tbNewDefaultGateway.BackColor == Color.Yellow)
+                                if (ReadGui(() => tbNewDefaultGateway.BackColor == Color.Yellow))
                                 {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Default Gateway");
-                                    status = patriot.Network.SetDefaultGateway(tbNewDefaultGateway.Text.Trim());
+                                    status = patriot.Network.SetDefaultGateway(ReadGui(() => tbNewDefaultGateway.Text).Trim());
                                     if (status != CommandStatus.WRITE_OK) continue;
                                     bHasChanged |= HAS_CHANGED;
                                 }
@@ -497,24 +499,24 @@ namespace SyreMex
                                 // changed, the other slot is filled from the value last read from
                                 // the device, patriot.Network.DNSServers, rather than from the
                                 // text box.
-                                if (tbNewDNS1.BackColor == Color.Yellow || tbNewDNS2.BackColor == Color.Yellow)
+                                if (ReadGui(() => tbNewDNS1.BackColor == Color.Yellow || tbNewDNS2.BackColor == Color.Yellow))
                                 {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting DNS Servers");
-                                    if (tbNewDNS1.BackColor == Color.Yellow && tbNewDNS2.BackColor == Color.Yellow)
+                                    if (ReadGui(() => tbNewDNS1.BackColor == Color.Yellow && tbNewDNS2.BackColor == Color.Yellow))
                                     {
-                                        status = patriot.Network.SetDNSServers(tbNewDNS1.Text.Trim(), tbNewDNS2.Text.Trim());
+                                        status = patriot.Network.SetDNSServers(ReadGui(() => tbNewDNS1.Text).Trim(), ReadGui(() => tbNewDNS2.Text).Trim());
                                         if (status != CommandStatus.WRITE_OK) continue;
                                         bHasChanged |= HAS_CHANGED;
                                     }
-                                    else if (tbNewDNS1.BackColor == Color.Yellow)
+                                    else if (ReadGui(() => tbNewDNS1.BackColor == Color.Yellow))
                                     {
-                                        status = patriot.Network.SetDNSServers(tbNewDNS1.Text.Trim(), patriot.Network.DNSServers[1].ToString());
+                                        status = patriot.Network.SetDNSServers(ReadGui(() => tbNewDNS1.Text).Trim(), patriot.Network.DNSServers[1].ToString());
                                         if (status != CommandStatus.WRITE_OK) continue;
                                         bHasChanged |= HAS_CHANGED;
                                     }
-                                    else if (tbNewDNS2.BackColor == Color.Yellow)
+                                    else if (ReadGui(() => tbNewDNS2.BackColor == Color.Yellow))
                                     {
-                                        status = patriot.Network.SetDNSServers(patriot.Network.DNSServers[0].ToString(), tbNewDNS2.Text.Trim());
+                                        status = patriot.Network.SetDNSServers(patriot.Network.DNSServers[0].ToString(), ReadGui(() => tbNewDNS2.Text).Trim());
                                         if (status != CommandStatus.WRITE_OK) continue;
                                         bHasChanged |= HAS_CHANGED;
                                     }
@@ -522,63 +524,63 @@ namespace SyreMex
 
                                 // DHCP is written after the static address, subnet, gateway and
                                 // DNS, so all of them are sent before the DHCP state is switched.
-                                if (cbNewDHCP.BackColor == Color.Yellow)
+                                if (ReadGui(() => cbNewDHCP.BackColor == Color.Yellow))
                                 {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting DHCP Status");
-                                    status = patriot.Network.SetDHCP(cbNewDHCP.Checked);
+                                    status = patriot.Network.SetDHCP(ReadGui(() => cbNewDHCP.Checked));
                                     if (status != CommandStatus.WRITE_OK) continue;
                                     bHasChanged |= HAS_CHANGED;
                                 }
 
                                 // A successful NTP write does not set bHasChanged. Changing only
                                 // the NTP settings therefore never leads to the reboot prompt.
-                                if (cbNTPEnable.BackColor == Color.Yellow)
+                                if (ReadGui(() => cbNTPEnable.BackColor == Color.Yellow))
                                 {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting NTP Status");
-                                    status = patriot.Network.SetNTP(cbNTPEnable.Checked);
+                                    status = patriot.Network.SetNTP(ReadGui(() => cbNTPEnable.Checked));
                                     if (status != CommandStatus.WRITE_OK) continue;
                                 }
 
                                 // If NTP Server 1 (Gateway Only) has changed
-                                if (tbNTPServer1.BackColor == Color.Yellow || tbNTPServer2.BackColor == Color.Yellow)
+                                if (ReadGui(() => tbNTPServer1.BackColor == Color.Yellow || tbNTPServer2.BackColor == Color.Yellow))
                                 {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting NTP Servers");
-                                    if (tbNTPServer1.BackColor == Color.Yellow && tbNTPServer2.BackColor == Color.Yellow)
+                                    if (ReadGui(() => tbNTPServer1.BackColor == Color.Yellow && tbNTPServer2.BackColor == Color.Yellow))
                                     {
-                                        status = patriot.Network.SetNTPServers(tbNTPServer1.Text.Trim(), tbNTPServer2.Text.Trim());
+                                        status = patriot.Network.SetNTPServers(ReadGui(() => tbNTPServer1.Text).Trim(), ReadGui(() => tbNTPServer2.Text).Trim());
                                         if (status != CommandStatus.WRITE_OK) continue;
                                     }
-                                    else if (tbNTPServer1.BackColor == Color.Yellow)
+                                    else if (ReadGui(() => tbNTPServer1.BackColor == Color.Yellow))
                                     {
                                         // As with DNS, the slot that was not edited is taken from
                                         // patriot.Network.NTPServers as last read from the device.
-                                        status = patriot.Network.SetNTPServers(tbNTPServer1.Text.Trim(), patriot.Network.NTPServers[1]);
+                                        status = patriot.Network.SetNTPServers(ReadGui(() => tbNTPServer1.Text).Trim(), patriot.Network.NTPServers[1]);
                                         if (status != CommandStatus.WRITE_OK) continue;
                                     }
-                                    else if (tbNTPServer2.BackColor == Color.Yellow)
+                                    else if (ReadGui(() => tbNTPServer2.BackColor == Color.Yellow))
                                     {
-                                        status = patriot.Network.SetNTPServers(patriot.Network.NTPServers[0], tbNTPServer2.Text.Trim());
+                                        status = patriot.Network.SetNTPServers(patriot.Network.NTPServers[0], ReadGui(() => tbNTPServer2.Text).Trim());
                                         if (status != CommandStatus.WRITE_OK) continue;
                                     }
                                 }
 
                                 // If NTP Sync Interval (Gateway Only) has changed
-                                if (tbNTPSyncInterval.BackColor == Color.Yellow)
+                                if (ReadGui(() => tbNTPSyncInterval.BackColor == Color.Yellow))
                                 {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting NTP Sync Interval");
                                     int newSyncInterval;
                                     // The TryParse result is ignored. Text that cannot be parsed
                                     // leaves newSyncInterval at 0, and 0 is what gets sent.
-                                    int.TryParse(tbNTPSyncInterval.Text.Trim(), out newSyncInterval);
+                                    int.TryParse(ReadGui(() => tbNTPSyncInterval.Text).Trim(), out newSyncInterval);
                                     status = patriot.Network.SetNTPSyncInterval(newSyncInterval);
                                     if (status != CommandStatus.WRITE_OK) continue;
                                 }
 
                                 // If Web Interface (non-phalanx Only) has changed
-                                if (cbWebInterfaceEnabled.BackColor == Color.Yellow)
+                                if (ReadGui(() => cbWebInterfaceEnabled.BackColor == Color.Yellow))
                                 {
                                     Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Setting Web Interface");
-                                    status = patriot.Network.SetWeb(cbWebInterfaceEnabled.Checked);
+                                    status = patriot.Network.SetWeb(ReadGui(() => cbWebInterfaceEnabled.Checked));
                                     if (status != CommandStatus.WRITE_OK) continue;
                                     bHasChanged |= HAS_CHANGED;
                                 }
@@ -665,6 +667,11 @@ namespace SyreMex
                         }
 
                     }
+                    }
+                    catch (Exception)
+                    {
+                        status = CommandStatus.WRITE_FAIL;
+                    }
                 } while (!(bool)Invoke(new TaskDoneDelegate(NewBusyWait.Done), status));
 
                 // This is the status of the last step attempted, which could be a reboot or
@@ -673,6 +680,11 @@ namespace SyreMex
             });
         }
         
+        private T ReadGui<T>(Func<T> read)
+        {
+            return (T)Invoke(read);
+        }
+
         private void btnRefreshNetwork_Click(object sender, EventArgs e)
         {
             // A paused TCP link is reconnected first. The busy dialog and the task start only if
