@@ -245,16 +245,9 @@ namespace SyreMex
             }
             else if (sender is Label)
             {
-                ToolStripMenuItem item = sender as ToolStripMenuItem;
+                Label label = sender as Label;
 
-                if (item.GetCurrentParent() is ContextMenuStrip)
-                {
-                    ContextMenuStrip cms = item.GetCurrentParent() as ContextMenuStrip;
-                    if (cms.Tag is Label)
-                    {
-                        Clipboard.SetText((cms.Tag as Label).Text);
-                    }
-                }
+                Clipboard.SetText(label.Text);
             }
         }
 
