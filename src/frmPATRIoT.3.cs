@@ -347,6 +347,10 @@ namespace SyreMex
                                 consolesmp = ConsoleSMP.TCPConsoleSMP();
                                 patriot.ConsoleSMP = consolesmp;
                             }
+                            if (consolesmp.Transport.Type != Transport.TransportType.TCP_CONNECTION) {
+                                consolesmp = ConsoleSMP.TCPConsoleSMP();
+                                patriot.ConsoleSMP = consolesmp;
+                            }
                             // Set connection values so they can be reported on the next connection attempt
                             var param = (TCPTransport)console.Transport;
                             param.Hostname = hostname;
@@ -440,6 +444,13 @@ namespace SyreMex
                                 // This catch reports synchronous failures. Later failures arrive
                                 // through ConsoleOpenFailed.
                                 setComStatusText("Failed to open " + ((COMPort)comList.SelectedValue).COMName);
+                                comList.Enabled = true;
+                                btnOpen.Enabled = true;
+                                btnClose.Enabled = false;
+                                gwrefreshButton.Enabled = true;
+                                btnOffline.Enabled = true;
+                                cbShowAllCOMPorts.Enabled = true;
+                                gwconnectionTypePanel.Enabled = true;
                             }
                         } else {
                             setComStatusText("SMP COM port not found");
