@@ -610,7 +610,8 @@ namespace SyreMex
             {
                 try
                 {
-                    exportDevicesCSV(saveLogCSV.FileName);
+                    if (!exportDevicesCSV(saveLogCSV.FileName))
+                        throw new IOException();
                 }
                 catch
                 {
