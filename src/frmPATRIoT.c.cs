@@ -430,7 +430,7 @@ namespace SyreMex {
                          "MQTT Settings Changed");
                   if ((bool)Invoke(new BoolDelegate(MQTTReconnectDialog))) {
                     // Inner reconnect loop, also ended by NewBusyWait.Done. A connected client is
-                    // disconnected first. The next pass re-reads State and connects once it
+                    // disconnected first. State is then re-read and the client connects once it
                     // reports DISCONNECTED. Any other state does nothing, and the pass goes back
                     // to Done.
                     do {
@@ -441,7 +441,8 @@ namespace SyreMex {
                         // Like the outer loop, "continue" here goes to the while condition, so
                         // Done sees the disconnect failure.
                         if (successful != CommandStatus.SUCCESS) continue;
-                      } else if (patriot.MQTT.State ==
+                      }
+                      if (patriot.MQTT.State ==
                                  MQTTPATRIoT.STATE.DISCONNECTED) {
                         Invoke(new StringDelegate(NewBusyWait.DisplayMessage),
                                "Connecting MQTT");
