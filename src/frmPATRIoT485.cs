@@ -197,7 +197,10 @@ namespace SyreMex
         {
             // Uses the interface's enum value as the index into mbDebugLog, the same index the
             // constructor used.
-            emailFile(theParentform.mbDebugLog[(uint)theInterface].logPath);
+            if (theParentform.mbDebugLog[(uint)theInterface] != null)
+            {
+                emailFile(theParentform.mbDebugLog[(uint)theInterface].logPath);
+            }
         }
 
         /// <summary>
