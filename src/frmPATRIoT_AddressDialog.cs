@@ -700,6 +700,7 @@ namespace SyreMex
             if ((string)cbDeviceType.Items[cbDeviceType.SelectedIndex] == ToolkitLocale.ProductNames[58])
             {
                 regs = Legacy_Reg_Description.getDefaultMap((int)DeviceType.DEVICE_PATRIOT.Type);
+                bool remapsListed = false;
 
                 // Walks the gateway's default map. Each address falls into the first matching
                 // category and appears only when that category's filter box is checked.
@@ -711,15 +712,15 @@ namespace SyreMex
                     {
                         if (DefaultDescriptions.IsRemappedRegister((ushort)regs[i].Address))
                         {
-                            if (cbRemappedRegisters.Checked)
+                            if (cbRemappedRegisters.Checked && !remapsListed)
                             {
-                                // This reassigns regs to the remap list while the outer loop still
-                                // indexes it. The loop goes on over the remap entries and its
-                                // bound changes to the new length.
-                                regs = getModbusRemaps();
-                                for (int j = 0; j < regs.Length; j++)
+                                // The remap list is held apart from regs, so the outer loop keeps
+                                // walking the default map. The remap entries are listed once.
+                                Legacy_Reg_Description[] remaps = getModbusRemaps();
+                                remapsListed = true;
+                                for (int j = 0; j < remaps.Length; j++)
                                 {
-                                    dgvAddressHelper.Rows.Add(false, regs[j].Description, regs[j].Address, regs[j].RegType, Legacy_mbtype.GetDatatypeFromMBType(regs[j].Type));
+                                    dgvAddressHelper.Rows.Add(false, remaps[j].Description, remaps[j].Address, remaps[j].RegType, Legacy_mbtype.GetDatatypeFromMBType(remaps[j].Type));
                                 }
                             }
                         }
@@ -1021,11 +1022,11 @@ namespace SyreMex
                         {
                             foreach (RadioNode node in patriot.RadioNodes.List)
                             {
-                                if (id == node.ModbusID)
+                                if (id == node.ModbusID && cbDeviceType.Items.IndexOf(sfReg.get_device_name(node.DeviceType)) >= 0)
                                 {
                                     // When several nodes or map entries share the ID, the last
-                                    // match found wins the selection. IndexOf returns -1 when the
-                                    // name is not in the list.
+                                    // match found wins the selection. A node whose name is not in
+                                    // the list is skipped.
                                     cbDeviceType.SelectedIndex = cbDeviceType.Items.IndexOf(sfReg.get_device_name(node.DeviceType));
                                     failed = false;
                                 }
@@ -1530,7 +1531,7 @@ namespace SyreMex
 
         private void dgvAddressHelper_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == ColCheckboxes.Index)
+            if (e.ColumnIndex == ColCheckboxes.Index && e.RowIndex >= 0)
             {
                 DataGridViewCheckBoxCell cellChecked = (DataGridViewCheckBoxCell)dgvAddressHelper.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 // Clicking a checkbox that is part of the multi-cell selection applies its new
