@@ -105,6 +105,10 @@ namespace SyreMex
         /// <returns>Task returning the last command status.</returns>
         private Task<CommandStatus> ApplyRefreshWellTime(bool apply)
         {
+            bool hourChanged = this.tbContractHour.BackColor == Color.Yellow;
+            string hourText = this.tbContractHour.Text;
+            bool minuteChanged = this.tbContractMinute.BackColor == Color.Yellow;
+            string minuteText = this.tbContractMinute.Text;
 
 
             // Runs on a worker thread, so every UI touch goes through Invoke. NewBusyWait.Done
@@ -128,8 +132,8 @@ namespace SyreMex
                             ushort time;
                             // Only a yellow box is sent, meaning a valid hour that differs from
                             // the device value. Red (out of range) and unchanged boxes are
-                            // skipped. The textbox is read from this worker thread.
-                            if (this.tbContractHour.BackColor == Color.Yellow && UInt16.TryParse(this.tbContractHour.Text, out time))
+                            // skipped. The textbox state is captured on the UI thread before the task starts.
+                            if (hourChanged && UInt16.TryParse(hourText, out time))
                             {
                                 Invoke(new StringDelegate(this.NewBusyWait.DisplayMessage), new object[] { "Setting Contract Hour" });
                                 status = parent.patriot.Contract.SetHour(time);
@@ -142,7 +146,7 @@ namespace SyreMex
 
                             // The hour write happens before the minute, so a failed hour write
                             // never sends the minute in the same pass.
-                            if (this.tbContractMinute.BackColor == Color.Yellow && UInt16.TryParse(this.tbContractMinute.Text, out time))
+                            if (minuteChanged && UInt16.TryParse(minuteText, out time))
                             {
                                 Invoke(new StringDelegate(this.NewBusyWait.DisplayMessage), new object[] { "Setting Contract Minute" });
                                 status = parent.patriot.Contract.SetMinute(time);
