@@ -1362,7 +1362,10 @@ namespace SyreMex
                                          e.RowIndex + 1 < dgvEIPMap.RowCount &&
                                          RowIsConsumed(e.RowIndex + 1))
                             {
-                                ClearEIPMapRow(e.RowIndex + 1);
+                                for(int row = (e.RowIndex + 1); row < dgvEIPMap.RowCount && RowIsConsumed(row); ++row)
+                                {
+                                    ClearEIPMapRow(row);
+                                }
                             }
                         }
                     }
@@ -1897,6 +1900,7 @@ namespace SyreMex
                     FillEIPMap(cbInstanceID.SelectedIndex, true);
                 }
             }
+            previous_index = cbInstanceID.SelectedIndex;
         }
 
         private int getComboBoxSelectedIndex(ComboBox cb)
