@@ -802,6 +802,11 @@ namespace SyreMex
                         dgvModbusClientMap_CellValueChanged(this, new DataGridViewCellEventArgs(REGISTER_TYPE_COLUMN, row));
                     }
                 }
+                else
+                {
+                    r.Cells[REGISTER_TYPE_COLUMN].ReadOnly = false;
+                    r.Cells[DATATPYE_COLUMN].ReadOnly = false;
+                }
             }
             else
             {
@@ -1131,6 +1136,7 @@ namespace SyreMex
             {
                 string[] values = entry.Split(',');
                 dgvModbusClientMap[ColName.Index, count].Value = values[NAME_COLUMN].Trim();
+                HandleTagColumn(count, GetMapEntry(count));
                 dgvModbusClientMap[ColModbusID.Index, count].Value = values[MODBUS_ID_COLUMN].Trim();
                 dgvModbusClientMap[ColAddress.Index, count].Value = values[ADDRESS_COLUMN].Trim();
                 if(RegisterType.TryParse(values[REGISTER_TYPE_COLUMN].Trim(), out RegisterType regType))
