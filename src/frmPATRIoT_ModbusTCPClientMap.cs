@@ -934,10 +934,15 @@ namespace SyreMex
                         CSVFile = new System.IO.FileStream(saveCSVFileRoot, System.IO.FileMode.Create, System.IO.FileAccess.Write);
                         saveCSVFile = new System.IO.StreamWriter(CSVFile);
 
-                        Invoke(new WriteCSVDelegate(WriteModbusClientFile), saveCSVFile);
+                        bool written = (bool)Invoke(new WriteCSVDelegate(WriteModbusClientFile), saveCSVFile);
 
                         saveCSVFile.Close();
                         CSVFile.Close();
+
+                        if (!written)
+                        {
+                            throw new IOException("The file could not be written.");
+                        }
                     }
 
                     catch
