@@ -623,7 +623,7 @@ namespace SyreMex
                     list[numRows].Add(row.Cells[DATATPYE_COLUMN].Value.ToString());
 
                     // Optional
-                    list[numRows].Add(row.Cells[UNIT_COLUMN].Value.ToString());
+                    list[numRows].Add(row.Cells[UNIT_COLUMN].Value?.ToString() ?? DEFAULT_UNIT);
 
                     numRows++;
                 }
@@ -948,6 +948,7 @@ namespace SyreMex
                     else
                     {
                         gridRow.Cells[ColRegisterType.Index].ReadOnly = false;
+                        gridRow.Cells[ColDataType.Index].ReadOnly = false;
                         // The change handler is called directly for the register-type column so
                         // its colour is recomputed after the lock is lifted.
                         dgvSparkplugMap_CellValueChanged(this, new DataGridViewCellEventArgs(ColRegisterType.Index, row));     // this will reset the color
