@@ -182,10 +182,13 @@ namespace SyreMex
                 if (comparison < 0)
                 {
                     // A new row is inserted ahead of the current one, so the row count grows. i is
-                    // left unchanged so the same row is compared again against the next list
-                    // entry.
+                    // advanced past the new row so the same row is compared again against the next
+                    // list entry.
                     if (curRegisterView.addRegister(new string[] { regData.Address, regData.Value }))
+                    {
                             NumRows++;
+                            i++;
+                    }
                     n++;
                 }
                 else if (comparison == 0)

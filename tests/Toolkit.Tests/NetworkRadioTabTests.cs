@@ -224,6 +224,11 @@ namespace Toolkit.Tests
                 MainWindowFixture.WaitFor(() => app.Ui(() => view.registerTable.Rows.Count) > 0, 20000, "the register auto-refresh");
                 string first = register1();
                 MainWindowFixture.WaitFor(() => register1() != first, 20000, "a new value of register 1");
+                // A register missing from the view ("1", ordered before "10") comes back once and stays
+                app.Ui(() => view.removeRegister(view.registerTable.Rows.Cast<DataGridViewRow>()
+                    .Select(r => (frmPATRIoT_mbshow.mbreg)r.DataBoundItem).First(r => r.AddressValue == 1)));
+                MainWindowFixture.WaitFor(() => app.Ui(() => view.registerTable.Rows.Cast<DataGridViewRow>()
+                    .Count(r => ((frmPATRIoT_mbshow.mbreg)r.DataBoundItem).AddressValue == 1)) == 1, 20000, "register 1 back in the view");
             }
             finally
             {
