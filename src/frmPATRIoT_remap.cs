@@ -1192,9 +1192,11 @@ namespace SyreMex
                         saveCSVFileRoot = saveMapFileDialog.FileName;
                         CSVFile = new FileStream(saveCSVFileRoot, FileMode.Create, FileAccess.Write);
                         saveCSVFile = new StreamWriter(CSVFile);
-                        this.Invoke(new WriteCSVDelegate(this.writeCSVFile), saveCSVFile);
+                        bool written = (bool)this.Invoke(new WriteCSVDelegate(this.writeCSVFile), saveCSVFile);
                         saveCSVFile.Close();
                         CSVFile.Close();
+                        if (!written)
+                            throw new IOException("Writing the file failed.");
                     }
                     catch
                     {
@@ -1656,10 +1658,10 @@ namespace SyreMex
                                         else
                                             remaplist[DATATYPE_COLUMN, newRegister].Value = DataType.NULL;
                                         // The odd partner of a legacy float row is filled from the
-                                        // row at position rowcount + 1 of the grid, and its data
-                                        // type is set to FLOAT.
-                                        remaplist[MODBUS_COLUMN, (newRegister + 1)].Value = remaplist[MODBUS_COLUMN, rowcount + 1].Value;
-                                        remaplist[ADDRESS_COLUMN, (newRegister + 1)].Value = remaplist[ADDRESS_COLUMN, rowcount + 1].Value;
+                                        // even row it belongs to, and its data type is set to
+                                        // FLOAT.
+                                        remaplist[MODBUS_COLUMN, (newRegister + 1)].Value = remaplist[MODBUS_COLUMN, newRegister].Value;
+                                        remaplist[ADDRESS_COLUMN, (newRegister + 1)].Value = remaplist[ADDRESS_COLUMN, newRegister].Value;
                                         remaplist[DATATYPE_COLUMN, (newRegister + 1)].Value = DataType.FLOAT;
                                     }
                                 }

@@ -148,6 +148,13 @@ namespace Toolkit.Tests
             string line = File.ReadAllLines(export).First(l => l.StartsWith("5002,"));
             Assert.StartsWith("5002,7,2748,", line);
             Assert.EndsWith(",Tank level", line);
+
+            // A legacy file in float mode: the odd row after a float takes that float's ID and address
+            File.WriteAllText(import, "bUseFloats, true\n5004,9,300\n");
+            app.Ui(() => { using (var reader = new StreamReader(import)) remap.readCSVFile(reader); });
+            var grid = MainWindowFixture.Field<DataGridView>(remap, "remaplist");
+            Assert.Equal("9", app.Ui(() => grid[frmPATRIoT_remap.MODBUS_COLUMN, 5].Value.ToString()));
+            Assert.Equal("300", app.Ui(() => grid[frmPATRIoT_remap.ADDRESS_COLUMN, 5].Value.ToString()));
         }
 
         [Fact]
