@@ -325,9 +325,9 @@ namespace SyreMex
                     }
                     else
                     {
-                        // The value is written with the current culture's number format, and the
+                        // The value is written with the invariant culture's number format, and the
                         // channel is 1-based.
-                        bRet = SendCommandWrapper(SerialCommand.FLOW_TOTAL, "program flow_total " + current_channel.ToString() + " " + setValue.ToString());
+                        bRet = SendCommandWrapper(SerialCommand.FLOW_TOTAL, "program flow_total " + current_channel.ToString() + " " + setValue.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     }
                 }
             }
