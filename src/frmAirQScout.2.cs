@@ -913,22 +913,19 @@ namespace SyreMex
                             index += 2;
                             return index - ret;
                         case sfConfig.NCConfigTag.MODBUS_ID:
-                            // Only IDs 1 to 240 are taken. Any other byte is not stored, and only
-                            // the tag byte is counted as consumed.
+                            // Only IDs 1 to 240 are taken. Any other byte is not stored, but it is
+                            // consumed like a stored one.
                             if ((frame.payload[index] > 0) &&
                                 (frame.payload[index] < 241))
                             {
-                                currentModbusId = frame.payload[index++];
+                                currentModbusId = frame.payload[index];
                             }
+                            index++;
                             return index - ret;
                         case sfConfig.NCConfigTag.RADIO_MODE_SENT:
-                            // Only mode bytes 0 and 3 count as consumed. The value itself is not
-                            // stored here.
-                            if ((frame.payload[index] == 0) ||
-                                (frame.payload[index] == 3))
-                            {
-                                index++;
-                            }
+                            // The mode byte is consumed whatever its value. The value itself is
+                            // not stored here.
+                            index++;
                             return index - ret;
                         case sfConfig.NCConfigTag.NAME:
                             string name;
