@@ -275,7 +275,7 @@ namespace SyreMex {
                                                     // If the parent's radio firmware text does not parse
                                                     // as a number, remote configuration through that
                                                     // parent is refused.
-                                                    if(decimal.TryParse(row.Cells["radFW"].Value.ToString(), out radFW)) {
+                                                    if(decimal.TryParse(row.Cells["radFW"].Value.ToString(), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out radFW)) {
                                                         if(frmMain.RadioSupportsRemoteWakeup(radFW)) {
                                                             patriot.RemoteConfig.configParentSupportsRemoteConfig = true;
                                                             break;
