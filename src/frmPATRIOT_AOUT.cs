@@ -921,9 +921,10 @@ namespace SyreMex {
                         // old lines behind.
                         CSVFile = new FileStream(saveCSVFileRoot, FileMode.Create, System.IO.FileAccess.Write);
                         saveCSVFile = new StreamWriter(CSVFile);
-                        Invoke(new WriteCSVDelegate(writeAOUTFile), saveCSVFile);
+                        bool written = (bool)Invoke(new WriteCSVDelegate(writeAOUTFile), saveCSVFile);
                         saveCSVFile.Close();
                         CSVFile.Close();
+                        if (!written) throw new IOException("The file could not be written.");
                     }
                     catch {
                         Invoke(new StringDelegate(NewBusyWait.DisplayMessage), "Error");

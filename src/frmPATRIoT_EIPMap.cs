@@ -1431,10 +1431,11 @@ namespace SyreMex
                         saveCSVFile = new StreamWriter(CSVFile);
 
                         // Write File
-                        this.Invoke(new WriteCSVDelegate(WriteEIPFile), saveCSVFile);
+                        bool written = (bool)this.Invoke(new WriteCSVDelegate(WriteEIPFile), saveCSVFile);
                         //Flush StreamWriter and close CSV file
                         saveCSVFile.Close();
                         CSVFile.Close();
+                        if (!written) throw new IOException("The file could not be written.");
                     }
                     catch
                     {

@@ -976,11 +976,12 @@ namespace SyreMex
                         CSVFile = new FileStream(saveCSVFileRoot, FileMode.Create, FileAccess.Write);
                         saveCSVFile = new StreamWriter(CSVFile);
 
-                        Invoke(new WriteCSVDelegate(WriteModbusClientFile), saveCSVFile);
+                        bool written = (bool)Invoke(new WriteCSVDelegate(WriteModbusClientFile), saveCSVFile);
 
                         //Close CSV File
                         saveCSVFile.Close();
                         CSVFile.Close();
+                        if (!written) throw new IOException("The file could not be written.");
                     }
                     catch
                     {

@@ -1165,9 +1165,10 @@ namespace SyreMex
                         saveCSVFile = new StreamWriter(CSVFile);
                         // The grid is read on the UI thread, and the stream is closed afterwards
                         // on this worker thread.
-                        this.Invoke(new WriteCSVDelegate(this.WriteSparkplugFile), saveCSVFile);
+                        bool written = (bool)this.Invoke(new WriteCSVDelegate(this.WriteSparkplugFile), saveCSVFile);
                         saveCSVFile.Close();
                         CSVFile.Close();
+                        if (!written) throw new IOException("The file could not be written.");
 
                     }
                     catch
