@@ -19,18 +19,18 @@ namespace SyreMex
 		/// </summary>
 		private void StringParser(string s)
 		{
-			char[] array = new char[] { '\r', '\n' };
+			char[] lineEndChars = new char[] { '\r', '\n' };
 			char[] separator = ":".ToCharArray();
-			string text = s.TrimEnd(array);
-			text = text.Replace('>', ' ');
-			text = text.Trim();
+			string line = s.TrimEnd(lineEndChars);
+			line = line.Replace('>', ' ');
+			line = line.Trim();
 
 			// This check runs on the raw line before any command routing, so the battery reboot
 			// warning can appear whatever command is pending. The IsDisposed test stops a second
 			// warning window from stacking on top of an open one.
 			if (s.ToLower().Contains("fenletec") || s.ToLower().Contains("lanteria"))
 			{
-				if (text.ToLower().Contains("module"))
+				if (line.ToLower().Contains("module"))
 				{
 					if (rebootWarning == null || rebootWarning.IsDisposed)
 					{
@@ -42,7 +42,7 @@ namespace SyreMex
 			}
 
 			// RETURN finishes on any line that carries a CR/LF. The raw string s is tested here
-			// because text has already had those characters trimmed off.
+			// because line has already had those characters trimmed off.
 			if (curCommand == SerialCommand.RETURN && s.Contains("\r\n"))
 			{
 				curCommand = SerialCommand.NONE;
@@ -54,7 +54,7 @@ namespace SyreMex
 			{
 				case SerialCommand.PROGRAM_MODE:
 					{
-						if (!text.Contains("PROGRAM MODE"))
+						if (!line.Contains("PROGRAM MODE"))
 						{
 							break;
 						}
@@ -63,40 +63,40 @@ namespace SyreMex
 					}
 				case SerialCommand.PROGRAM_ALARM_INTERVAL:
                     {
-						if (!text.StartsWith("Alarm Interval"))
+						if (!line.StartsWith("Alarm Interval"))
 						{
 							break;
 						}
-						string[] array8 = text.Split('=');
-						uint num3 = 0u;
+						string[] alarmIntervalParts = line.Split('=');
+						uint alarmInterval = 0u;
 						// This assumes the reply holds an '='. If the line is "Alarm Interval"
-						// with no '=', array8[1] throws IndexOutOfRangeException.
-						if (uint.TryParse(array8[1], out num3))
+						// with no '=', alarmIntervalParts[1] throws IndexOutOfRangeException.
+						if (uint.TryParse(alarmIntervalParts[1], out alarmInterval))
 						{
-							currentAlarmInterval = num3;
+							currentAlarmInterval = alarmInterval;
 						}
 						curCommand = SerialCommand.NONE;
 						return;
 					}
 				case SerialCommand.LEVEL_SENSOR_UNITS:
 					{
-						if (!text.Contains("Units: "))
+						if (!line.Contains("Units: "))
 						{
 							break;
 						}
-						string[] array4 = text.Split(separator);
-						if (array4.Length == 2)
+						string[] unitsParts = line.Split(separator);
+						if (unitsParts.Length == 2)
 						{
-							ushort num;
-							if (ushort.TryParse(array4[1].Trim(), out num))
+							ushort unitsCode;
+							if (ushort.TryParse(unitsParts[1].Trim(), out unitsCode))
 							{
-								SFCore.Level.UNITS value = (SFCore.Level.UNITS)num;
+								SFCore.Level.UNITS units = (SFCore.Level.UNITS)unitsCode;
 								// Casting accepts any ushort. Values at or above INVALID are
 								// dropped, so UnitsValue keeps its previous value and never takes
 								// an out-of-range enum.
-								if (value < SFCore.Level.UNITS.INVALID)
+								if (units < SFCore.Level.UNITS.INVALID)
 								{
-									UnitsValue = value;
+									UnitsValue = units;
 								}
 							}
 						}
@@ -105,17 +105,17 @@ namespace SyreMex
 					}
 				case SerialCommand.LEVEL_SENSOR_EMPTY_DISTANCE:
 					{
-						if (!text.Contains("Empty Distance: "))
+						if (!line.Contains("Empty Distance: "))
 						{
 							break;
 						}
-						string[] array6 = text.Split(separator);
-						if (array6.Length == 2)
+						string[] emptyDistanceParts = line.Split(separator);
+						if (emptyDistanceParts.Length == 2)
 						{
-							float num2;
-							if (float.TryParse(array6[1].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out num2))
+							float emptyDistance;
+							if (float.TryParse(emptyDistanceParts[1].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out emptyDistance))
 							{
-								EmptyDistanceValue = num2;
+								EmptyDistanceValue = emptyDistance;
 							}
 						}
 						curCommand = SerialCommand.NONE;
@@ -123,17 +123,17 @@ namespace SyreMex
 					}
 				case SerialCommand.LEVEL_SENSOR_SPAN:
 					{
-						if (!text.Contains("Span: "))
+						if (!line.Contains("Span: "))
 						{
 							break;
 						}
-						string[] array5 = text.Split(separator);
-						if (array5.Length == 2)
+						string[] spanParts = line.Split(separator);
+						if (spanParts.Length == 2)
 						{
-							float num;
-							if (float.TryParse(array5[1].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out num))
+							float span;
+							if (float.TryParse(spanParts[1].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out span))
 							{
-								SpanValue = num;
+								SpanValue = span;
 							}
 						}
 						curCommand = SerialCommand.NONE;
@@ -141,17 +141,17 @@ namespace SyreMex
 					}
 				case SerialCommand.LEVEL_SENSOR_BLOCKING_DISTANCE:
 					{
-						if (!text.Contains("Blocking Distance: "))
+						if (!line.Contains("Blocking Distance: "))
 						{
 							break;
 						}
-						string[] array7 = text.Split(separator);
-						if (array7.Length == 2)
+						string[] blockingDistanceParts = line.Split(separator);
+						if (blockingDistanceParts.Length == 2)
 						{
-							float num;
-							if (float.TryParse(array7[1].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out num))
+							float blockingDistance;
+							if (float.TryParse(blockingDistanceParts[1].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out blockingDistance))
 							{
-								BlockingDistanceValue = num;
+								BlockingDistanceValue = blockingDistance;
 							}
 						}
 						curCommand = SerialCommand.NONE;
@@ -159,25 +159,25 @@ namespace SyreMex
 					}
 				case SerialCommand.SENSOR_ALARM1:
 					{
-						if (!text.Contains("Alarm1: "))
+						if (!line.Contains("Alarm1: "))
 						{
 							break;
 						}
-						if (text.Contains("Disabled"))
+						if (line.Contains("Disabled"))
 						{
 							currentAlarmHiVal = 0f;
 							currentAlarmHighOn = 0u;
 						}
 						else
                         {
-							float num = unknown_float;
+							float alarmHighThreshold = unknown_float;
 							// Substring(8) skips the fixed 8-character prefix "Alarm1: ", for
 							// example "Alarm1: 12.5" gives "12.5". The invariant culture makes '.'
 							// the decimal separator on every locale. A threshold of 0 is reported
 							// as alarm off.
-							if (float.TryParse(text.Substring(8), NumberStyles.Float, CultureInfo.InvariantCulture, out num))
+							if (float.TryParse(line.Substring(8), NumberStyles.Float, CultureInfo.InvariantCulture, out alarmHighThreshold))
 							{
-								currentAlarmHiVal = num;
+								currentAlarmHiVal = alarmHighThreshold;
 								currentAlarmHighOn = (uint)((currentAlarmHiVal != 0f) ? 1 : 0);
 							}
 							else
@@ -193,22 +193,22 @@ namespace SyreMex
 					}
 				case SerialCommand.SENSOR_ALARM2:
 					{
-						if (!text.Contains("Alarm2: "))
+						if (!line.Contains("Alarm2: "))
 						{
 							break;
 						}
-						if (text.Contains("Disabled"))
+						if (line.Contains("Disabled"))
 						{
 							currentAlarmLowVal = 0f;
 							currentAlarmLowOn = 0u;
 						}
 						else
 						{
-							float num = unknown_float;
+							float alarmLowThreshold = unknown_float;
 							// The same 8-character prefix rule applies here with "Alarm2: ".
-							if (float.TryParse(text.Substring(8), NumberStyles.Float, CultureInfo.InvariantCulture, out num))
+							if (float.TryParse(line.Substring(8), NumberStyles.Float, CultureInfo.InvariantCulture, out alarmLowThreshold))
 							{
-								currentAlarmLowVal = num;
+								currentAlarmLowVal = alarmLowThreshold;
 								currentAlarmLowOn = (uint)((currentAlarmLowVal != 0f) ? 1 : 0);
 							}
 							else
@@ -227,20 +227,20 @@ namespace SyreMex
 					}
 				case SerialCommand.LIST:
 					{
-						if (text.Contains("current node ID"))
+						if (line.Contains("current node ID"))
 						{
 							// The reply must split into exactly four words, with the ID as the
 							// fourth, for example "current node ID 17". Any other shape is ignored
 							// and the wait continues.
-							string[] array16 = text.Split(' ');
-							if (array16.Length != 4)
+							string[] nodeIdWords = line.Split(' ');
+							if (nodeIdWords.Length != 4)
 							{
 								break;
 							}
-							uint num4 = unknown_uint;
-							if (uint.TryParse(array16[3], out num4))
+							uint nodeId = unknown_uint;
+							if (uint.TryParse(nodeIdWords[3], out nodeId))
 							{
-								currentModbusId = num4;
+								currentModbusId = nodeId;
 							}
 							else
 							{
@@ -251,7 +251,7 @@ namespace SyreMex
 						}
 						// The device is rejecting an out-of-range Modbus ID, so the ID is marked
 						// unknown and the command still completes.
-						if (!text.Contains("Invalid Modbus ID needs to be in the range of 1-240"))
+						if (!line.Contains("Invalid Modbus ID needs to be in the range of 1-240"))
 						{
 							break;
 						}
@@ -261,108 +261,108 @@ namespace SyreMex
 					}
 				case SerialCommand.INFO:
 					{
-						if (text.Contains("Vendor"))
+						if (line.Contains("Vendor"))
 						{
-							string[] array9 = text.Split(':');
-							if (array9.Length != 2)
+							string[] vendorParts = line.Split(':');
+							if (vendorParts.Length != 2)
 							{
 								break;
 							}
-							ToolkitLocale.HandleVendorName(this, array9[1].Trim());
+							ToolkitLocale.HandleVendorName(this, vendorParts[1].Trim());
 						}
-						else if (text.Contains("Strap Code") && foundBadFirmware)
+						else if (line.Contains("Strap Code") && foundBadFirmware)
 						{
-							string[] array18 = text.Split(separator);
-							int num5;
-							// This assumes the line contains ':'. Without one, array18[1] throws.
-							if (!int.TryParse(array18[1].Trim(), out num5))
+							string[] strapCodeParts = line.Split(separator);
+							int strapCode;
+							// This assumes the line contains ':'. Without one, strapCodeParts[1] throws.
+							if (!int.TryParse(strapCodeParts[1].Trim(), out strapCode))
 							{
 								break;
 							}
-							if (num5 != 8)
+							if (strapCode != 8)
 							{
 								curCommand = SerialCommand.ABORT;
-								string text21 = "A different device type has been detected: please confirm that the connected device is a Level Scout.";
-								string text22 = "Device Type Conflict";
-								MessageBoxButtons buttons10 = MessageBoxButtons.OK;
-								MessageBoxIcon icon10 = MessageBoxIcon.Exclamation;
-								MessageBox.Show(text21, text22, buttons10, icon10);
+								string conflictMessage = "A different device type has been detected: please confirm that the connected device is a Level Scout.";
+								string conflictCaption = "Device Type Conflict";
+								MessageBoxButtons conflictButtons = MessageBoxButtons.OK;
+								MessageBoxIcon conflictIcon = MessageBoxIcon.Exclamation;
+								MessageBox.Show(conflictMessage, conflictCaption, conflictButtons, conflictIcon);
 							}
 						}
-						else if (text.Contains("Device Name"))
+						else if (line.Contains("Device Name"))
 						{
-							string[] array10 = text.Split(separator);
-							if (array10.Length != 2)
+							string[] deviceNameParts = line.Split(separator);
+							if (deviceNameParts.Length != 2)
 							{
 								break;
 							}
-							string[] array19 = array10[1].Trim().Split(' ');
+							string[] deviceNameWords = deviceNameParts[1].Trim().Split(' ');
 							// The first word of the name must be "SENTINEL". If the name has a
-							// single word, array19[1] on the next test throws.
-							if (array19[0] != "SENTINEL")
+							// single word, deviceNameWords[1] on the next test throws.
+							if (deviceNameWords[0] != "SENTINEL")
 							{
 								curCommand = SerialCommand.ABORT;
-								string text23 = "A different device type has been detected: please confirm that the connected device is a Level Scout.";
-								string text24 = "Device Type Conflict";
-								MessageBoxButtons buttons11 = MessageBoxButtons.OK;
-								MessageBoxIcon icon11 = MessageBoxIcon.Exclamation;
-								MessageBox.Show(text23, text24, buttons11, icon11);
+								string conflictMessage = "A different device type has been detected: please confirm that the connected device is a Level Scout.";
+								string conflictCaption = "Device Type Conflict";
+								MessageBoxButtons conflictButtons = MessageBoxButtons.OK;
+								MessageBoxIcon conflictIcon = MessageBoxIcon.Exclamation;
+								MessageBox.Show(conflictMessage, conflictCaption, conflictButtons, conflictIcon);
 							}
-							else if (array19[1] != "LEVEL")
+							else if (deviceNameWords[1] != "LEVEL")
 							{
 								foundBadFirmware = true;
 							}
-							else if (array19[1] == "LEVEL")
+							else if (deviceNameWords[1] == "LEVEL")
 							{
 								configlist.Items[0].SubItems[1].Text = ToolkitLocale.ProductNames[62];
 							}
 						}
-						else if (text.Contains("AP Firmware"))
+						else if (line.Contains("AP Firmware"))
 						{
-							string[] array20 = text.Split(separator);
-							if (array20.Length != 2)
+							string[] apFirmwareParts = line.Split(separator);
+							if (apFirmwareParts.Length != 2)
 							{
 								break;
 							}
-							array20[1] = array20[1].Trim();
+							apFirmwareParts[1] = apFirmwareParts[1].Trim();
 							// The leading 'r' is stripped from version strings, so "r3.12" is
 							// shown and parsed as "3.12". The engineering revision is reset
 							// because it arrives on a later line and is appended after this one.
-							array20[1] = array20[1].TrimStart('r');
-							configlist.Items[1].SubItems[1].Text = array20[1];
-							decimal d;
-							if (decimal.TryParse(array20[1], NumberStyles.Number, CultureInfo.InvariantCulture, out d))
+							apFirmwareParts[1] = apFirmwareParts[1].TrimStart('r');
+							configlist.Items[1].SubItems[1].Text = apFirmwareParts[1];
+							decimal apVersion;
+							if (decimal.TryParse(apFirmwareParts[1], NumberStyles.Number, CultureInfo.InvariantCulture, out apVersion))
 							{
-								curAPversion = d;
+								curAPversion = apVersion;
 								curEngrRevison = default(decimal);
 							}
 						}
-						else if (text.Contains("Engr. Revision"))
+						else if (line.Contains("Engr. Revision"))
 						{
-							string[] array11 = text.Split(separator);
-							if (array11.Length != 2)
+							string[] engrRevisionParts = line.Split(separator);
+							if (engrRevisionParts.Length != 2)
 							{
 								break;
 							}
-							array11[1] = array11[1].Trim();
+							engrRevisionParts[1] = engrRevisionParts[1].Trim();
 							// This appends to the text set by the AP Firmware line, so that line
 							// must come first. "3.12" followed by revision "4" shows "3.12.4".
-							configlist.Items[1].SubItems[1].Text += "." + array11[1];
-							decimal d2;
-							if (decimal.TryParse(array11[1], out d2))
+							configlist.Items[1].SubItems[1].Text += "." + engrRevisionParts[1];
+							decimal engrRevision;
+							if (decimal.TryParse(engrRevisionParts[1], out engrRevision))
 							{
-								curEngrRevison = d2;
+								curEngrRevison = engrRevision;
 							}
 						}
-						else if (text.Contains("Level Sensor Detected:"))
+						else if (line.Contains("Level Sensor Detected:"))
 						{
-							string[] array12 = text.Split(separator);
-							if (array12.Length != 2)
+							string[] sensorDetectedParts = line.Split(separator);
+							if (sensorDetectedParts.Length != 2)
 							{
 								break;
 							}
-							array12[1] = array12[1].Trim();
-							if (array12[1].Contains("true"))
+							sensorDetectedParts[1] = sensorDetectedParts[1].Trim();
+							if (sensorDetectedParts[1].Contains("true"))
 							{
 								configlist.Items[4].SubItems[1].Text = "Detected";
 								configlist.Items[4].SubItems[1].ForeColor = SystemColors.WindowText;
@@ -373,19 +373,19 @@ namespace SyreMex
 								configlist.Items[4].SubItems[1].ForeColor = Color.Red;
 							}
 						}
-						else if (text.Contains("Level Sensor Not Detected!"))
+						else if (line.Contains("Level Sensor Not Detected!"))
 						{
 							configlist.Items[4].SubItems[1].Text = "Not Detected";
 							configlist.Items[4].SubItems[1].ForeColor = Color.Red;
 						}
-						else if (text.Contains("Level Sensor Power On:"))
+						else if (line.Contains("Level Sensor Power On:"))
 						{
-							string[] array13 = text.Split(separator);
-							if (array13.Length != 2)
+							string[] sensorPowerParts = line.Split(separator);
+							if (sensorPowerParts.Length != 2)
 							{
 								break;
 							}
-							if (array13[1].Contains("true"))
+							if (sensorPowerParts[1].Contains("true"))
 							{
 								SensorPowerOn = true;
 								configlist.Items[5].SubItems[1].Text = "On";
@@ -396,31 +396,31 @@ namespace SyreMex
 								configlist.Items[5].SubItems[1].Text = "Off";
 							}
 						}
-						else if (text.Contains("Radio Firmware"))
+						else if (line.Contains("Radio Firmware"))
 						{
-							string[] array14 = text.Split(separator);
-							if (array14.Length != 2)
+							string[] radioFirmwareParts = line.Split(separator);
+							if (radioFirmwareParts.Length != 2)
 							{
 								break;
 							}
-							array14[1] = array14[1].Trim();
-							array14[1] = array14[1].TrimStart('r');
-							decimal value4;
-							// If parsing fails, value4 stays 0, which falls below 2.5 and turns
+							radioFirmwareParts[1] = radioFirmwareParts[1].Trim();
+							radioFirmwareParts[1] = radioFirmwareParts[1].TrimStart('r');
+							decimal radioVersion;
+							// If parsing fails, radioVersion stays 0, which falls below 2.5 and turns
 							// encryption off.
-							decimal.TryParse(array14[1], NumberStyles.Number, CultureInfo.InvariantCulture, out value4);
-							string text11 = value4.ToString(CultureInfo.InvariantCulture);
+							decimal.TryParse(radioFirmwareParts[1], NumberStyles.Number, CultureInfo.InvariantCulture, out radioVersion);
+							string radioVersionText = radioVersion.ToString(CultureInfo.InvariantCulture);
 							// Values of 128 or more carry a sleeping flag, and 128 is subtracted
 							// to get the version. For example, 130.5 is shown as "2.5 (sleeping)".
-							if (value4 >= 128m)
+							if (radioVersion >= 128m)
 							{
-								value4 -= 128m;
-								text11 = value4.ToString(CultureInfo.InvariantCulture) + " (sleeping)";
+								radioVersion -= 128m;
+								radioVersionText = radioVersion.ToString(CultureInfo.InvariantCulture) + " (sleeping)";
 							}
-							configlist.Items[2].SubItems[1].Text = text11;
+							configlist.Items[2].SubItems[1].Text = radioVersionText;
 							// Radio firmware below 2.5 has no encryption support, so the option is
 							// cleared and locked.
-							if (value4 < 2.5m)
+							if (radioVersion < 2.5m)
 							{
 								encryption_supported = false;
 								cryptoOn.Checked = false;
@@ -437,7 +437,7 @@ namespace SyreMex
 					break;
 				case SerialCommand.RADIO:
 					{
-						if (text.Contains("NOT CONNECTED"))
+						if (line.Contains("NOT CONNECTED"))
 						{
 							radioStateMenuItem.Text = "Disconnected";
 							radioStateMenuItem.ForeColor = Color.Red;
@@ -451,33 +451,33 @@ namespace SyreMex
 							autoRefreshTimer.Start();
 							bRadioDisconnected = true;
 						}
-						else if (text.Contains("RSSI="))
+						else if (line.Contains("RSSI="))
 						{
-							string[] array3 = text.Split('=');
-							if (array3.Length != 2)
+							string[] rssiParts = line.Split('=');
+							if (rssiParts.Length != 2)
 							{
 								break;
 							}
-							if (!sbyte.TryParse(array3[1], out sbyte b))
+							if (!sbyte.TryParse(rssiParts[1], out sbyte rssi))
 							{
 								break;
 							}
 							radioStateMenuItem.ForeColor = SystemColors.ControlText;
 							// The RSSI bands are green at -75 dBm and above, yellow from -90 up to
 							// -76, and red below -90.
-							if (b >= -75)
+							if (rssi >= -75)
 							{
-								radioStateMenuItem.Text = "Connected " + b.ToString() + "dBm";
+								radioStateMenuItem.Text = "Connected " + rssi.ToString() + "dBm";
 								radioStateMenuItem.BackColor = Color.LawnGreen;
 							}
-							else if (b >= -90)
+							else if (rssi >= -90)
 							{
-								radioStateMenuItem.Text = "Connected " + b.ToString() + "dBm";
+								radioStateMenuItem.Text = "Connected " + rssi.ToString() + "dBm";
 								radioStateMenuItem.BackColor = Color.Yellow;
 							}
 							else
 							{
-								radioStateMenuItem.Text = "Connected " + b.ToString() + "dBm";
+								radioStateMenuItem.Text = "Connected " + rssi.ToString() + "dBm";
 								radioStateMenuItem.BackColor = Color.Red;
 							}
 						}
@@ -485,7 +485,7 @@ namespace SyreMex
 						{
 							// "NOT CONNECTED" was tested first because it also contains
 							// "CONNECTED".
-							if (!text.Contains("CONNECTED"))
+							if (!line.Contains("CONNECTED"))
 							{
 								break;
 							}
@@ -509,7 +509,7 @@ namespace SyreMex
 					}
 				case SerialCommand.RADIO_MODE:
 					{
-						if (!text.Contains("----mode ="))
+						if (!line.Contains("----mode ="))
 						{
 							break;
 						}
@@ -518,80 +518,80 @@ namespace SyreMex
 					}
 				case SerialCommand.RADIO_SHOW:
 					{
-						string[] array2;
-						if (text.Contains("Radio group select"))
+						string[] settingParts;
+						if (line.Contains("Radio group select"))
 						{
-							uint num7 = unknown_uint;
-							string[] array3 = text.Split(' ');
+							uint radioGroup = unknown_uint;
+							string[] groupWords = line.Split(' ');
 							// The fourth space-separated word is taken as the group. A shorter
 							// line throws here.
-							if (uint.TryParse(array3[3], out num7))
+							if (uint.TryParse(groupWords[3], out radioGroup))
 							{
-								currentRadioGroup = num7;
+								currentRadioGroup = radioGroup;
 							}
 							else
 							{
 								currentRadioGroup = unknown_uint;
 							}
 						}
-						else if (text.Contains("radio_mode ="))
+						else if (line.Contains("radio_mode ="))
 						{
-							array2 = text.Split('=');
-							if (array2.Length != 2)
+							settingParts = line.Split('=');
+							if (settingParts.Length != 2)
 							{
 								break;
 							}
-							array2[1] = array2[1].Trim();
-							uint.TryParse(array2[1], out radioMode);
+							settingParts[1] = settingParts[1].Trim();
+							uint.TryParse(settingParts[1], out radioMode);
 						}
-						else if (text.Contains("node_address ="))
+						else if (line.Contains("node_address ="))
 						{
-							array2 = text.Split('=');
-							if (array2.Length != 2)
+							settingParts = line.Split('=');
+							if (settingParts.Length != 2)
 							{
 								break;
 							}
-							array2[1] = array2[1].Trim();
-							configlist.Items[3].SubItems[1].Text = array2[1];
+							settingParts[1] = settingParts[1].Trim();
+							configlist.Items[3].SubItems[1].Text = settingParts[1];
 						}
-						else if (text.Contains("corporate ID ="))
+						else if (line.Contains("corporate ID ="))
 						{
-							array2 = text.Split('=');
-							if (array2.Length != 2)
+							settingParts = line.Split('=');
+							if (settingParts.Length != 2)
 							{
 								break;
 							}
-							array2[1] = array2[1].Trim();
-							ushort num4;
-							if (!ushort.TryParse(array2[1], out num4))
+							settingParts[1] = settingParts[1].Trim();
+							ushort corpId;
+							if (!ushort.TryParse(settingParts[1], out corpId))
 							{
 								break;
 							}
-							currentCorpID = num4;
+							currentCorpID = corpId;
 						}
-						else if (text.Contains("network ="))
+						else if (line.Contains("network ="))
 						{
-							array2 = text.Split('=');
-							if (array2.Length != 2)
+							settingParts = line.Split('=');
+							if (settingParts.Length != 2)
 							{
 								break;
 							}
-							array2[1] = array2[1].Trim();
-							array2[1] = array2[1].TrimEnd('-');
-							uint num5 = 0u;
-							if (!uint.TryParse(array2[1], out num5))
+							settingParts[1] = settingParts[1].Trim();
+							settingParts[1] = settingParts[1].TrimEnd('-');
+							uint network = 0u;
+							if (!uint.TryParse(settingParts[1], out network))
 							{
 								break;
 							}
-							uint num6 = unknown_uint;
+							uint networkIndex = unknown_uint;
 							// This is unsigned arithmetic, so a network value below 16 wraps
 							// around before the modulo. For example, 18 gives (18-16)%8 = 2 and 26
-							// gives 2. The num6 >= 0 test is always true, so only the upper bound
+							// gives 2. The networkIndex >= 0 test is always true, so only the upper bound
 							// against the combo list filters the result.
-							num6 = (num5 - 16u) % 8u;
-							if (num6 >= 0 && num6 < cbRadioNetwork.Items.Count)
+							networkIndex = (network - 16u) % 8u;
+							if (networkIndex >= 0 && networkIndex < cbRadioNetwork.Items.Count)
 							{
-								currentNetworkIndex = num6;
+								currentNetworkIndex = networkIndex;
 							}
 							else
 							{
@@ -602,7 +602,7 @@ namespace SyreMex
 						{
 							// uart1_baud is taken as the last line of the radio show listing and
 							// ends the wait.
-							if (!text.Contains("uart1_baud ="))
+							if (!line.Contains("uart1_baud ="))
 							{
 								break;
 							}
@@ -613,7 +613,7 @@ namespace SyreMex
 				case SerialCommand.RADIO_GROUP:
 				case SerialCommand.RADIO_NETWORK:
 					{
-						if (!text.Contains("----network group ="))
+						if (!line.Contains("----network group ="))
 						{
 							break;
 						}
@@ -622,40 +622,40 @@ namespace SyreMex
 					}
 				case SerialCommand.RADIO_CORPID:
 					{
-						if (!text.Contains("----corporate ID ="))
+						if (!line.Contains("----corporate ID ="))
 						{
 							break;
 						}
 						// Substring(19) skips the "----corporate ID = " prefix, and the final 4
 						// characters are dropped as a trailing suffix. Lines shorter than that
 						// throw.
-						string value7 = text.Substring(19);
-						value7 = value7.Substring(0, value7.Length - 4);
-						ushort num4;
-						if (ushort.TryParse(value7, out num4))
+						string corpIdText = line.Substring(19);
+						corpIdText = corpIdText.Substring(0, corpIdText.Length - 4);
+						ushort corpId;
+						if (ushort.TryParse(corpIdText, out corpId))
 						{
-							currentCorpID = num4;
+							currentCorpID = corpId;
 						}
 						curCommand = SerialCommand.NONE;
 						return;
 					}
 				case SerialCommand.RADIO_KEY:
 					{
-						if (!text.Contains("Key: "))
+						if (!line.Contains("Key: "))
 						{
 							break;
 						}
 						// Substring(5) removes "Key: ". "Not Readable" means a key is set but
 						// hidden, so placeholders are stored instead of a value.
-						string value8 = text.Substring(5);
-						if (value8 == "Not Set")
+						string keyText = line.Substring(5);
+						if (keyText == "Not Set")
 						{
 							currentCryptoOn = 0u;
 							currentCryptoHide = 0u;
 							currentCryptoKey = "";
 							currentPassphrase = "";
 						}
-						else if (value8 == "Not Readable")
+						else if (keyText == "Not Readable")
 						{
 							currentCryptoOn = 1u;
 							currentCryptoHide = 1u;
@@ -666,29 +666,29 @@ namespace SyreMex
 						{
 							currentCryptoOn = 1u;
 							currentCryptoHide = 0u;
-							currentCryptoKey = value8;
-							currentPassphrase = value8;
+							currentCryptoKey = keyText;
+							currentPassphrase = keyText;
 						}
 						curCommand = SerialCommand.NONE;
 						return;
 					}
 				case SerialCommand.RADIO_CAL:
 					{
-						if (!text.Contains("key         ="))
+						if (!line.Contains("key         ="))
 						{
 							break;
 						}
-						string[] array17 = text.Split('=');
-						int num9;
+						string[] calKeyParts = line.Split('=');
+						int calKey;
 						// The calibration key must parse as hex, with an optional "0x" prefix.
 						// 8193 is 0x2001 in hex. Any other value triggers the calibration warning,
 						// and the command still completes.
-						if (array17[1].Length < 2 || !int.TryParse(array17[1].Trim().Replace("0x", ""), NumberStyles.HexNumber, null, out num9))
+						if (calKeyParts[1].Length < 2 || !int.TryParse(calKeyParts[1].Trim().Replace("0x", ""), NumberStyles.HexNumber, null, out calKey))
 						{
 							break;
 						}
 						curCommand = SerialCommand.NONE;
-						if (num9 != 8193)
+						if (calKey != 8193)
 						{
 							MessageBox.Show("Radio is not calibrated!\nPerform calibration.", "Radio Not Calibrated", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						}
@@ -696,69 +696,69 @@ namespace SyreMex
 					}
 				case SerialCommand.RADIO_STATS:
 					{
-						if (text.Contains("Radio Stats Enabled"))
+						if (line.Contains("Radio Stats Enabled"))
 						{
-							string[] array31 = text.Split(' ');
-							uint num18 = 0u;
-							if (!uint.TryParse(array31[array31.Length - 1], out num18))
+							string[] enableWords = line.Split(' ');
+							uint statsEnabled = 0u;
+							if (!uint.TryParse(enableWords[enableWords.Length - 1], out statsEnabled))
 							{
 								break;
 							}
-							radioStatsConfig.chkRadioStatsEnable.Checked = (1u == num18);
+							radioStatsConfig.chkRadioStatsEnable.Checked = (1u == statsEnabled);
 							curCommand = SerialCommand.NONE;
 							return;
 						}
-						if (text.Contains("Radio Stats Interval"))
+						if (line.Contains("Radio Stats Interval"))
 						{
-							string[] array31 = text.Split(' ');
-							uint num19 = 0u;
+							string[] intervalWords = line.Split(' ');
+							uint statsInterval = 0u;
 							// The interval is only accepted within 1 to 24. A value outside that
 							// range leaves the wait running until the timeout.
-							if (!uint.TryParse(array31[array31.Length - 1], out num19) || 0u >= num19 || 24u < num19)
+							if (!uint.TryParse(intervalWords[intervalWords.Length - 1], out statsInterval) || 0u >= statsInterval || 24u < statsInterval)
 							{
 								break;
 							}
-							radioStatsConfig.tbRadioStatsInterval.Text = num19.ToString();
+							radioStatsConfig.tbRadioStatsInterval.Text = statsInterval.ToString();
 							curCommand = SerialCommand.NONE;
 							return;
 						}
-						if (!text.Contains("Radio Stats Settings"))
+						if (!line.Contains("Radio Stats Settings"))
 						{
 							break;
 						}
-						string[] array7 = text.Split(' ');
-						uint num6 = 0u;
+						string[] settingsWords = line.Split(' ');
+						uint settingsEnabled = 0u;
 						// The combined settings line is read by word position: the enable flag is
 						// word 3 and the interval is word 4. A line with fewer words throws.
-						if (uint.TryParse(array7[3], out num6))
+						if (uint.TryParse(settingsWords[3], out settingsEnabled))
 						{
-							radioStatsConfig.chkRadioStatsEnable.Checked = (1u == num6);
+							radioStatsConfig.chkRadioStatsEnable.Checked = (1u == settingsEnabled);
 						}
-						uint num7 = 0u;
-						if (uint.TryParse(array7[4], out num7) && 0u < num7 && 24u >= num7)
+						uint settingsInterval = 0u;
+						if (uint.TryParse(settingsWords[4], out settingsInterval) && 0u < settingsInterval && 24u >= settingsInterval)
 						{
-							radioStatsConfig.tbRadioStatsInterval.Text = num7.ToString();
+							radioStatsConfig.tbRadioStatsInterval.Text = settingsInterval.ToString();
 						}
 						curCommand = SerialCommand.NONE;
 						return;
 					}
 				case SerialCommand.CHECKIN_INTERVAL:
 					{
-						if (!text.Contains("Checkin Interval set to"))
+						if (!line.Contains("Checkin Interval set to"))
 						{
 							break;
 						}
-						string[] array22 = text.Split(' ');
+						string[] checkinWords = line.Split(' ');
 						// The count must be exactly six words, with the number as word 4, for
 						// example "Checkin Interval set to 300 seconds".
-						if (array22.Length != 6)
+						if (checkinWords.Length != 6)
 						{
 							break;
 						}
-						uint num20;
-						if (uint.TryParse(array22[4], out num20))
+						uint checkinInterval;
+						if (uint.TryParse(checkinWords[4], out checkinInterval))
 						{
-							currentCheckinIntSeconds = num20;
+							currentCheckinIntSeconds = checkinInterval;
 						}
 						curCommand = SerialCommand.NONE;
 						return;
@@ -772,28 +772,28 @@ namespace SyreMex
 				case SerialCommand.SFFS_WRITE_DATA:
 				case SerialCommand.SFFS_CHECKFILE:
 					{
-						// This assumes "Version" lines contain '='. Without one, array23[1]
+						// This assumes "Version" lines contain '='. Without one, versionParts[1]
 						// throws.
-						if (curCommand == SerialCommand.SFFS_RADIOUPGRADE && text.Contains("Version"))
+						if (curCommand == SerialCommand.SFFS_RADIOUPGRADE && line.Contains("Version"))
 						{
-							string[] array23 = text.Split('=');
-							nfm.fwUpPrompt = array23[1].Trim();
+							string[] versionParts = line.Split('=');
+							nfm.fwUpPrompt = versionParts[1].Trim();
 						}
 						if (curCommand == SerialCommand.SFFS_APPUPGRADE)
                         {
-							if (!text.Contains("Fenletec") || !text.Contains("module"))
+							if (!line.Contains("Fenletec") || !line.Contains("module"))
 							{
 								break;
 							}
-							string[] array24 = text.Split(' ');
-							string[] array25 = array24;
+							string[] replyWords = line.Split(' ');
+							string[] candidateWords = replyWords;
 							// Each word starting with 'r' is stored as the firmware prompt with
 							// its 'r' removed. The last such word wins.
-							foreach (string text14 in array25)
+							foreach (string word in candidateWords)
 							{
-								if (text14.StartsWith("r"))
+								if (word.StartsWith("r"))
 								{
-									nfm.fwUpPrompt = text14.TrimStart(new char[] { 'r' });
+									nfm.fwUpPrompt = word.TrimStart(new char[] { 'r' });
 									curCommand = SerialCommand.NONE;
 								}
 							}
@@ -801,12 +801,12 @@ namespace SyreMex
 						}
 						// Other SFFS commands finish on "OK" and abort on "FAILED". Any other line
 						// keeps them waiting.
-						if (text.Contains("OK"))
+						if (line.Contains("OK"))
 						{
 							curCommand = SerialCommand.NONE;
 							break;
 						}
-						if (!text.Contains("FAILED"))
+						if (!line.Contains("FAILED"))
 						{
 							break;
 						}
@@ -815,13 +815,13 @@ namespace SyreMex
 					}
 				case SerialCommand.SFFS_BLINFO:
 					{
-						string[] array26 = text.Split('=', ' ');
-						if (array26[0] == "BLVER")
+						string[] blinfoParts = line.Split('=', ' ');
+						if (blinfoParts[0] == "BLVER")
 						{
 							// int.Parse throws if the value after "BLVER=" is not an integer. Any
 							// other first reply line also ends the wait, but leaves
 							// bootloader_version unchanged.
-							bootloader_version = int.Parse(array26[1]);
+							bootloader_version = int.Parse(blinfoParts[1]);
 							curCommand = SerialCommand.NONE;
 							// The update check only runs locally, not over a remote configuration
 							// link.
@@ -838,7 +838,7 @@ namespace SyreMex
 					}
 				case SerialCommand.ID:
 					{
-						if (!text.Contains("Modbus ID set to"))
+						if (!line.Contains("Modbus ID set to"))
 						{
 							break;
 						}
@@ -847,22 +847,22 @@ namespace SyreMex
 					}
 				case SerialCommand.DEVNAME:
 					{
-						if (!text.Contains("DEVICE NAME set to"))
+						if (!line.Contains("DEVICE NAME set to"))
 						{
 							break;
 						}
-						string[] array21 = text.Split(' ');
+						string[] devNameWords = line.Split(' ');
 						// Four words means an empty name, and five means the fifth word is the
 						// name. A name containing spaces gives more words, so it is not matched
 						// and the wait continues.
-						if (array21.Length == 4)
+						if (devNameWords.Length == 4)
 						{
 							currentNodeName = "";
 							curCommand = SerialCommand.NONE;
 						}
-						else if (array21.Length == 5)
+						else if (devNameWords.Length == 5)
 						{
-							currentNodeName = array21[4].Trim();
+							currentNodeName = devNameWords[4].Trim();
 							curCommand = SerialCommand.NONE;
 						}
 						break;
@@ -873,131 +873,131 @@ namespace SyreMex
 				case SerialCommand.NONE:
 				case SerialCommand.CHECKIN:
 					{
-						string[] array27 = text.Split('=');
-						if (array27.Length > 1)
+						string[] fieldParts = line.Split('=');
+						if (fieldParts.Length > 1)
 						{
-							array27[1] = array27[1].Trim();
-							if (array27[0].Contains("Using"))
+							fieldParts[1] = fieldParts[1].Trim();
+							if (fieldParts[0].Contains("Using"))
 							{
-								uint num21 = unknown_uint;
-								if (uint.TryParse(array27[1], out num21))
+								uint modbusId = unknown_uint;
+								if (uint.TryParse(fieldParts[1], out modbusId))
 								{
-									currentModbusId = num21;
+									currentModbusId = modbusId;
 								}
 								else
 								{
 									currentModbusId = unknown_uint;
 								}
 							}
-							else if (array27[0].Contains("low batt"))
+							else if (fieldParts[0].Contains("low batt"))
 							{
-								registerlist.Items[13].SubItems[2].Text = array27[1];
+								registerlist.Items[13].SubItems[2].Text = fieldParts[1];
 							}
-							else if (array27[0].Contains("battery"))
+							else if (fieldParts[0].Contains("battery"))
 							{
 								// The last two characters, a unit suffix, are dropped. A value
 								// shorter than two characters throws.
-								registerlist.Items[14].SubItems[2].Text = array27[1].Substring(0, array27[1].Length - 2);
+								registerlist.Items[14].SubItems[2].Text = fieldParts[1].Substring(0, fieldParts[1].Length - 2);
 							}
-							else if (array27[0].StartsWith("distance"))
+							else if (fieldParts[0].StartsWith("distance"))
 							{
-								float num;
-								if (!float.TryParse(array27[1], NumberStyles.Number, CultureInfo.InvariantCulture, out num))
+								float distance;
+								if (!float.TryParse(fieldParts[1], NumberStyles.Number, CultureInfo.InvariantCulture, out distance))
 								{
 									break;
 								}
-								DistanceValue = num;
+								DistanceValue = distance;
 							}
-							else if (array27[0].StartsWith("signal_strength"))
+							else if (fieldParts[0].StartsWith("signal_strength"))
 							{
-								float num2;
-								if (!float.TryParse(array27[1], NumberStyles.Number, CultureInfo.InvariantCulture, out num2))
+								float signalStrength;
+								if (!float.TryParse(fieldParts[1], NumberStyles.Number, CultureInfo.InvariantCulture, out signalStrength))
 								{
 									break;
 								}
-								SignalStrengthValue = num2;
+								SignalStrengthValue = signalStrength;
 							}
-							else if (array27[0].StartsWith("level"))
+							else if (fieldParts[0].StartsWith("level"))
 							{
-								float num3;
-								if (!float.TryParse(array27[1], NumberStyles.Number, CultureInfo.InvariantCulture, out num3))
+								float level;
+								if (!float.TryParse(fieldParts[1], NumberStyles.Number, CultureInfo.InvariantCulture, out level))
 								{
 									break;
 								}
-								LevelValue = num3;
+								LevelValue = level;
 							}
-							else if (array27[0].StartsWith("fill_percentage"))
+							else if (fieldParts[0].StartsWith("fill_percentage"))
 							{
-								float num4;
-								if (!float.TryParse(array27[1], NumberStyles.Number, CultureInfo.InvariantCulture, out num4))
+								float fillPercentage;
+								if (!float.TryParse(fieldParts[1], NumberStyles.Number, CultureInfo.InvariantCulture, out fillPercentage))
 								{
 									break;
 								}
-								FillPercentageValue = num4;
+								FillPercentageValue = fillPercentage;
 							}
-							else if (array27[0].StartsWith("sensor_status"))
+							else if (fieldParts[0].StartsWith("sensor_status"))
 							{
-								ushort num4;
-								if (!ushort.TryParse(array27[1], NumberStyles.Number, CultureInfo.InvariantCulture, out num4))
+								ushort sensorStatus;
+								if (!ushort.TryParse(fieldParts[1], NumberStyles.Number, CultureInfo.InvariantCulture, out sensorStatus))
 								{
 									break;
 								}
-								SensorStatusValue = num4;
+								SensorStatusValue = sensorStatus;
 							}
-							else if (array27[0].StartsWith("empty_distance"))
+							else if (fieldParts[0].StartsWith("empty_distance"))
 							{
-								float num5;
-								if (!float.TryParse(array27[1], NumberStyles.Number, CultureInfo.InvariantCulture, out num5))
+								float emptyDistance;
+								if (!float.TryParse(fieldParts[1], NumberStyles.Number, CultureInfo.InvariantCulture, out emptyDistance))
 								{
 									break;
 								}
-								EmptyDistanceValue = num5;
+								EmptyDistanceValue = emptyDistance;
 							}
-							else if (array27[0].StartsWith("span"))
+							else if (fieldParts[0].StartsWith("span"))
 							{
-								float num6;
-								if (!float.TryParse(array27[1], NumberStyles.Number, CultureInfo.InvariantCulture, out num6))
+								float span;
+								if (!float.TryParse(fieldParts[1], NumberStyles.Number, CultureInfo.InvariantCulture, out span))
 								{
 									break;
 								}
-								SpanValue = num6;
+								SpanValue = span;
 							}
-							else if (array27[0].StartsWith("blocking_distance"))
+							else if (fieldParts[0].StartsWith("blocking_distance"))
 							{
-								float num7;
-								if (!float.TryParse(array27[1], NumberStyles.Number, CultureInfo.InvariantCulture, out num7))
+								float blockingDistance;
+								if (!float.TryParse(fieldParts[1], NumberStyles.Number, CultureInfo.InvariantCulture, out blockingDistance))
 								{
 									break;
 								}
-								BlockingDistanceValue = num7;
+								BlockingDistanceValue = blockingDistance;
 							}
-							else if (array27[0].StartsWith("min_distance"))
+							else if (fieldParts[0].StartsWith("min_distance"))
 							{
-								float num8;
-								if (!float.TryParse(array27[1], NumberStyles.Number, CultureInfo.InvariantCulture, out num8))
+								float minDistance;
+								if (!float.TryParse(fieldParts[1], NumberStyles.Number, CultureInfo.InvariantCulture, out minDistance))
 								{
 									break;
 								}
-								Min_Distance = num8;
+								Min_Distance = minDistance;
 							}
-							else if (array27[0].StartsWith("max_distance"))
+							else if (fieldParts[0].StartsWith("max_distance"))
 							{
-								float num9;
-								if (!float.TryParse(array27[1], NumberStyles.Number, CultureInfo.InvariantCulture, out num9))
+								float maxDistance;
+								if (!float.TryParse(fieldParts[1], NumberStyles.Number, CultureInfo.InvariantCulture, out maxDistance))
 								{
 									break;
 								}
-								Max_Distance = num9;
+								Max_Distance = maxDistance;
 							}
-							else if (array27[0].StartsWith("units"))
+							else if (fieldParts[0].StartsWith("units"))
 							{
-								ushort num11;
-								if (ushort.TryParse(array27[1], NumberStyles.Number, CultureInfo.InvariantCulture, out num11))
+								ushort unitsCode;
+								if (ushort.TryParse(fieldParts[1], NumberStyles.Number, CultureInfo.InvariantCulture, out unitsCode))
 								{
-									SFCore.Level.UNITS value6 = (SFCore.Level.UNITS)num11;
-									if (value6 < SFCore.Level.UNITS.INVALID)
+									SFCore.Level.UNITS units = (SFCore.Level.UNITS)unitsCode;
+									if (units < SFCore.Level.UNITS.INVALID)
 									{
-										UnitsValue = value6;
+										UnitsValue = units;
 									}
 								}
 								// Without alarm support, "units" is the final field of a check-in.
@@ -1010,43 +1010,43 @@ namespace SyreMex
 									btnUpdateRegisters.Text = "Update Reported Sensor Values";
 								}
 							}
-							else if (array27[0].StartsWith("alarm1"))
+							else if (fieldParts[0].StartsWith("alarm1"))
 							{
-								uint num22;
-								if (!uint.TryParse(array27[1], NumberStyles.Number, CultureInfo.InvariantCulture, out num22))
+								uint alarmHighOn;
+								if (!uint.TryParse(fieldParts[1], NumberStyles.Number, CultureInfo.InvariantCulture, out alarmHighOn))
 								{
 									break;
 								}
-								currentAlarmHighOn = num22;
+								currentAlarmHighOn = alarmHighOn;
 							}
-							else if (array27[0].StartsWith("alarm2"))
+							else if (fieldParts[0].StartsWith("alarm2"))
 							{
-								uint num23;
-								if (!uint.TryParse(array27[1], NumberStyles.Number, CultureInfo.InvariantCulture, out num23))
+								uint alarmLowOn;
+								if (!uint.TryParse(fieldParts[1], NumberStyles.Number, CultureInfo.InvariantCulture, out alarmLowOn))
 								{
 									break;
 								}
-								currentAlarmLowOn = num23;
+								currentAlarmLowOn = alarmLowOn;
 							}
-							else if (array27[0].StartsWith("alarm threshold high"))
+							else if (fieldParts[0].StartsWith("alarm threshold high"))
 							{
-								float num24;
-								if (!float.TryParse(array27[1], NumberStyles.Number, CultureInfo.InvariantCulture, out num24))
+								float alarmHighThreshold;
+								if (!float.TryParse(fieldParts[1], NumberStyles.Number, CultureInfo.InvariantCulture, out alarmHighThreshold))
 								{
 									break;
 								}
-								currentAlarmHiVal = num24;
+								currentAlarmHiVal = alarmHighThreshold;
 							}
 							else
 							{
-								if (!array27[0].StartsWith("alarm threshold low"))
+								if (!fieldParts[0].StartsWith("alarm threshold low"))
 								{
 									break;
 								}
-								float num25;
-								if (float.TryParse(array27[1], NumberStyles.Number, CultureInfo.InvariantCulture, out num25))
+								float alarmLowThreshold;
+								if (float.TryParse(fieldParts[1], NumberStyles.Number, CultureInfo.InvariantCulture, out alarmLowThreshold))
 								{
-									currentAlarmLowVal = num25;
+									currentAlarmLowVal = alarmLowThreshold;
 								}
 								// Invoke runs FILL_registerList on the UI thread even when this
 								// parser runs on the serial thread.
@@ -1056,16 +1056,16 @@ namespace SyreMex
 							}
 							break;
 						}
-						if (text.Contains("Level Sensor Power"))
+						if (line.Contains("Level Sensor Power"))
 						{
-							string[] array28 = text.Split(' ');
+							string[] sensorPowerWords = line.Split(' ');
 							// This expects exactly four words, with the state as the fourth, for
 							// example "Level Sensor Power On".
-							if (array28.Length != 4)
+							if (sensorPowerWords.Length != 4)
 							{
 								break;
 							}
-							if (array28[3].Contains("On"))
+							if (sensorPowerWords[3].Contains("On"))
 							{
 								SensorPowerOn = true;
 								configlist.Items[5].SubItems[1].Text = "On";
@@ -1078,19 +1078,19 @@ namespace SyreMex
 						}
 						else
 						{
-							if (!text.StartsWith("Checkin Interval set to "))
+							if (!line.StartsWith("Checkin Interval set to "))
 							{
 								break;
 							}
-							string[] array21 = text.Split(' ');
-							if (array21.Length != 6)
+							string[] checkinIntervalWords = line.Split(' ');
+							if (checkinIntervalWords.Length != 6)
 							{
 								break;
 							}
-							uint num20;
-							if (uint.TryParse(array21[4], out num20))
+							uint checkinInterval;
+							if (uint.TryParse(checkinIntervalWords[4], out checkinInterval))
 							{
-								currentCheckinIntSeconds = num20;
+								currentCheckinIntSeconds = checkinInterval;
 							}
 							curCommand = SerialCommand.NONE;
 						}
@@ -1149,7 +1149,7 @@ namespace SyreMex
 			{
 				// curCommand is set before sending so the first reply line is routed to the right
 				// case.
-				DateTime dateTime = DateTime.Now.AddSeconds(timeout);
+				DateTime deadline = DateTime.Now.AddSeconds(timeout);
 				curCommand = cmd;
 				SendString(cmdstring);
 				while (curCommand != SerialCommand.NONE && curCommand != SerialCommand.ABORT)
@@ -1157,12 +1157,12 @@ namespace SyreMex
 					// DoEvents lets this busy loop process UI and serial events, which also means
 					// re-entrant UI actions can run during the wait.
 					Application.DoEvents();
-					if (DateTime.Now >= dateTime)
+					if (DateTime.Now >= deadline)
 					{
 						break;
 					}
 				}
-				if (DateTime.Now >= dateTime || curCommand == SerialCommand.ABORT)
+				if (DateTime.Now >= deadline || curCommand == SerialCommand.ABORT)
 				{
 					return false;
 				}
