@@ -20,11 +20,11 @@ namespace SyreMex.Gateway {
     public partial class frmPATRIoT_WellControl : Form {
 
         private bool IsYellowOnUi(Control c) {
-            return (bool)Invoke(new Func<bool>(() => c.BackColor == Color.Yellow));
+            return ReadOnUi(() => c.BackColor) == Color.Yellow;
         }
 
         private string TextOnUi(Control c) {
-            return (string)Invoke(new Func<string>(() => c.Text));
+            return ReadOnUi(() => c.Text);
         }
 
         /// <summary>
@@ -258,7 +258,7 @@ namespace SyreMex.Gateway {
                                         new object[] { "Setting Fast Run ESD Shutdown Mode" });
                                     // Only rbFastRunESDClosed is read. rbFastRunESDOpen is taken
                                     // to be its opposite.
-                                    retstat = parent.patriot.Well.ControlFastRunESDShutdownMode((bool)Invoke(new Func<bool>(() => rbFastRunESDClosed.Checked)));
+                                    retstat = parent.patriot.Well.ControlFastRunESDShutdownMode(ReadOnUi(() => rbFastRunESDClosed.Checked));
                                     if (retstat != CommandStatus.OK) continue;
                                 }
 
