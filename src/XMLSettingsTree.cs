@@ -638,18 +638,19 @@ namespace SyreMex
                 // would appear as text nodes and IsStartElement/ReadStartElement would stop on
                 // them.
                 var settings = new XmlReaderSettings() { IgnoreComments = true, IgnoreProcessingInstructions = true, IgnoreWhitespace = true };
-                var reader = XmlReader.Create(filePath, settings);
-
-                // Moves forward past the XML declaration and comment to the Settings start tag. If
-                // no Settings element exists, Read returns false at the end and the check below
-                // fails.
-                while (reader.Read()) { if (reader.IsStartElement() && reader.Name == "Settings") { break; } }
-
-                // Only a top-level Settings element is accepted; a Settings element nested deeper
-                // is not treated as the root.
-                if (reader.IsStartElement() && reader.Name == "Settings" && reader.Depth == 0)
+                using (var reader = XmlReader.Create(filePath, settings))
                 {
-                    ReadXMLToTreeNode(reader, SettingsGroups, nodes);
+                    // Moves forward past the XML declaration and comment to the Settings start tag. If
+                    // no Settings element exists, Read returns false at the end and the check below
+                    // fails.
+                    while (reader.Read()) { if (reader.IsStartElement() && reader.Name == "Settings") { break; } }
+
+                    // Only a top-level Settings element is accepted; a Settings element nested deeper
+                    // is not treated as the root.
+                    if (reader.IsStartElement() && reader.Name == "Settings" && reader.Depth == 0)
+                    {
+                        ReadXMLToTreeNode(reader, SettingsGroups, nodes);
+                    }
                 }
             }
             catch { }

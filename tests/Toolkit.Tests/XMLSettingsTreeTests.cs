@@ -46,6 +46,8 @@ namespace Toolkit.Tests
                 var rows = (List<List<string>>)read.Nodes["ModbusRemap"].Nodes["RemapTable"].Tag;
                 Assert.Equal(new[] { "1", "40001", "2" }, rows[0]);
                 Assert.Equal(new[] { "2", "40003", "4" }, rows[1]);
+                // The file just loaded can be saved over again
+                XMLSettingsTree.WriteSettingTreeToXML(read.Nodes, path, "saved again");
             }
             finally
             {
@@ -57,7 +59,6 @@ namespace Toolkit.Tests
         [Fact]
         public void FileThatIsNotATemplateLeavesTheTreeEmpty()
         {
-            // The reader is left open on these paths, so each case gets a file of its own.
             var other = Path.GetTempFileName();
             var text = Path.GetTempFileName();
             File.WriteAllText(other, "<Other><Main><GWName>x</GWName></Main></Other>");
