@@ -273,7 +273,7 @@ namespace SyreMex {
                                 // The rule file is uploaded over the SMP console. AOUT.Load
                                 // afterwards makes the device take up the new file.
                                 parent.patriot.ConsoleSMP.Open();
-                                if (!parent.patriot.ConsoleSMP.IsOpen) continue;
+                                if (!parent.patriot.ConsoleSMP.IsOpen) { status = CommandStatus.Error; continue; }
                                 // Clears any leftover SMP command state. Echo then confirms the
                                 // link before the upload.
                                 parent.patriot.SMPServer.Clear_Command();

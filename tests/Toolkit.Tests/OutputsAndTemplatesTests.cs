@@ -73,6 +73,22 @@ namespace Toolkit.Tests
             Assert.True(((System.Collections.Generic.Dictionary<string, bool>)Member(table, "Flags"))["enable"]);
             Assert.Equal("7", app.Ui(() => grid[0, 0].Value.ToString()));
             Assert.Equal("20", app.Ui(() => grid[10, 0].Value.ToString()));
+
+            // An SMP link that cannot be opened is a failed write, not a success
+            var smp = (SFCore.TCPTransport)app.Window.patriot.ConsoleSMP.Transport;
+            int port = smp.Port;
+            var unused = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            unused.Start();
+            smp.Port = ((System.Net.IPEndPoint)unused.LocalEndpoint).Port;
+            unused.Stop();
+            try
+            {
+                write = app.Post(() => aout.WriteAOUTSettings_BusyWait());
+                app.Answer(DialogResult.Yes);
+                Assert.Contains("Writing Analog Output Settings", app.Answer(DialogResult.Cancel));
+                MainWindowFixture.WaitFor(() => write.IsCompleted, 60000, "the failed write");
+            }
+            finally { smp.Port = port; }
         }
 
         [Fact]
@@ -279,18 +295,19 @@ namespace Toolkit.Tests
         {
             int interval;
             uint sensors;
-            double recovery;
+            double recovery, chokeLow;
             Func<double> recoveryTime = () => ((Dictionary<string, double>)Member(app.Gateway, "wellSettings"))["control recovery time"];
             lock (app.Gateway.Sync)
             {
                 interval = (int)Member(app.Gateway, "ntpIntervalHours");
                 sensors = (uint)Member(app.Gateway, "agaSensorCount");
                 recovery = recoveryTime();
+                chokeLow = ((Dictionary<string, double>)Member(app.Gateway, "wellSettings"))["control choke target_low"];
             }
             // AGA and Well sections (an offline save writes them) of applications the gateway reports locked
             string file = Template("Template GW", interval == 12 ? 13 : 12, "  <ModbusRemap>\n    <FailMode>HIGH</FailMode>\n    <RemapTable>\n" +
                 "      <RemapTableRow0>\"5010\",\"9\",\"200\",\"HOLDING\",\"UINT16\",\"Unticked\"</RemapTableRow0>\n    </RemapTable>\n  </ModbusRemap>\n" +
-                "  <Well>\n    <RecoveryTime>" + (recovery + 60) + "</RecoveryTime>\n  </Well>\n" +
+                "  <Well>\n    <RecoveryTime>" + (recovery + 60) + "</RecoveryTime>\n    <ValveTargetLow>" + (chokeLow + 5) + "</ValveTargetLow>\n  </Well>\n" +
                 "  <AGA>\n    <SensorCount>" + (sensors == 1 ? 2 : 1) + "</SensorCount>\n  </AGA>\n");
             frmLoadSettingsTemplate dialog = OpenTemplate(file);
             TreeView tree = MainWindowFixture.Field<TreeView>(dialog, "settingsTree");
@@ -302,6 +319,7 @@ namespace Toolkit.Tests
                     Assert.Equal(SystemColors.GrayText, tree.Nodes[locked].ForeColor);
                 }
                 tree.Nodes["ModbusRemap"].Nodes["RemapTable"].Checked = false;
+                Assert.Equal(Color.Yellow, tree.Nodes["Well"].Nodes["ValveTargetLow"].BackColor);
                 Assert.Equal(Color.Yellow, tree.Nodes["Main"].Nodes["GWName"].BackColor);
                 Assert.Equal(Color.Yellow, tree.Nodes["Network"].Nodes["NTPSyncInterval"].BackColor);
                 Assert.NotEqual(Color.Yellow, tree.Nodes["Main"].Nodes["ModbusID"].BackColor);
